@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+
+namespace Quamevik.ConversorPadrao.Shared
+{
+    public static class DownloadHandler
+    {
+        public static string DownloadData(string path, string nomeArquivo, string url)
+        {
+            WebClient client = new WebClient();
+            byte[] bytes = client.DownloadData(url);
+
+            string nomeArquivoFinal = nomeArquivo;
+            int versao = 1;
+
+            while (File.Exists(path + @"\" + nomeArquivoFinal))
+            {
+                string[] split = nomeArquivo.Split('.');
+                if (split.Length > 0)
+                {
+                    nomeArquivoFinal = $"{split.First()} ({versao}).{split.Last()}";
+                    versao++;
+                }
+                else
+                {
+                    throw new Exception("Formato do nome do arquivo é inválido.");
+                }
+            }
+
+            File.WriteAllBytes(path + @"\" + nomeArquivoFinal, bytes);
+            return nomeArquivoFinal;
+        }
+
+        public static string DownloadString(string url)
+        {
+            WebClient client = new WebClient();
+            return client.DownloadString(url);
+        }
+    }
+}

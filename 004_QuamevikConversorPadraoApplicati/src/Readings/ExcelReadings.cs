@@ -1,0 +1,11 @@
+using ExcelDataReader;
+
+namespace Quamevik.ConversorPadrao.Application.Readings
+{
+    public class ExcelReadings
+    {
+        public ExcelReadings()
+        {
+        }
+    }
+}

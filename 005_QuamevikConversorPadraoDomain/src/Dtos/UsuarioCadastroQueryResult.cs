@@ -1,0 +1,10 @@
+namespace Quamevik.ConversorPadrao.Domain.Dtos
+{
+    /// <summary>
+    /// User recorded as the creator of a record.
+    /// </summary>
+    public class UsuarioCadastroQueryResult
+    {
+        public string Usuario { get; set; }
+    }
+}
