@@ -13,7 +13,7 @@ namespace Quamevik.ConversorPadrao.Shared
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        public static string OnlyNumbers(string str)
+        public static string OnlyNumbers(this string str)
         {
             return new string(str.Where(x => Char.IsDigit(x)).ToArray());
         }
@@ -45,7 +45,7 @@ namespace Quamevik.ConversorPadrao.Shared
         /// </summary>
         /// <param name="input"></param>
         /// <returns></returns>
-        public static bool IsNumeric(string input)
+        public static bool IsNumeric(this string input)
         {
             try
             {
@@ -139,12 +139,12 @@ namespace Quamevik.ConversorPadrao.Shared
             return value.Substring(value.Length - size);
         }
 
-        public static bool SimNaoToBoolean(this string txt)
+        public static bool SimNaoToBoolean(string txt)
         {
             return txt.ToUpper().Equals("SIM");
         }
 
-        public static string EstadoToUF(string estado)
+        public static string EstadoToUF(this string estado)
         {
             if (estado.Length > 2)
             {

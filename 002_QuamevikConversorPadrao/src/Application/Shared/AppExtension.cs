@@ -12,7 +12,7 @@ namespace Quamevik.ConversorPadrao.Application.Shared
                 return Convert.ToChar(value.ToString().Trim());
         }
 
-        public static string DefaultString(this object value, string defaultValue)
+        public static string DefaultString(this object value, string defaultValue = "")
         {
             if (value == Convert.DBNull || value == null || string.IsNullOrEmpty(value.ToString()))
                 return defaultValue;
@@ -20,7 +20,7 @@ namespace Quamevik.ConversorPadrao.Application.Shared
                 return value.ToString().Trim();
         }
 
-        public static decimal DefaultDecimal(this object value, object defaultValue)
+        public static decimal DefaultDecimal(this object value, object defaultValue = null)
         {
             if (value == Convert.DBNull || value == null || string.IsNullOrEmpty(value.ToString()))
                 return Convert.ToDecimal(defaultValue);
@@ -28,7 +28,7 @@ namespace Quamevik.ConversorPadrao.Application.Shared
                 return Convert.ToDecimal(value);
         }
 
-        public static double DefaultDouble(this object value, object defaultValue)
+        public static double DefaultDouble(this object value, object defaultValue = null)
         {
             if (value == Convert.DBNull || value == null || string.IsNullOrEmpty(value.ToString()))
                 return Convert.ToDouble(defaultValue);
@@ -36,7 +36,7 @@ namespace Quamevik.ConversorPadrao.Application.Shared
                 return Convert.ToDouble(value);
         }
 
-        public static long DefaultLong(this object value, object defaultValue)
+        public static long DefaultLong(this object value, object defaultValue = null)
         {
             if (value == Convert.DBNull || value == null || string.IsNullOrEmpty(value.ToString()) || string.IsNullOrWhiteSpace(value.ToString()))
                 return Convert.ToInt64(defaultValue);
@@ -44,7 +44,7 @@ namespace Quamevik.ConversorPadrao.Application.Shared
                 return Convert.ToInt64(value);
         }
 
-        public static int DefaultInt(this object value, object defaultValue)
+        public static int DefaultInt(this object value, object defaultValue = null)
         {
             if (value == Convert.DBNull || value == null || string.IsNullOrEmpty(value.ToString()) || string.IsNullOrWhiteSpace(value.ToString()))
                 return Convert.ToInt32(defaultValue);
@@ -52,7 +52,7 @@ namespace Quamevik.ConversorPadrao.Application.Shared
                 return Convert.ToInt32(value);
         }
 
-        public static DateTime DefaultDateTime(this object value, object defaultValue)
+        public static DateTime DefaultDateTime(this object value, object defaultValue = null)
         {
             if (value == Convert.DBNull || value == null || string.IsNullOrEmpty(value.ToString()))
                 return Convert.ToDateTime(defaultValue);
@@ -60,7 +60,7 @@ namespace Quamevik.ConversorPadrao.Application.Shared
                 return Convert.ToDateTime(value);
         }
 
-        public static bool DefaultBoolean(this object value, object defaultValue)
+        public static bool DefaultBoolean(this object value, object defaultValue = null)
         {
             if (value == Convert.DBNull || value == null || string.IsNullOrEmpty(value.ToString()))
                 return Convert.ToBoolean(defaultValue);
