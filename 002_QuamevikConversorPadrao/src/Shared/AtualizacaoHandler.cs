@@ -2,6 +2,7 @@ using Quamevik.SysUtils.IO;
 using System;
 using System.IO;
 using System.Linq;
+using System.Configuration;
 
 namespace Quamevik.ConversorPadrao.Shared
 {
@@ -9,8 +10,8 @@ namespace Quamevik.ConversorPadrao.Shared
     {
         private const string NomeSetup = "SetupConversor.exe";
         private const string NomeArquivoVersao = "ConversorPadraoVersion.txt";
-        private const string UrlVersao = "https://updates.example/instaladores/conversor-padrao/latest/ConversorPadraoVersion.txt";
-        private const string UrlSetup = "https://updates.example/instaladores/conversor-padrao/latest/ConversorPadraoSetup.exe";
+        private static readonly string UrlVersao = ConfigurationManager.AppSettings["UrlVersao"] ?? "https://updates.example/instaladores/conversor-padrao/latest/ConversorPadraoVersion.txt";
+        private static readonly string UrlSetup = ConfigurationManager.AppSettings["UrlSetup"] ?? "https://updates.example/instaladores/conversor-padrao/latest/ConversorPadraoSetup.exe";
 
         public static bool ValidarVersao()
         {

@@ -2,6 +2,7 @@ using Quamevik.ConversorPadrao.Domain.Dtos;
 using Quamevik.ConversorPadrao.Domain.Interfaces.Repositorios;
 using Quamevik.ConversorPadrao.Infra.Context;
 using System.Data;
+using Quamevik.ConversorPadrao.Application.Shared;
 using static Quamevik.ConversorPadrao.Application.Shared.AppExtension;
 
 namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
@@ -23,7 +24,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
         {
             return new ClienteConvertidoQueryResult
             {
-                Convertido = DefaultInt(serviceContext.ExecuteScalar(ScriptClienteConvertidoVeiricacao(), new { CodCliente = codCliente }, null), 0)
+                Convertido = AppExtension.DefaultInt(serviceContext.ExecuteScalar(ScriptClienteConvertidoVeiricacao(), new { CodCliente = codCliente }, null), 0)
             };
         }
 
@@ -31,7 +32,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
         {
             return new UsuarioCadastroQueryResult
             {
-                Usuario = DefaultString(serviceContext.ExecuteScalar(ScriptClienteUsuarioCadastro(), new { CodCliente = codCliente }, null), "")
+                Usuario = AppExtension.DefaultString(serviceContext.ExecuteScalar(ScriptClienteUsuarioCadastro(), new { CodCliente = codCliente }, null), "")
             };
         }
 
@@ -42,7 +43,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
         /// </summary>
         public int CountClientesConvertidos()
         {
-            return DefaultInt(serviceContext.ExecuteScalar(ScriptCountClientesConvertidos(), null, null), 0);
+            return AppExtension.DefaultInt(serviceContext.ExecuteScalar(ScriptCountClientesConvertidos(), null, null), 0);
         }
 
         public ValorGrQueryResult SelectValorGr(long codCliente)
@@ -57,7 +58,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
                 {
                     return new ValorGrQueryResult
                     {
-                        Valor = DefaultDecimal(dr["GRVeículo"], 0)
+                        Valor = AppExtension.DefaultDecimal(dr["GRVeículo"], 0)
                     };
                 }
             }
@@ -77,7 +78,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
                 {
                     return new CodInternoQueryResult
                     {
-                        Cod = DefaultLong(dr["CodCliente"], 0)
+                        Cod = AppExtension.DefaultLong(dr["CodCliente"], 0)
                     };
                 }
             }
@@ -88,7 +89,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
         {
             return new CodInternoQueryResult
             {
-                Cod = DefaultLong(serviceContext.ExecuteScalar(ScriptSelectUltimoCodCliente(), null, null), 0)
+                Cod = AppExtension.DefaultLong(serviceContext.ExecuteScalar(ScriptSelectUltimoCodCliente(), null, null), 0)
             };
         }
 
@@ -100,7 +101,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
         {
             return new CodInternoQueryResult
             {
-                Cod = DefaultLong(serviceContext.ExecuteScalar(ScriptSelectCodClienteTelvoTra(), new { ConversionUser = conversionUser, CodClienteLegado = idClienteTelvotra }, null), 0)
+                Cod = AppExtension.DefaultLong(serviceContext.ExecuteScalar(ScriptSelectCodClienteTelvoTra(), new { ConversionUser = conversionUser, CodClienteLegado = idClienteTelvotra }, null), 0)
             };
         }
 
@@ -108,7 +109,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
         {
             return new EmpresaQueryResult
             {
-                Empresa = DefaultLong(serviceContext.ExecuteScalar(ScriptSelectClienteEmpresa(), new { CodCli = codCliente }, null), 0)
+                Empresa = AppExtension.DefaultLong(serviceContext.ExecuteScalar(ScriptSelectClienteEmpresa(), new { CodCli = codCliente }, null), 0)
             };
         }
 
@@ -122,11 +123,11 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
             DataTable dataTable = serviceContext.Query(ScriptSelectClienteDadosFautramento(), new { CodCli = codCliente }, null);
             foreach (DataRow row in dataTable.Rows)
             {
-                clienteDadosFautramento.Empresa = DefaultLong(row["Empresa"], 0);
-                clienteDadosFautramento.TipoFaturamento = DefaultString(row["TipoFaturamento"], "");
-                clienteDadosFautramento.DiaVencimento = DefaultInt(row["DiaVencimento"], 0);
-                clienteDadosFautramento.PrimeiroFaturamento = DefaultDateTime(row["PrimeiroFaturamento"], null);
-                clienteDadosFautramento.Modalidade = DefaultChar(row["Modalidade"], ' ');
+                clienteDadosFautramento.Empresa = AppExtension.DefaultLong(row["Empresa"], 0);
+                clienteDadosFautramento.TipoFaturamento = AppExtension.DefaultString(row["TipoFaturamento"], "");
+                clienteDadosFautramento.DiaVencimento = AppExtension.DefaultInt(row["DiaVencimento"], 0);
+                clienteDadosFautramento.PrimeiroFaturamento = AppExtension.DefaultDateTime(row["PrimeiroFaturamento"], null);
+                clienteDadosFautramento.Modalidade = AppExtension.DefaultChar(row["Modalidade"], ' ');
             }
             return clienteDadosFautramento;
         }
@@ -137,12 +138,12 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
         /// </summary>
         public string SelectCodClienteLegado(string codCliente)
         {
-            return DefaultString(serviceContext.ExecuteScalar(ScriptSelectCodClienteLegado(), new { CodCli = codCliente }, null), "");
+            return AppExtension.DefaultString(serviceContext.ExecuteScalar(ScriptSelectCodClienteLegado(), new { CodCli = codCliente }, null), "");
         }
 
         public int CountClienteGr(long codCliente)
         {
-            return DefaultInt(serviceContext.ExecuteScalar(ScriptCountClienteGr(), new { CodCliente = codCliente }, null), 0);
+            return AppExtension.DefaultInt(serviceContext.ExecuteScalar(ScriptCountClienteGr(), new { CodCliente = codCliente }, null), 0);
         }
 
         private string ScriptClienteConvertidoVeiricacao()

@@ -95,13 +95,13 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
                     return UpdateProspectContatosScript(where);
                 case TabelasServiceEnum.ReajusteVeiculos:
                     return UpdateReajusteVeiculosScript(where);
-                case TabelasServiceEnum.SacQuestões:
+                case TabelasServiceEnum.SacQuestoes:
                     return UpdateSacQuestoesScript(where);
                 case TabelasServiceEnum.GrVeiculos:
                     return UpdateGrVeiculosScript(where);
                 case TabelasServiceEnum.Liberacoes:
                     return UpdateLiberacoesScript(where);
-                case TabelasServiceEnum.ServicosAdicionaisVeiculo:
+                case TabelasServiceEnum.GrVeiculosServicosAdicionais:
                     return UpdateVeiculosServicosAdicionaisScript(where);
             }
 
@@ -360,13 +360,13 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
                     return InsertProspectContatosScript();
                 case TabelasServiceEnum.ReajusteVeiculos:
                     return InsertReajusteVeiculosScript();
-                case TabelasServiceEnum.SacQuestões:
+                case TabelasServiceEnum.SacQuestoes:
                     return InsertSacQuestoesScript();
                 case TabelasServiceEnum.GrVeiculos:
                     return InsertGrVeiculosScript();
                 case TabelasServiceEnum.Liberacoes:
                     return InsertLiberacoesScript();
-                case TabelasServiceEnum.ServicosAdicionaisVeiculo:
+                case TabelasServiceEnum.GrVeiculosServicosAdicionais:
                     return InsertServicosAdicionaisVeiculoScript();
             }
 
@@ -790,7 +790,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
             {
                 switch (operacao)
                 {
-                    case OperacaoDbEnum.Inserir:
+                    case OperacaoDbEnum.Insert:
                         serviceContext.Execute(GetScriptInsert(tabela), classObj, param, 3000);
                         break;
                     case OperacaoDbEnum.Update:

@@ -5,10 +5,11 @@ using Quamevik.ConversorPadrao.Domain.Interfaces.Repositorios;
 using Quamevik.ConversorPadrao.Domain.Models.ApiModels;
 using Quamevik.ConversorPadrao.Infra.Context;
 using Quamevik.ConversorPadrao.Infra.Shared;
-using Quamevik.Service.Seguranca;
+using Quamevik.ServiceTools;
 using RestSharp;
 using System;
 using System.Data;
+using System.Configuration;
 
 namespace Quamevik.ConversorPadrao.Infra.Repositorios.Login
 {
@@ -18,8 +19,8 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Login
         private const string identificacaoAplicacao = "<APPLICATION_ID>";
         private const string loginoutResource = "v2/acessos/logInOut";
         private const string autenticacaoResource = "api/v1/autenticacao/autenticar";
-        private readonly string _urlMetrics = "https://metrics.example/";
-        private readonly string _urlLogin = "https://login.example/";
+        private readonly string _urlMetrics = ConfigurationManager.AppSettings["UrlMetrics"] ?? "https://metrics.example/";
+        private readonly string _urlLogin = ConfigurationManager.AppSettings["UrlLogin"] ?? "https://login.example/";
 
         public LoginRepositorio(ServiceContext serviceContext)
         {
@@ -148,7 +149,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Login
             var resultado = serviceContext.ExecuteScalar(ScriptLogin(), new
             {
                 Usuario = usuario,
-                Senha = Criptografia.Encripty(senha)
+                Senha = Seguranca.Encripty(senha)
             }).DefaultBoolean(false);
 
             return resultado;

@@ -3,6 +3,7 @@ using Quamevik.ConversorPadrao.Domain.Dtos.Generic;
 using System;
 using Quamevik.ConversorPadrao.Domain.Interfaces.Repositorios;
 using Quamevik.ConversorPadrao.Infra.Context;
+using Quamevik.ConversorPadrao.Application.Shared;
 using static Quamevik.ConversorPadrao.Application.Shared.AppExtension;
 using System.Collections.Generic;
 using System.Data;
@@ -27,7 +28,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
         {
             return new QuantidadeQueryResult
             {
-                Quantidade = DefaultInt(serviceContext.ExecuteScalar(ScriptCountProdutos(where), param, null), 0)
+                Quantidade = AppExtension.DefaultInt(serviceContext.ExecuteScalar(ScriptCountProdutos(where), param, null), 0)
             };
         }
 
@@ -39,7 +40,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
                 DataRow dr = dataTable.Rows[0];
                 return new QuantidadeQueryResult
                 {
-                    Quantidade = DefaultInt(dr["Count"], 0)
+                    Quantidade = AppExtension.DefaultInt(dr["Count"], 0)
                 };
             }
             return new QuantidadeQueryResult();
@@ -57,7 +58,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
                 DataRow dr = dataTable.Rows[0];
                 return new QuantidadeQueryResult
                 {
-                    Quantidade = DefaultInt(dr["Count"], 0)
+                    Quantidade = AppExtension.DefaultInt(dr["Count"], 0)
                 };
             }
             // The Rows.Count check is only a guard: an aggregate query always returns one row, and
@@ -74,7 +75,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
                 DataRow dr = dataTable.Rows[0];
                 return new CodProdutoQueryResult
                 {
-                    CodProduto = DefaultLong(dr["CodProduto"], 0)
+                    CodProduto = AppExtension.DefaultLong(dr["CodProduto"], 0)
                 };
             }
             return new CodProdutoQueryResult();
@@ -91,7 +92,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
                 // nonzero only when a product with that legacy code exists in this migration.
                 return new CodProdutoQueryResult
                 {
-                    CodProduto = DefaultLong(dr["CodProdutoLegado"], 0)
+                    CodProduto = AppExtension.DefaultLong(dr["CodProdutoLegado"], 0)
                 };
             }
             return new CodProdutoQueryResult();
@@ -126,7 +127,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
             {
                 foreach (DataRow dr in dataTable.Rows)
                 {
-                    returninternoLocaliza.Codigos.Add(DefaultString(dr["CodInterno"], ""));
+                    returninternoLocaliza.Codigos.Add(AppExtension.DefaultString(dr["CodInterno"], ""));
                 }
                 return returninternoLocaliza;
             }
@@ -144,7 +145,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
                 DataRow dr = dataTable.Rows[0];
                 return new CodInternoQueryResult
                 {
-                    Cod = DefaultLong(dr["CodProduto"], 0)
+                    Cod = AppExtension.DefaultLong(dr["CodProduto"], 0)
                 };
             }
             return new CodInternoQueryResult();
@@ -168,14 +169,14 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
 
                     listaDadosEntidades.Add(new InformacoesDadosEntidadesQueryResult
                     {
-                        CodEntidade = DefaultLong(dataRow["CodEntidade"], 0),
+                        CodEntidade = AppExtension.DefaultLong(dataRow["CodEntidade"], 0),
                         Codigo = dataRow["Codigo"].ToString().Trim(),
                         Descreve = dataRow["Descreve"].ToString(),
-                        CodInterno =DefaultLong(dataRow["CodInterno"], 0),
-                        Unidade = DefaultLong(dataRow["Unidade"], 0),
-                        Empresa = DefaultLong(dataRow["Empresa"], 0),
+                        CodInterno =AppExtension.DefaultLong(dataRow["CodInterno"], 0),
+                        Unidade = AppExtension.DefaultLong(dataRow["Unidade"], 0),
+                        Empresa = AppExtension.DefaultLong(dataRow["Empresa"], 0),
                         Detalhes = dataRow["Detalhes"].ToString(),
-                        Inativa = DefaultBoolean(dataRow["Inativa"], false)
+                        Inativa = AppExtension.DefaultBoolean(dataRow["Inativa"], false)
                     });
                 }
             }
@@ -205,11 +206,11 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
                 DataRow dr = dataTable.Rows[0];
                 return new ProdutoCustosPrecoQueryResult
                 {
-                    Custo = DefaultDecimal(dr["Custo"], 0),
-                    CustoReposicao = DefaultDecimal(dr["CustoReposição"], 0),
-                    CustoMedio = DefaultDecimal(dr["CustoMédio"], 0),
-                    CustoGerencial = DefaultDecimal(dr["CustoGerencial"], 0),
-                    Preco = DefaultDecimal(dr["Preço"], 0)
+                    Custo = AppExtension.DefaultDecimal(dr["Custo"], 0),
+                    CustoReposicao = AppExtension.DefaultDecimal(dr["CustoReposição"], 0),
+                    CustoMedio = AppExtension.DefaultDecimal(dr["CustoMédio"], 0),
+                    CustoGerencial = AppExtension.DefaultDecimal(dr["CustoGerencial"], 0),
+                    Preco = AppExtension.DefaultDecimal(dr["Preço"], 0)
                 };
             }
             return new ProdutoCustosPrecoQueryResult();
@@ -225,7 +226,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
             ProdutoEstoqueQueryResult produtoEstoqueQueryResult = new ProdutoEstoqueQueryResult();
             foreach (DataRow dr in dataTable.Rows)
             {
-                produtoEstoqueQueryResult.Estoques.Add(DefaultLong(dr["CodEstoque"], 0));
+                produtoEstoqueQueryResult.Estoques.Add(AppExtension.DefaultLong(dr["CodEstoque"], 0));
             }
             return produtoEstoqueQueryResult;
         }
@@ -236,7 +237,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
             // which becomes 0.
             return new ProdutoEstoqueQueryResult
             {
-                Estoque = DefaultLong(serviceContext.ExecuteScalar(ScriptSelectProdutoEstoque(), new { codProduto }, null), 0)
+                Estoque = AppExtension.DefaultLong(serviceContext.ExecuteScalar(ScriptSelectProdutoEstoque(), new { codProduto }, null), 0)
             };
         }
 
@@ -248,7 +249,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
         {
             return new UnidadeQueryResult
             {
-                Unidade = DefaultLong(serviceContext.ExecuteScalar(ScriptSelectProdutoUnidade(where), param, null), 0)
+                Unidade = AppExtension.DefaultLong(serviceContext.ExecuteScalar(ScriptSelectProdutoUnidade(where), param, null), 0)
             };
         }
 
@@ -256,7 +257,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
         {
             return new QuantidadeQueryResult
             {
-                Quantidade = DefaultInt(serviceContext.ExecuteScalar(ScriptSelectQuantidadeEstoque(), new { codProduto }, null), 0)
+                Quantidade = AppExtension.DefaultInt(serviceContext.ExecuteScalar(ScriptSelectQuantidadeEstoque(), new { codProduto }, null), 0)
             };
         }
 
