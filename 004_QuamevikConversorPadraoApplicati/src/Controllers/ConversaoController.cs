@@ -15,7 +15,6 @@ using Quamevik.ConversorPadrao.Application.Validations;
 using Quamevik.ConversorPadrao.Application.WsClienteTelvoTra;
 using Quamevik.ConversorPadrao.Application.WsRastreadorTelvoTra;
 using Quamevik.ConversorPadrao.Application.WsVeiculoTelvoTra;
-using Quamevik.ConversorPadrao.Domain.Data.Infra;
 using Quamevik.ConversorPadrao.Domain.Data.Management;
 using Quamevik.ConversorPadrao.Domain.Dtos.Generic;
 using Quamevik.ConversorPadrao.Domain.Enums;
@@ -56,7 +55,6 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
         {
             this.report = report;
             codUnidade = CodUnidadeAccessor.GetCodUnidade();
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
         }
 
         public void SetFolder(string value)
@@ -162,7 +160,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
             }
             if (dadosInconsistentes.ChipsGPRS.Count > 0)
             {
-                arquivoGerado = ExpurgarInconsistencias(Domain.Enums.PlanilhaEnum.Chip, pacotePlanilha);
+                arquivoGerado = ExpurgarInconsistencias(Domain.Enums.PlanilhaEnum.Chips, pacotePlanilha);
             }
             if (dadosInconsistentes.ContasPagar.Count > 0)
             {
@@ -174,7 +172,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
             }
             if (dadosInconsistentes.PessoasContatos.Count > 0)
             {
-                arquivoGerado = ExpurgarInconsistencias(Domain.Enums.PlanilhaEnum.PessoasContatos, pacotePlanilha);
+                arquivoGerado = ExpurgarInconsistencias(Domain.Enums.PlanilhaEnum.Contatos, pacotePlanilha);
             }
             if (dadosInconsistentes.Clientes.Count > 0)
             {
@@ -194,7 +192,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
             }
             if (dadosInconsistentes.SACQuestoes.Count > 0)
             {
-                arquivoGerado = ExpurgarInconsistencias(Domain.Enums.PlanilhaEnum.SACQuestoes, pacotePlanilha);
+                arquivoGerado = ExpurgarInconsistencias(Domain.Enums.PlanilhaEnum.SacQuestoes, pacotePlanilha);
             }
             if (dadosInconsistentes.ServicosMensais.Count > 0)
             {
@@ -202,7 +200,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
             }
             if (dadosInconsistentes.VeiculosGR.Count > 0)
             {
-                arquivoGerado = ExpurgarInconsistencias(Domain.Enums.PlanilhaEnum.VeiculosRastreados, pacotePlanilha);
+                arquivoGerado = ExpurgarInconsistencias(Domain.Enums.PlanilhaEnum.Veiculos, pacotePlanilha);
             }
             if (dadosInconsistentes.Inconsistencias.Count > 0)
             {
@@ -239,8 +237,8 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                     PreencherPlanilha(dadosInconsistentes.Chaves, planilhas.Workbook.Worksheets[nomePlanilha]);
                     arquivoGerado = true;
                     break;
-                case Domain.Enums.PlanilhaEnum.Chip:
-                    nomePlanilha = ObterNomePlanilha(Domain.Enums.PlanilhaEnum.Chip);
+                case Domain.Enums.PlanilhaEnum.Chips:
+                    nomePlanilha = ObterNomePlanilha(Domain.Enums.PlanilhaEnum.Chips);
                     PreencherPlanilha(dadosInconsistentes.ChipsGPRS, planilhas.Workbook.Worksheets[nomePlanilha]);
                     arquivoGerado = true;
                     break;
@@ -254,8 +252,8 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                     PreencherPlanilha(dadosInconsistentes.ContasReceber, planilhas.Workbook.Worksheets[nomePlanilha]);
                     arquivoGerado = true;
                     break;
-                case Domain.Enums.PlanilhaEnum.PessoasContatos:
-                    nomePlanilha = ObterNomePlanilha(Domain.Enums.PlanilhaEnum.PessoasContatos);
+                case Domain.Enums.PlanilhaEnum.Contatos:
+                    nomePlanilha = ObterNomePlanilha(Domain.Enums.PlanilhaEnum.Contatos);
                     PreencherPlanilha(dadosInconsistentes.PessoasContatos, planilhas.Workbook.Worksheets[nomePlanilha]);
                     arquivoGerado = true;
                     break;
@@ -279,8 +277,8 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                     PreencherPlanilha(dadosInconsistentes.Rastreadores, planilhas.Workbook.Worksheets[nomePlanilha]);
                     arquivoGerado = true;
                     break;
-                case Domain.Enums.PlanilhaEnum.SACQuestoes:
-                    nomePlanilha = ObterNomePlanilha(Domain.Enums.PlanilhaEnum.SACQuestoes);
+                case Domain.Enums.PlanilhaEnum.SacQuestoes:
+                    nomePlanilha = ObterNomePlanilha(Domain.Enums.PlanilhaEnum.SacQuestoes);
                     PreencherPlanilha(dadosInconsistentes.SACQuestoes, planilhas.Workbook.Worksheets[nomePlanilha]);
                     arquivoGerado = true;
                     break;
@@ -289,8 +287,8 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                     PreencherPlanilha(dadosInconsistentes.ServicosMensais, planilhas.Workbook.Worksheets[nomePlanilha]);
                     arquivoGerado = true;
                     break;
-                case Domain.Enums.PlanilhaEnum.VeiculosRastreados:
-                    nomePlanilha = ObterNomePlanilha(Domain.Enums.PlanilhaEnum.VeiculosRastreados);
+                case Domain.Enums.PlanilhaEnum.Veiculos:
+                    nomePlanilha = ObterNomePlanilha(Domain.Enums.PlanilhaEnum.Veiculos);
                     PreencherPlanilha(dadosInconsistentes.VeiculosGR, planilhas.Workbook.Worksheets[nomePlanilha]);
                     arquivoGerado = true;
                     break;
@@ -443,7 +441,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                     return "CONTAS_PAGAR";
                 case Domain.Enums.PlanilhaEnum.ContasReceber:
                     return "CONTAS_RECEBER";
-                case Domain.Enums.PlanilhaEnum.PessoasContatos:
+                case Domain.Enums.PlanilhaEnum.Contatos:
                     return "PESSOAS_CONTATOS";
                 case Domain.Enums.PlanilhaEnum.Clientes:
                     return "CADASTRO_PESSOAS";
@@ -453,17 +451,17 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                     return "PRODUTOS_INSTALADOS";
                 case Domain.Enums.PlanilhaEnum.Rastreadores:
                     return "RASTREADORES";
-                case Domain.Enums.PlanilhaEnum.Chip:
+                case Domain.Enums.PlanilhaEnum.Chips:
                     return "CHIPs";
-                case Domain.Enums.PlanilhaEnum.SACQuestoes:
+                case Domain.Enums.PlanilhaEnum.SacQuestoes:
                     return "SAC_QUESTOES";
                 case Domain.Enums.PlanilhaEnum.ServicosMensais:
                     return "SERVICOS_MENSAIS";
-                case Domain.Enums.PlanilhaEnum.VeiculosRastreados:
+                case Domain.Enums.PlanilhaEnum.Veiculos:
                     return "VEICULOS_RASTREADOS";
                 case Domain.Enums.PlanilhaEnum.Inconsistencias:
                     return "INCONSISTENCIAS";
-                case Domain.Enums.PlanilhaEnum.ServicosMensaisVeiculosRastreados:
+                case Domain.Enums.PlanilhaEnum.ServicoMensalVeiculo:
                     return "SERVICOS_MENSAIS_VEICULOS";
                 default:
                     return "CADASTRO_PESSOAS";
@@ -692,10 +690,10 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                             // argument: pending 10 plus historical 30 is passed as 40.
                             switch (servicoMensal)
                             {
-                                case TipoServicoEnum.Historico:
+                                case TipoServicoEnum.MONITORAMENTO_PADRAO:
                                     custoHistorico += result.Item2;
                                     break;
-                                case TipoServicoEnum.Atual:
+                                case TipoServicoEnum.COMODATO_PADRAO:
                                     custoAtual += result.Item2;
                                     break;
                                 default:

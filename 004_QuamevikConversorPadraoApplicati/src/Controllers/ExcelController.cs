@@ -78,7 +78,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                     if (SigmaCloudAccessor.GetSigmaCloudApiValidation() == false)
                         return false;
                     return true;
-                case LegacyType.DatacomMonitoramento:
+                case LegacyType.MoniSoftware:
                     // Needs both a validated API and a positive company code; zero or negative
                     // counts as not connected.
                     return MoniAccessor.IsValidated && MoniAccessor.EmpresaMoni > 0;

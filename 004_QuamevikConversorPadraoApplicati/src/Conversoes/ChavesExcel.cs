@@ -58,14 +58,14 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     // With updates allowed, an existing key is matched on key and partition only,
                     // not on client. The history is inserted in both branches.
                     string criteria = "Chave = @Chave And Partição = @Particao";
-                    Controller.PersistService(TabelasServiceEnum.GRClientesChaves, chaveCliente,
-                        OperacaoDbEnum.UpdateNao, criteria);
+                    Controller.PersistService(TabelasServiceEnum.Chaves, chaveCliente,
+                        OperacaoDbEnum.Update, criteria);
                     Controller.PersistService(TabelasServiceEnum.ClientesHistorico, clientesHistorico,
                         OperacaoDbEnum.Insert);
                 }
                 else
                 {
-                    Controller.PersistService(TabelasServiceEnum.GRClientesChaves, chaveCliente, OperacaoDbEnum.Insert);
+                    Controller.PersistService(TabelasServiceEnum.Chaves, chaveCliente, OperacaoDbEnum.Insert);
                     Controller.PersistService(TabelasServiceEnum.ClientesHistorico, clientesHistorico,
                         OperacaoDbEnum.Insert);
                 }

@@ -56,11 +56,11 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 if (permiteAtualizacao || !Sessao.AdminConversor)
                 {
                     string criteria = $"Linha = @Linha And Serial = @Serial";
-                    Controller.PersistService(TabelasServiceEnum.GRChip, chipGprs, OperacaoDbEnum.UpdateNao, criteria);
+                    Controller.PersistService(TabelasServiceEnum.GrChip, chipGprs, OperacaoDbEnum.Update, criteria);
                 }
                 else
                 {
-                    Controller.PersistService(TabelasServiceEnum.GRChip, chipGprs, OperacaoDbEnum.Insert);
+                    Controller.PersistService(TabelasServiceEnum.GrChip, chipGprs, OperacaoDbEnum.Insert);
                 }
 
                 #endregion
@@ -132,7 +132,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     CodChip = codChip
                 };
 
-                Controller.PersistService(TabelasServiceEnum.GRVeiculosChip, grVeiculoChip, OperacaoDbEnum.Insert);
+                Controller.PersistService(TabelasServiceEnum.GrVeiculosChip, grVeiculoChip, OperacaoDbEnum.Insert);
             }
             catch (Exception e)
             {
@@ -154,7 +154,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     CodVeiculo = Convert.ToInt64(codVeiculo)
                 };
 
-                Controller.PersistService(TabelasServiceEnum.GRVeiculosChip, grVeiculoChip, OperacaoDbEnum.Insert);
+                Controller.PersistService(TabelasServiceEnum.GrVeiculosChip, grVeiculoChip, OperacaoDbEnum.Insert);
             }
             catch (Exception e)
             {

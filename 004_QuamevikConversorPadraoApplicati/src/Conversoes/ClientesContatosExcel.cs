@@ -44,11 +44,11 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 {
                     // With updates allowed, the match is on CodCliente only, so every contact of
                     // that client can match the row being written.
-                    controller.PersistService(TabelasServiceEnum.ProspectsContatos, clientsContacts, OperacaoDbEnum.UpdateNao, "CodCliente = @CodCliente");
+                    controller.PersistService(TabelasServiceEnum.ProspectContatos, clientsContacts, OperacaoDbEnum.Update, "CodCliente = @CodCliente");
                 }
                 else
                 {
-                    controller.PersistService(TabelasServiceEnum.ProspectsContatos, clientsContacts, OperacaoDbEnum.Insert);
+                    controller.PersistService(TabelasServiceEnum.ProspectContatos, clientsContacts, OperacaoDbEnum.Insert);
                 }
 
                 #endregion

@@ -64,7 +64,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     Celular = drw.CELULAR,
                     Fax = drw.FAX,
 
-                    FullTrackCode = integracao != null && integracao.TipoIntegracao == TipoIntegracaoEnum.FULLTRACK ? drw.COD_RASTREAMENTO : null,
+                    FullTrackCode = integracao != null && integracao.TipoIntegracao == TipoIntegracaoEnum.FullTrack ? drw.COD_RASTREAMENTO : null,
                     GRIntegracao = integracao?.CodInterno.DefaultString(),
                     CodServicoPrestado = string.IsNullOrEmpty(drw.COD_SERVICO_PRESTADO) ? null : drw.COD_SERVICO_PRESTADO,
                     TipoISS = drw.TIPO_ISS,
@@ -163,7 +163,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 c.PIS = drw.PERCENTUAL_PIS.DefaultDecimal();
                 c.Observacoes = drw.OBSERVACOES;
                 c.MesReajuste = drw.MES_REAJUSTE.DefaultInt();
-                c.TipoIndice = Controller.InsertDadosEntidades(drw.TIPO_INDICE_REAJUSTE, 153);
+                c.TipoIndice = Controller.InsertDadosEntidades(drw.TIPO_INDICE_REAJUSTE, 153, 0);
                 c.ClienteMestre = codigoClienteMPTMestre;
                 c.Pais = "Brasil";
                 c.CodSituacao = 39;
@@ -211,14 +211,14 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 if (permiteAtualizacao && !string.IsNullOrEmpty(cod))
                 {
                     var condicao = "CodCliente = @CodCliente";
-                    Controller.PersistService(TabelasServiceEnum.CLIENTES, c, OperacaoDbEnum.UPDATE, condicao);
-                    Controller.PersistService(TabelasServiceEnum.CLIENTEHISTORICO, hist);
+                    Controller.PersistService(TabelasServiceEnum.Clientes, c, OperacaoDbEnum.Update, condicao);
+                    Controller.PersistService(TabelasServiceEnum.ClientesHistorico, hist);
                 }
                 else
                 {
-                    Controller.PersistService(TabelasServiceEnum.CLIENTES, c);
-                    Controller.PersistService(TabelasServiceEnum.CLIENTEHISTORICO, hist);
-                    Controller.PersistService(TabelasServiceEnum.CLIENTECONTRATOS, contrato);
+                    Controller.PersistService(TabelasServiceEnum.Clientes, c);
+                    Controller.PersistService(TabelasServiceEnum.ClientesHistorico, hist);
+                    Controller.PersistService(TabelasServiceEnum.ClientesContratos, contrato);
                 }
 
                 return $"Cliente: {c.CodCliente} -  {c.Nome}";

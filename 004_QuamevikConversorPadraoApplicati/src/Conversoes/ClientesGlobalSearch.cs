@@ -96,10 +96,10 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     PossuiParticulares = true
                 };
 
-                Controller.PersistService(TabelasServiceEnum.CLIENTES, c);
-                Controller.PersistService(TabelasServiceEnum.CLIENTEHISTORICO, hist);
-                Controller.PersistService(TabelasServiceEnum.CLIENTECONTRATOS, contrato);
-                Controller.PersistService(TabelasServiceEnum.CLIENTEGRS, gr);
+                Controller.PersistService(TabelasServiceEnum.Clientes, c);
+                Controller.PersistService(TabelasServiceEnum.ClientesHistorico, hist);
+                Controller.PersistService(TabelasServiceEnum.ClientesContratos, contrato);
+                Controller.PersistService(TabelasServiceEnum.ClientesGr, gr);
 
                 // The returned label shows the legacy source id rather than the new registry code.
                 return "Cliente: " + c.CodClienteLegado + " - " + c.Nome;

@@ -122,7 +122,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                                 // partition also ends up as "001".
                                 chave.Particao = chave.Particao.Equals("000") ? "001" : chave.Particao;
 
-                                Controller.PersistService(TabelasServiceEnum.CHAVES, chave);
+                                Controller.PersistService(TabelasServiceEnum.Chaves, chave);
 
                                 // ListaChaves joins the saved accounts with "/", e.g. "0012/0345".
                                 if (c.ListaChaves.Equals(""))
@@ -149,10 +149,10 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                         }                        
                     }
 
-                    Controller.PersistService(TabelasServiceEnum.CLIENTES, c);
-                    Controller.PersistService(TabelasServiceEnum.CLIENTEHISTORICO, hist);
-                    Controller.PersistService(TabelasServiceEnum.CLIENTECONTRATOS, contrato);
-                    Controller.PersistService(TabelasServiceEnum.CLIENTEGRS, gr);
+                    Controller.PersistService(TabelasServiceEnum.Clientes, c);
+                    Controller.PersistService(TabelasServiceEnum.ClientesHistorico, hist);
+                    Controller.PersistService(TabelasServiceEnum.ClientesContratos, contrato);
+                    Controller.PersistService(TabelasServiceEnum.ClientesGr, gr);
 
                     ret = "Cliente: " + c.CodClienteLegado + " - " + c.Nome;
                 }

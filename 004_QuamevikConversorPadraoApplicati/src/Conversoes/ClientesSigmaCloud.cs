@@ -111,7 +111,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                         Controller.PersistService(Domain.Enums.TabelasServiceEnum.Clientes, cliente);
                         Controller.PersistService(Domain.Enums.TabelasServiceEnum.ClientesHistorico, clienteHistorico);
                         Controller.PersistService(Domain.Enums.TabelasServiceEnum.ClientesContratos, clienteContratos);
-                        Controller.PersistService(Domain.Enums.TabelasServiceEnum.ClientesGR, clienteGR);
+                        Controller.PersistService(Domain.Enums.TabelasServiceEnum.ClientesGr, clienteGR);
                         foreach (var chave in chaves)
                         {
                             if (chave.enabled)

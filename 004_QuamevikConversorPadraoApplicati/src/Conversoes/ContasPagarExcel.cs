@@ -132,7 +132,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
             cpAjuste.DataAjuste = DateTime.Now;
             cpAjuste.Ajuste = "Ajuste: " + conversionUser;
             cpAjuste.Usuario = conversionUser;
-            Controller.PersistService(Domain.Enums.TabelasServiceEnum.ContasReceberAjuste, cpAjuste);
+            Controller.PersistService(Domain.Enums.TabelasServiceEnum.ContasReceberAjustes, cpAjuste);
         }
     }
 }

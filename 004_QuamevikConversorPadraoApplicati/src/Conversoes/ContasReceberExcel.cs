@@ -134,7 +134,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
             crAjuste.DataAjuste = DateTime.Now;
             crAjuste.Ajuste = "Ajuste: " + conversionUser;
             crAjuste.Usuario = conversionUser;
-            Controller.PersistService(TabelasServiceEnum.ContasReceberAjuste, crAjuste);
+            Controller.PersistService(TabelasServiceEnum.ContasReceberAjustes, crAjuste);
         }
     }
 }

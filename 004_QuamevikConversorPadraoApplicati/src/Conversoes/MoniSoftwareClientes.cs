@@ -125,7 +125,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                                 CodCliente = cliente.CodCliente,
                                 Nome = contato.Nome,
                                 Email = contato.Email,
-                                Nascimento = string.IsNullOrEmpty(contato.Nascimento) ? new DateTime?(new DateTime()) : contato.Nascimento.Substring(0, 10).DefaultDateTime(),
+                                Nascimento = string.IsNullOrEmpty(contato.Nascimento) ? new DateTime() : contato.Nascimento.Substring(0, 10).DefaultDateTime(),
                                 Celular = contato.Celular,
                                 Observacoes = contato.Observacao
                             };
@@ -145,7 +145,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                                 contMoni.Celular = "(" + contMoni.Celular.Substring(0, 2) + ")  " + contMoni.Celular.Substring(2, 4) + "-" + contMoni.Celular.Substring(6, 4);
                             }
                             // Contacts and keys are written before the client row itself.
-                            Controller.PersistService(TabelasServiceEnum.ProspectsContatos, contMoni);
+                            Controller.PersistService(TabelasServiceEnum.ProspectContatos, contMoni);
                         }
                     }
 
@@ -168,7 +168,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     Controller.PersistService(TabelasServiceEnum.Clientes, cliente);
                     Controller.PersistService(TabelasServiceEnum.ClientesHistorico, clientesHistorico);
                     Controller.PersistService(TabelasServiceEnum.ClientesContratos, clientesContratos);
-                    Controller.PersistService(TabelasServiceEnum.ClientesGR, clientesGR);
+                    Controller.PersistService(TabelasServiceEnum.ClientesGr, clientesGR);
 
                     strRetorno = $"Cliente: {cliente.CodClienteLegado} - {cliente.Nome}";
                 }

@@ -111,7 +111,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
         private static void ValidacoesPosMigracao(Produtos produto)
         {
             if (produto.CodUnidade == 0)
-                Controller.UpdateUnidadeProduto(produto.CodProduto);
+                Controller.UpdateUnidadeProduto(produto.CodProduto, SessaoUsuario.Instancia.CodUnidade);
             // Inserir produtos em todas as empresas e estoques
             #region Insert LocalizaProduto para todas as empresas e tipo de estoque
             List<long> lEmpresas = Controller.SelectEmpresasList(produto.CodUnidade.DefaultLong()).EmpresasList;
@@ -191,7 +191,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     Quantidade = (decimal)Controller.QuantidadeProdutoEstoque(p.CodProduto).Quantidade
                 };
 
-                Controller.PersistService(TabelasServiceEnum.HistoricosCustos, hc);
+                Controller.PersistService(TabelasServiceEnum.HistoricoCustos, hc);
             }
 
             string where = "CodProduto = @CodProduto";

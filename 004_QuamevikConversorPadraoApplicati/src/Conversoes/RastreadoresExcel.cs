@@ -41,11 +41,11 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 // When the migration id is zero, the legacy code is matched against the internal
                 // code instead of the legacy code column.
                 if (permiteAtualizacao && rastreador.CodMigracao != 0)
-                    Controller.PersistService(TabelasServiceEnum.GRRastreador, rastreador, OperacaoDbEnum.Update, $"IDChip = @IDChip And CodRastreadorLegado = @CodRastreadorLegado");
+                    Controller.PersistService(TabelasServiceEnum.GrRastreador, rastreador, OperacaoDbEnum.Update, $"IDChip = @IDChip And CodRastreadorLegado = @CodRastreadorLegado");
                 else if (permiteAtualizacao && rastreador.CodMigracao == 0)
-                    Controller.PersistService(TabelasServiceEnum.GRRastreador, rastreador, OperacaoDbEnum.Update, $"IDChip = @IDChip And CodInterno = @CodRastreadorLegado");
+                    Controller.PersistService(TabelasServiceEnum.GrRastreador, rastreador, OperacaoDbEnum.Update, $"IDChip = @IDChip And CodInterno = @CodRastreadorLegado");
                 else
-                    Controller.PersistService(TabelasServiceEnum.GRRastreador, rastreador);
+                    Controller.PersistService(TabelasServiceEnum.GrRastreador, rastreador);
 
                 // The client is resolved after the tracker is saved; an empty client or vehicle
                 // code means no vehicle link is made.
@@ -116,7 +116,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     CodRastreador = codRast
                 };
 
-                Controller.PersistService(TabelasServiceEnum.GRVeiculosRastreado, grVeicRastreado, OperacaoDbEnum.Insert, $"CodVeículo = @CodVeiculoLegado AND CodRastreador = @CodRastreador");
+                Controller.PersistService(TabelasServiceEnum.GrVeiculosRastreador, grVeicRastreado, OperacaoDbEnum.Insert, $"CodVeículo = @CodVeiculoLegado AND CodRastreador = @CodRastreador");
             }
             catch (Exception e)
             {
@@ -135,7 +135,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 CodVeiculo = codVeiculoLegado
             };
 
-            Controller.PersistService(TabelasServiceEnum.GRVeiculosRastreado, grVeicRastreado, OperacaoDbEnum.Insert, $"CodVeículo = @CodVeiculoLegado AND CodRastreador = @CodRastreador");
+            Controller.PersistService(TabelasServiceEnum.GrVeiculosRastreador, grVeicRastreado, OperacaoDbEnum.Insert, $"CodVeículo = @CodVeiculoLegado AND CodRastreador = @CodRastreador");
         }
 
         private static void UpdateGrVeiculosRastreador(long codVeicLeg, long codCli, long codRast)
@@ -152,7 +152,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     CodRastreador = codRast
                 };
 
-                Controller.PersistService(TabelasServiceEnum.GRVeiculosRastreado, grVeicRastreado, OperacaoDbEnum.Update, $"CodVeículo = {codVeiculo} AND CodRastreador = {codRast}");
+                Controller.PersistService(TabelasServiceEnum.GrVeiculosRastreador, grVeicRastreado, OperacaoDbEnum.Update, $"CodVeículo = {codVeiculo} AND CodRastreador = {codRast}");
             }
             catch (Exception e)
             {

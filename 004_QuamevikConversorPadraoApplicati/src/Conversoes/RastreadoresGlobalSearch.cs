@@ -46,7 +46,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 		        };
 
 
-		        Controller.PersistService(TabelasServiceEnum.GRRastreador, rastreador);
+		        Controller.PersistService(TabelasServiceEnum.GrRastreador, rastreador);
 
 				// The vehicle link is only created when the vehicle was converted earlier;
 				// otherwise the tracker is saved unlinked.
@@ -65,7 +65,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 						veiculoRastreador.CodVeiculo = codInternoVeiculo;
 						veiculoRastreador.CodRastreador = codInternoRastreador;
 
-						Controller.PersistService(TabelasServiceEnum.GRVeiculosRastreado, veiculoRastreador);
+						Controller.PersistService(TabelasServiceEnum.GrVeiculosRastreador, veiculoRastreador);
 					}
 				}
 

@@ -97,7 +97,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     }).Codigos;
                 if (lCodPerguntaSac.Count == 1) Controller.DeletaPerguntaSac(lCodPerguntaSac[0].DefaultInt());
 
-                Controller.PersistService(TabelasServiceEnum.SACQuestoes, sacQuestao);
+                Controller.PersistService(TabelasServiceEnum.SacQuestoes, sacQuestao);
 
                 // Tratamento especial para a ordem das perguntas SAC maior que 10, visto que a
                 // consulta da pesquisa busca colunas com padrões distintos de acordo com a ordem

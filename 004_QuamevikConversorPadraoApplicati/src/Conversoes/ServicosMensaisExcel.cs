@@ -61,11 +61,11 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 			switch (descricaoServico)
 			{
 				case DEFAULT_MONITORING_controller:
-					return TipoServicoEnum.Monitoramento;
+					return TipoServicoEnum.MONITORAMENTO_PADRAO;
 				case DEFAULT_RENTAL_controller:
-					return TipoServicoEnum.Comodato;
+					return TipoServicoEnum.COMODATO_PADRAO;
 				default:
-					return TipoServicoEnum.Personalizado;
+					return TipoServicoEnum.SERVICO_MENSAL;
 			}
 		}
 
@@ -78,9 +78,9 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 		{
 			switch (tipoServico)
 			{
-				case TipoServicoEnum.Monitoramento:
+				case TipoServicoEnum.MONITORAMENTO_PADRAO:
 					return DEFAULT_MONITORING_controller;
-				case TipoServicoEnum.Comodato:
+				case TipoServicoEnum.COMODATO_PADRAO:
 					return DEFAULT_RENTAL_controller;
 				default:
 					// Only Monitoramento and Comodato have a fixed text; any other type throws.
@@ -109,7 +109,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 				var tipoServico = GetTipoServico(serv.DESCRICAO);
 
 				// Operação para permitir a atualização de serviços mensais padrão(Monitoramento e Comodato) de clientes pré-existentes.
-				if (tipoServico == TipoServicoEnum.Monitoramento || tipoServico == TipoServicoEnum.Comodato)
+				if (tipoServico == TipoServicoEnum.MONITORAMENTO_PADRAO || tipoServico == TipoServicoEnum.COMODATO_PADRAO)
 				{
 
 					return Tuple.Create<string, decimal>(
@@ -157,7 +157,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 							servCli.CodServico = servicoAnterior.CodServico;
 							servicoMensalHistorico.CodServico = servicoAnterior.CodServico;
 
-							Controller.PersistService(TabelasServiceEnum.ClientesServicosAdicionais, servCli, OperacaoDbEnum.Select,
+							Controller.PersistService(TabelasServiceEnum.ClientesServicosAdicionais, servCli, OperacaoDbEnum.Delete,
 							   "CodCliente = @CodCliente And CodServiço = @CodServico");
 
 							// Atualiza o serviço sendo inserido para ser o serviço original e não o genérico.
@@ -415,11 +415,11 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 			try
 			{
 				// monitoramento padrão?
-				if (descServAd == GetTextoServicoPadrao(TipoServicoEnum.Monitoramento))
+				if (descServAd == GetTextoServicoPadrao(TipoServicoEnum.MONITORAMENTO_PADRAO))
 					return -1;
 
 				// comodato padrão?
-				if (descServAd == GetTextoServicoPadrao(TipoServicoEnum.Comodato))
+				if (descServAd == GetTextoServicoPadrao(TipoServicoEnum.COMODATO_PADRAO))
 					return -3;
 
 				// retornar o código atual da descrição.

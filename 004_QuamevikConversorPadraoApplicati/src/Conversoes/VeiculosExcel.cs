@@ -1,12 +1,10 @@
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
-using Quamevik.ConversorPadrao.Application.Controllers.Listas;
 using Quamevik.ConversorPadrao.Domain.Dtos;
 using Quamevik.ConversorPadrao.Domain.Dtos.Generic;
 using Quamevik.ConversorPadrao.Domain.Enums;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using System;
-using static Quamevik.ConversorPadrao.Application.ConversorPadraoExtension;
 using static Quamevik.ConversorPadrao.Application.Shared.AppExtension;
 using static Quamevik.ConversorPadrao.Shared.Generic;
 
@@ -60,7 +58,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     Chassis = veic.CHASSIS,
                     TipoVeiculo = Controller.InsertDadosEntidades(veic.TIPO_VEICULO, 289, 0),
                     CodMigracao = InfraController.IdMigracao.Item1,
-                    FulltrackCode = integracao != null && integracao.TipoIntegracao == TipoIntegracaoEnum.Fulltrack ? veic.COD_RASTREAMENTO : null,
+                    FulltrackCode = integracao != null && integracao.TipoIntegracao == TipoIntegracaoEnum.FullTrack ? veic.COD_RASTREAMENTO : null,
                     Convertido = true,
                     ValorLocacao = veic.VALOR_LOCACAO.DefaultDecimal(0),
                 };
@@ -77,7 +75,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 if (permiteAtualizacao)
                     UpdateVeiculosExcel(v, conversionUser);
                 else
-                    Controller.PersistService(TabelasServiceEnum.GRVeiculos, v, OperacaoDbEnum.Inserir);
+                    Controller.PersistService(TabelasServiceEnum.GrVeiculos, v, OperacaoDbEnum.Insert);
 
                 // This runs for both insert and update, so on update an active vehicle's value is
                 // added to the new client again.
@@ -290,10 +288,10 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 r.ValorLocacao = t.ValorLocacao;
                 r.DataAlteracao = DateTime.Now;
                 r.Usuario = conversionUser;
-                Controller.PersistService(TabelasServiceEnum.ReajusteVeiculos, r, OperacaoDbEnum.Inserir);
+                Controller.PersistService(TabelasServiceEnum.ReajusteVeiculos, r, OperacaoDbEnum.Insert);
             }
 
-            Controller.PersistService(TabelasServiceEnum.GRVeiculos, v, OperacaoDbEnum.Atualizar, WhereClause);
+            Controller.PersistService(TabelasServiceEnum.GrVeiculos, v, OperacaoDbEnum.Update, WhereClause);
         }
     }
     #endregion

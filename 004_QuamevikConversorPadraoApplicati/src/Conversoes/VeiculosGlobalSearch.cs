@@ -1,5 +1,4 @@
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
-using Quamevik.ConversorPadrao.Application.Controllers.Listas;
 using Quamevik.ConversorPadrao.Application.WsVeiculoTelvoTra;
 using Quamevik.ConversorPadrao.Domain.Enums;
 using Quamevik.ConversorPadrao.Domain.Models;
@@ -76,8 +75,8 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 
                     // The history is written before the vehicle. If the vehicle insert fails, the
                     // history entry remains.
-                    Controller.PersistService(TabelasServiceEnum.ClientesHistorico, clHist, OperacaoDbEnum.Inserir);
-                    Controller.PersistService(TabelasServiceEnum.GRVeiculos, v, OperacaoDbEnum.Inserir);
+                    Controller.PersistService(TabelasServiceEnum.ClientesHistorico, clHist, OperacaoDbEnum.Insert);
+                    Controller.PersistService(TabelasServiceEnum.GrVeiculos, v, OperacaoDbEnum.Insert);
 
                     return $"Veículo: {v.CodVeiculoLegado} - {v.Placa}";
                 }

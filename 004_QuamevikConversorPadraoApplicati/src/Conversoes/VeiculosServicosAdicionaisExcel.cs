@@ -1,5 +1,4 @@
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
-using Quamevik.ConversorPadrao.Application.Controllers.Listas;
 using Quamevik.ConversorPadrao.Domain.Enums;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
@@ -35,10 +34,10 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 // Updates match on vehicle, service and migration id together, so only rows from
                 // the current migration are changed.
                 if (permiteAtualizacao)
-                    Controller.PersistService(TabelasServiceEnum.GrVeiculosServicosAdicionais, v, OperacaoDbEnum.Atualizar,
+                    Controller.PersistService(TabelasServiceEnum.GrVeiculosServicosAdicionais, v, OperacaoDbEnum.Update,
                         "CodVeículo = @CodVeiculo AND CodServiço = @CodServico AND CodMigracao = @CodMigracao");
                 else
-                    Controller.PersistService(TabelasServiceEnum.GrVeiculosServicosAdicionais, v, OperacaoDbEnum.Inserir);
+                    Controller.PersistService(TabelasServiceEnum.GrVeiculosServicosAdicionais, v, OperacaoDbEnum.Insert);
 
                 return $"Veiculo: {v.CodVeiculo} - Serviço: {veic.DESCRICAO}";
             }

@@ -44,22 +44,22 @@ namespace Quamevik.ConversorPadrao.Application.Shared
             // API sources by a prior validation call.
             switch (Accessors.LegacyTypeAccessor.GetLegacyType())
             {
-                case LegacyType.EXCEL:
+                case LegacyType.Excel:
                     if (Accessors.ExcelAccessor.GetExcelConnState()) return true;
                     return false;
-                case LegacyType.GLOBAL_SEARCH:
+                case LegacyType.GlobalSearch:
                     if (!Accessors.GlobalSearchAccessor.GetGlobalSearchApiValidation()) return false;
                     return true;
-                case LegacyType.SIGMA_CLOUD:
+                case LegacyType.SigmaCloud:
                     if (!Accessors.SigmaCloudAccessor.GetSigmaCloudApiValidation()) return false;
                     return true;
-                case LegacyType.MONI:
+                case LegacyType.MoniSoftware:
                     // Moni counts as connected only when validated and a company code greater than
                     // zero is set.
                     return (Accessors.MoniAccessor.IsValidated) && (Accessors.MoniAccessor.EmpresaMoni > 0);
                 #region Desenvolvimento
 
-                case LegacyType.REMOTY:
+                case LegacyType.Remoty:
                     return Accessors.RemotyAccessor.GetRemotyApiValidation();
 
                 #endregion Desenvolvimento

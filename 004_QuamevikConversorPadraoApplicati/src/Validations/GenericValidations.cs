@@ -21,7 +21,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
         /// nullability, so a cell must be filled if either one forbids empty. isFK skips the type
         /// checks entirely.
         /// </summary>
-        public static List<InconsistenciaExcel> SchemaValidation(string sprContent, string sprTable, string sprColumn, string dbTable, string dbColumn, int countLine, bool isNullable, bool isFK = false)
+        public static List<InconsistenciaExcel> SchemaValidation(this string sprContent, string sprTable, string sprColumn, string dbTable, string dbColumn, int countLine, bool isNullable = true, bool isFK = false)
         {
             try
             {

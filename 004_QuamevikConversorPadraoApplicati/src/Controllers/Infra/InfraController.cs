@@ -47,6 +47,15 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
         private SessaoUsuario Sessao => SessaoUsuario.Instancia;
         public static Tuple<int, string> IdMigracao { get; set; }
 
+        /// <summary>
+        /// Entidades de DadosEntidades que guardam o último código gerado (UpdateCodEntidade).
+        /// </summary>
+        public enum UnidadeEnum
+        {
+            CliProdutos = 9,
+            CliQuamevik = 11
+        }
+
         #endregion
 
         #region Constructor
@@ -611,7 +620,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
         /// <param name="tabela">Tabela que a informação será criada</param>
         /// <param name="classObj">Classe na qual se encontra as propriedades que correspendem as da tabela do banco. Formatos permitidos (ClientesService)</param>
         /// <param name="operacao">Tipo execução Insert/Update</param>
-        public void PersistService(TabelasServiceEnum tabela, object classObj, OperacaoDbEnum operacao, string where = "", object param = null)
+        public void PersistService(TabelasServiceEnum tabela, object classObj, OperacaoDbEnum operacao = OperacaoDbEnum.Insert, string where = "", object param = null)
         {
             _genericRepositorio.PersistService(tabela, classObj, operacao, where, param);
         }
@@ -819,15 +828,14 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
         {
             switch (nivelLiberacao)
             {
-                case NivelLiberacao.Nivel1:
+                case NivelLiberacao.Administrativo:
                     return 1;
-                case NivelLiberacao.Nivel2:
+                case NivelLiberacao.Financeiro:
                     return 2;
-                case NivelLiberacao.Nivel3:
+                case NivelLiberacao.Operacional:
                     return 3;
-                case NivelLiberacao.Nivel4:
+                case NivelLiberacao.Vendas:
                     return 4;
-                case NivelLiberacao.NaoSelecionado:
                 default:
                     return 0;
             }
