@@ -1,0 +1,114 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using Quamevik.ConversorPadrao.Domain.Data.Management;
+using Quamevik.ConversorPadrao.Domain.Enums;
+using Quamevik.ConversorPadrao.Domain.Models;
+using Quamevik.ConversorPadrao.Infra.Context;
+using Quamevik.ConversorPadrao.Infra.Repositorios.Generic;
+using Quamevik.ConversorPadrao.Infra.Repositorios.Login;
+using Xunit;
+
+namespace Quamevik.ConversorPadrao.Tests
+{
+    [Collection("ERP")]
+    public class InfraTests
+    {
+        private readonly ServiceContext contexto = new ServiceContext(ErpFixture.Conexao);
+
+        [Fact]
+        public void ServiceContext_ComandosComParametrosETransacaoDesfeita()
+        {
+            var nome = "Unidade " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.Equal(1, contexto.Execute("INSERT INTO Unidades (CodUnidade, Unidade) VALUES (@CodUnidade, @Nome)", new { CodUnidade = 77, Nome = nome }));
+            Assert.Equal(nome, contexto.ExecuteScalar("SELECT TOP 1 Unidade FROM Unidades WITH (NOLOCK) WHERE CodUnidade = @CodUnidade AND Unidade = @Nome", new { CodUnidade = 77, Nome = nome.ToUpper() }));
+
+            var tabela = contexto.Query("SELECT CodUnidade, ISNULL(Unidade, '') + '!' AS Texto FROM Unidades WHERE Unidade = @Nome", new { Nome = nome });
+            Assert.Equal(77, Convert.ToInt32(tabela.Rows[0]["CodUnidade"]));
+            Assert.Equal(nome + "!", tabela.Rows[0]["Texto"]);
+
+            contexto.StartTransaction();
+            contexto.ExecuteScalar("UPDATE Unidades SET Unidade = 'desfeito' WHERE Unidade = @Nome", new { Nome = nome });
+            contexto.Rollback();
+            Assert.False(contexto.EmTransacao());
+            Assert.Equal(1, contexto.ExecuteScalar("SELECT COUNT(*) FROM Unidades WHERE Unidade = @Nome", new { Nome = nome }));
+
+            var erro = Assert.Throws<SqlException>(() => contexto.Query("SELECT Nada FROM TabelaQueNaoExiste"));
+            Assert.Equal(208, erro.Number);
+        }
+
+        [Fact]
+        public void Login_UsuarioDoErpComSenhaCertaEErrada()
+        {
+            var login = new LoginRepositorio(contexto);
+
+            Assert.False(login.Login("TESTE", "4321"));
+            Assert.True(login.Login("TESTE", "1234"));
+
+            var sessao = SessaoUsuario.Instancia;
+            Assert.Equal("TESTE", sessao.Usuario);
+            Assert.Equal(1, sessao.CodUnidade);
+            Assert.Contains(1L, sessao.Unidades);
+            Assert.False(sessao.AdminConversor);
+
+            var recusa = Assert.Throws<Exception>(() => login.Login("ADMIN", "1234"));
+            Assert.Contains("ADMIN", recusa.Message);
+        }
+
+        [Fact]
+        public void PersistService_ClienteInseridoEDepoisAtualizado()
+        {
+            var repositorio = new GenericRepositorio(contexto);
+            var legado = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var cliente = new Clientes { CodCliente = "9001", CodClienteLegado = legado, Nome = "Cliente de Teste", Estado = "SC", Unidade = 1, Convertido = true };
+
+            repositorio.PersistService(TabelasServiceEnum.Clientes, cliente, OperacaoDbEnum.Insert);
+            cliente.Nome = "Cliente Atualizado";
+            repositorio.PersistService(TabelasServiceEnum.Clientes, cliente, OperacaoDbEnum.Update, "CodClienteLegado = @CodClienteLegado");
+
+            var linhas = contexto.Query("SELECT Nome, Estado FROM Clientes WHERE CodClienteLegado = @CodClienteLegado", new { CodClienteLegado = legado });
+            Assert.Single(linhas.Rows);
+            Assert.Equal("Cliente Atualizado", linhas.Rows[0]["Nome"]);
+            Assert.Equal("SC", linhas.Rows[0]["Estado"]);
+
+            Assert.Throws<ArgumentException>(() => repositorio.PersistService(TabelasServiceEnum.Clientes, cliente, OperacaoDbEnum.Update));
+        }
+
+        [Fact]
+        public void AtualizacaoDeEstruturas_CriaTabelasEColunasELimpaSistemaLegado()
+        {
+            var repositorio = new GenericRepositorio(contexto);
+
+            repositorio.CriaIdConversao();
+            repositorio.CriaLogsConversao();
+            var coluna = "Coluna" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.Equal(0, repositorio.ValidaColunaExistente("Unidades", coluna).Quantidade);
+            repositorio.UpdateEstruturas("Unidades", coluna, "Varchar(12)");
+            repositorio.UpdateEstruturas("Unidades", coluna, "Varchar(12)");
+            Assert.Equal(1, repositorio.ValidaColunaExistente("Unidades", coluna).Quantidade);
+
+            // Uma base antiga ainda com SistemaLegado: o nome vira migração e a coluna sai.
+            contexto.Execute("ALTER TABLE Clientes ADD SistemaLegado Varchar(50)");
+            contexto.Execute("INSERT INTO Clientes (Nome, SistemaLegado) VALUES ('Cliente Antigo', 'SISTEMA ANTIGO')");
+            repositorio.AjusteSistemaLegado("SistemaLegado");
+            Assert.Equal(0, repositorio.ValidaColunaExistente("Clientes", "SistemaLegado").Quantidade);
+            Assert.Equal(1, contexto.ExecuteScalar("SELECT COUNT(*) FROM LogsConversor WHERE IdMigracao = @IdMigracao", new { IdMigracao = "SISTEMA ANTIGO" }));
+        }
+
+        [Fact]
+        public void ValidacaoCampos_LeEsquemaEBaseDoErp()
+        {
+            var repositorio = new GenericRepositorio(contexto);
+
+            var cep = repositorio.ValidacaoCampos("Clientes", "CEP");
+            Assert.Equal("varchar", cep.DataType);
+            Assert.Equal("9", cep.CharacterLength);
+            Assert.Equal("YES", cep.IsNullable);
+            Assert.Null(repositorio.ValidacaoCampos("Clientes", "ColunaInexistente").DataType);
+
+            Assert.Equal("Aries_Data", repositorio.ValidaBaseService());
+            var master = new SqlConnectionStringBuilder(ErpFixture.Conexao) { InitialCatalog = "master" }.ToString();
+            Assert.NotEqual("Aries_Data", new GenericRepositorio(new ServiceContext(master)).ValidaBaseService());
+        }
+    }
+}
