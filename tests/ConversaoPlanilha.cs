@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using OfficeOpenXml;
+using Quamevik.ConversorPadrao.Application.Accessors;
+using Quamevik.ConversorPadrao.Application.Controllers;
+using Quamevik.ConversorPadrao.Application.Controllers.Infra;
+using Quamevik.ConversorPadrao.Domain.Enums;
+using Quamevik.ConversorPadrao.Domain.Models;
+
+namespace Quamevik.ConversorPadrao.Tests
+{
+    /// <summary>
+    /// A filled workbook run as the conversion view runs it: read with ExcelController, then
+    /// DadosConverterExcel, Validations and ConverterExcel on the ERP stand-in, as user TESTE in
+    /// unit 1 under a new migration.
+    /// </summary>
+    public class ConversaoPlanilha
+    {
+        private readonly ExcelPackage pacote = new ExcelPackage();
+
+        public string Pasta { get; } = Path.Combine(Path.GetTempPath(), "conversao-" + Guid.NewGuid().ToString("N"));
+
+        public LogConversao Logs { get; private set; }
+
+        /// <summary>One sheet: the header row is the model's property names, one row per item.</summary>
+        public ConversaoPlanilha Aba<T>(string nome, params T[] linhas)
+        {
+            var aba = pacote.Workbook.Worksheets.Add(nome);
+            var colunas = typeof(T).GetProperties();
+            for (int c = 0; c < colunas.Length; c++)
+                aba.Cells[1, c + 1].Value = colunas[c].Name;
+            aba.Cells[2, 1].LoadFromCollection(linhas, false);
+            return this;
+        }
+
+        public ConversaoResult Converter(Conversao conversao)
+        {
+            Directory.CreateDirectory(Pasta);
+            var arquivo = Path.Combine(Pasta, "dados.xlsx");
+            pacote.SaveAs(new FileInfo(arquivo));
+
+            var controller = InfraController.Instancia;
+            controller.LoginUsuario("TESTE", "1234");
+            var migracao = "TESTE-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            controller.InsertMigracao(migracao);
+            InfraController.IdMigracao = Tuple.Create(controller.SelectMigracoes().Single(m => m.IdMigracao == migracao).CodInterno, migracao);
+            LegacyTypeAccessor.SetLegacyType(LegacyType.Excel);
+            CodUnidadeAccessor.SetCodUnidade(1);
+
+            new ExcelController().OpenDataReader(arquivo);
+            var report = new ProgressReport
+            {
+                ProgressBarPartial = new Progress<int>(), ProgressBarTotal = new Progress<int>(),
+                ProgressBarPartialMaximum = new Progress<int>(), ProgressBarTotalMaximum = new Progress<int>(),
+                ProgressLabel1 = new Progress<string>(), ProgressLabel2 = new Progress<string>(), ProgressElapsedTime = new Progress<string>()
+            };
+            var conversor = new ConversaoController(report);
+            conversor.SetFolder(Pasta);
+            var resultado = new ConversaoResult();
+            Logs = conversor.DadosConverterExcel(conversao, resultado);
+            Logs = conversor.Validations(conversao, Logs, conversao.PermiteSobreposicao, 1);
+            return conversor.ConverterExcel(conversao, Logs, resultado, 1, InfraController.IdMigracao.Item1);
+        }
+
+        /// <summary>The inconsistency workbook, once the validation's thread has written it.</summary>
+        public ExcelPackage Inconsistencias()
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                var arquivo = Directory.GetFiles(Pasta, "Planilha_Dados_Inconsistentes_*.xlsx").FirstOrDefault();
+                try
+                {
+                    var planilha = new ExcelPackage(new FileInfo(arquivo));
+                    if (planilha.Workbook.Worksheets["INCONSISTENCIAS"].Cells[2, 1].Value != null)
+                        return planilha;
+                }
+                catch (Exception) { }
+                Thread.Sleep(100);
+            }
+            throw new FileNotFoundException("Planilha de inconsistências não gerada em " + Pasta);
+        }
+    }
+}
