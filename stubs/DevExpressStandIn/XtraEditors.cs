@@ -1,6 +1,6 @@
 // Stands in for DevExpress WinForms controls (not served here): DevExpress.XtraEditors (panels,
 // labels, buttons, text/combo/check/memo editors, progress bar) with their .Controls and
-// .Repository option types, each built on the System.Windows.Forms control that does the work.
+// .Repository option types, a form, each built on the System.Windows.Forms control that does the work.
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
@@ -63,6 +63,11 @@ namespace DevExpress.XtraEditors
         }
 
         public ImageOptions ImageOptions { get; } = new ImageOptions();
+    }
+
+    /// <summary>A form (the base of the program's dialogs).</summary>
+    public class XtraForm : Form
+    {
     }
 
     /// <summary>A push button.</summary>

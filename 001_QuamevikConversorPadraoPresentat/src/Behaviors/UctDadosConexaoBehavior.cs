@@ -18,7 +18,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
 {
     public class UctDadosConexaoBehavior
     {
-        private const string urlPlanilha = "https://downloads.example/instaladores/conversor-padrao/latest/Service_PlanilhaPadrao.xlsx";
+        private static readonly string urlPlanilha = System.Configuration.ConfigurationManager.AppSettings["UrlPlanilha"] ?? "https://downloads.example/instaladores/conversor-padrao/latest/Service_PlanilhaPadrao.xlsx";
         private const string nomePlanilha = "Service_PlanilhaPadrao.xlsx";
         private InfraController _controller = InfraController.Instancia;
         private Application.Controllers.Api.ApiController _apiController;
@@ -52,11 +52,11 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
 
             switch (legacy)
             {
-                case LegacyType.Sigma:
+                case LegacyType.SigmaCloud:
                     ConfirmarSigmaBehavior(cboxEmpresaContent);
                     break;
 
-                case LegacyType.Moni:
+                case LegacyType.MoniSoftware:
                     ConfirmarMoniBehavior(cboxEmpresaContent);
                     break;
 
@@ -146,11 +146,11 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
 
             switch (operation)
             {
-                case ConectionOperation.Sigma:
+                case ConectionOperation.SigmaCloud:
                     empresas = ConectarSigmaBehavior(dadosConexao);
                     break;
 
-                case ConectionOperation.SqlServer:
+                case ConectionOperation.Service:
                     ConectarServiceBehavior(dadosConexao);
                     break;
 
@@ -162,11 +162,11 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
                     ConectarRemotyBehavior(dadosConexao);
                     break;
 
-                case ConectionOperation.Moni:
+                case ConectionOperation.MoniSoftware:
                     empresas = CoenctarMoniBehavior(dadosConexao);
                     break;
 
-                case ConectionOperation.Erp:
+                case ConectionOperation.ServiceConfig:
                     ConectarServiceBehavior(dadosConexao);
                     break;
 
@@ -179,10 +179,10 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
         {
             try
             {
-                var arquivoDestino = FoldersHandler.ObterDownloadsFolder() + @"\Service_PlanilhaPadrao.xlsx";
-                // The file is downloaded into the user's Downloads folder under a fixed name, and
-                // arquivoDestino must match that same name for Process.Start to open it.
-                DownloadHandler.DownloadData(FoldersHandler.ObterDownloadsFolder(), nomePlanilha, urlPlanilha);
+                var pasta = FoldersHandler.ObterDownloadsFolder();
+                // The file is downloaded into the user's Downloads folder; DownloadData returns the name
+                // it saved under (" (1)" is added when the file exists), and that is the file opened.
+                var arquivoDestino = pasta + @"\" + DownloadHandler.DownloadData(pasta, nomePlanilha, urlPlanilha);
 
                 if (Alert.QuestionYesNo("Planilha baixada com sucesso!\n\r\n\rDeseja abrir o arquivo?"))
                 {
@@ -318,9 +318,9 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
                 }
                 else
                 {
-                    // This resets the Sigma Cloud validation flag, not a Moni one, even though it
-                    // runs on a Moni failure.
-                    Accessors.SigmaCloudAccessor.SetSigmaCloudApiValidation(false);
+                    // A failed Moni ERP check clears the Moni validation flag, so no earlier
+                    // validation is left marked as current.
+                    Accessors.MoniAccessor.IsValidated = false;
                     throw new Exception("Erro ao tentar conectar com o Moni ERP!");
                 }
             }

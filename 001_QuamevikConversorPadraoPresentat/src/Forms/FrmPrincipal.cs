@@ -63,6 +63,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Forms
             this.acElementConversao.Visible = false;
             if (Sessao.AdminConversor)
             {
+                this.acElementEscolha.Visible = true;
                 this.CarregarViewEscolha();
             }
             else
@@ -212,14 +213,14 @@ namespace Quamevik.ConversorPadrao.Presentation.Forms
                         Parent = this.panelDock,
                     };
                     break;
-                case LegacyType.ExcelGlobalSerch:
+                case LegacyType.GlobalSearch:
                     this.control = new UctBaseGlobalSearch(this)
                     {
                         Dock = DockStyle.Fill,
                         Parent = this.panelDock,
                     };
                     break;
-                case LegacyType.Moni:
+                case LegacyType.MoniSoftware:
                     this.control = new UctBaseMoni(this)
                     {
                         Dock = DockStyle.Fill,

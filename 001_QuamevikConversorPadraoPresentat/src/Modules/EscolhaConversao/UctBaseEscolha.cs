@@ -49,7 +49,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.EscolhaConversao
 
                     // Only EscolhaConversor creates a child. Any other value leaves the area
                     // empty.
-                    if (value == TipoVisoes.EscolhaConversor)
+                    if (value == TipoVisoes.EscolhaConversao)
                     {
                         control = new UctEscolha(_frmPrincipal)
                         {
@@ -66,7 +66,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.EscolhaConversao
 
         public override void SetActiveControl()
         {
-            ActiveModel = TipoVisoes.EscolhaConversor;
+            ActiveModel = TipoVisoes.EscolhaConversao;
         }
 
         protected override void Dispose(bool disposing)

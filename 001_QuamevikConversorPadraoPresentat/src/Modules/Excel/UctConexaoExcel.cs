@@ -72,7 +72,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.Excel
 
                 // The view moves to field mapping only after the status is set and the user has
                 // been told.
-                _uctBase.SetActiveVision(TipoVisoes.DeParaProcessos);
+                _uctBase.SetActiveVision(TipoVisoes.DadosConversao);
             }
             catch (Exception ex)
             {

@@ -69,7 +69,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.Moni
 
                 // An exception here skips the rest of the block, so the status icon and the
                 // Confirm button change only after a successful call.
-                _behavior.BtnConectarBehavior(dto, ConectionOperation.Moni, out var empresaModels);
+                _behavior.BtnConectarBehavior(dto, ConectionOperation.MoniSoftware, out var empresaModels);
 
                 // With an empty list the combo keeps its earlier items, yet the Confirm button
                 // still appears.
@@ -113,7 +113,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.Moni
                 _behavior.BtnConfirmarBehavior(this.cboxEmpresa.SelectedItem.ToString());
 
                 // Reached only when the confirm call did not throw.
-                _uctBase.SetActiveVision(TipoVisoes.Integracao);
+                _uctBase.SetActiveVision(TipoVisoes.DadosConversao);
             }
             catch (Exception ex)
             {
