@@ -1,12 +1,14 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
+using Quamevik.ConversorPadrao.Application.Controllers.Infra;
+using Quamevik.ConversorPadrao.Shared;
 using Quamevik.ConversorPadrao.Domain.Data.Management;
 using Quamevik.ConversorPadrao.Domain.Enums;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Infra.Context;
 using Quamevik.ConversorPadrao.Infra.Repositorios.Generic;
-using Quamevik.ConversorPadrao.Infra.Repositorios.Login;
 using Xunit;
 
 namespace Quamevik.ConversorPadrao.Tests
@@ -38,12 +40,12 @@ namespace Quamevik.ConversorPadrao.Tests
         }
 
         [Fact]
-        public void Login_UsuarioDoErpComSenhaCertaEErrada()
+        public void Login_UsuarioDoErpComSenhaCertaEErradaEAdminRecusado()
         {
-            var login = new LoginRepositorio(contexto);
+            var controller = InfraController.Instancia;
 
-            Assert.False(login.Login("TESTE", "4321"));
-            Assert.True(login.Login("TESTE", "1234"));
+            Assert.False(controller.LoginUsuario("TESTE", "4321"));
+            Assert.True(controller.LoginUsuario("TESTE", "1234"));
 
             var sessao = SessaoUsuario.Instancia;
             Assert.Equal("TESTE", sessao.Usuario);
@@ -51,8 +53,23 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Contains(1L, sessao.Unidades);
             Assert.False(sessao.AdminConversor);
 
-            var recusa = Assert.Throws<Exception>(() => login.Login("ADMIN", "1234"));
+            var recusa = Assert.Throws<Exception>(() => controller.LoginUsuario("ADMIN", "1234"));
             Assert.Contains("ADMIN", recusa.Message);
+        }
+
+        [Fact]
+        public void ConexaoErp_PeloConfigIniDoErpEBaseSemAriesDataRecusada()
+        {
+            var erp = new SqlConnectionStringBuilder(ErpFixture.Conexao);
+            var ini = Path.GetTempFileName();
+            File.WriteAllText(ini, $"[Banco de Dados]\nServidor={erp.DataSource}\nBanco=master\nUsuário={erp.UserID}\nSenha={erp.Password}\n");
+            Assert.ThrowsAny<Exception>(() => new InfraController(DbConnectionHandler.ObterStringConexao(ini)).TestaConexao());
+            Assert.NotEqual("Aries_Data", new GenericRepositorio(new ServiceContext(DbConnectionHandler.ObterStringConexao(ini))).ValidaBaseService());
+
+            File.WriteAllText(ini, File.ReadAllText(ini).Replace("master", erp.InitialCatalog));
+            var controller = new InfraController(DbConnectionHandler.ObterStringConexao(ini));
+            Assert.True(controller.TestaConexao());
+            Assert.True(controller.ValidaBaseService());
         }
 
         [Fact]
@@ -96,7 +113,7 @@ namespace Quamevik.ConversorPadrao.Tests
         }
 
         [Fact]
-        public void ValidacaoCampos_LeEsquemaEBaseDoErp()
+        public void ValidacaoCampos_LeEsquemaDoErp()
         {
             var repositorio = new GenericRepositorio(contexto);
 
@@ -106,9 +123,6 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal("YES", cep.IsNullable);
             Assert.Null(repositorio.ValidacaoCampos("Clientes", "ColunaInexistente").DataType);
 
-            Assert.Equal("Aries_Data", repositorio.ValidaBaseService());
-            var master = new SqlConnectionStringBuilder(ErpFixture.Conexao) { InitialCatalog = "master" }.ToString();
-            Assert.NotEqual("Aries_Data", new GenericRepositorio(new ServiceContext(master)).ValidaBaseService());
         }
     }
 }
