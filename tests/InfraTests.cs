@@ -52,6 +52,9 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal(1, sessao.CodUnidade);
             Assert.Contains(1L, sessao.Unidades);
             Assert.False(sessao.AdminConversor);
+            // O acesso vai para o serviço de métricas (o stand-in web).
+            controller.RegistrarLogin(sessao);
+            controller.RegistrarLogoff(sessao);
 
             var recusa = Assert.Throws<Exception>(() => controller.LoginUsuario("ADMIN", "1234"));
             Assert.Contains("ADMIN", recusa.Message);

@@ -23,9 +23,6 @@ namespace Quamevik.ConversorPadrao.Tests
             var sessao = SessaoUsuario.Instancia;
             Assert.True(sessao.AdminConversor);
             Assert.Equal("tester@empresa.example", sessao.Usuario);
-
-            controller.RegistrarLogin(sessao);
-            controller.RegistrarLogoff(sessao);
         }
 
         [Fact]
