@@ -31,7 +31,12 @@ namespace Quamevik.ConversorPadrao.Tests
             var aba = pacote.Workbook.Worksheets.Add(nome);
             var colunas = typeof(T).GetProperties();
             for (int c = 0; c < colunas.Length; c++)
+            {
                 aba.Cells[1, c + 1].Value = colunas[c].Name;
+                // Dates as Excel dates, or they would be read back as numbers.
+                if (colunas[c].PropertyType == typeof(DateTime) || colunas[c].PropertyType == typeof(DateTime?))
+                    aba.Column(c + 1).Style.Numberformat.Format = "dd/mm/yyyy";
+            }
             aba.Cells[2, 1].LoadFromCollection(linhas, false);
             return this;
         }

@@ -613,7 +613,7 @@ class TdsConnection
         int sign = r.U8(); var mag = r.Take(len - 1);
         var bi = new BigInteger(mag.Concat(new byte[] { 0 }).ToArray());
         if (sign == 0) bi = -bi;
-        return (double)((decimal)bi / (decimal)Math.Pow(10, scale));
+        return scale == 0 && BigInteger.Abs(bi) <= long.MaxValue ? (object)(long)bi : (double)((decimal)bi / (decimal)Math.Pow(10, scale));
     }
 
     static object DateTimeValue(R r, int len)

@@ -90,10 +90,10 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 //Seleciona o código interno do chip e a placa do veículo
                 long codChip = Controller.SelectCodInternoChip(c.COD_CHIP_LEGADO.DefaultDecimal(), c.LINHA, c.SERIAL);
                 PlacaVeiculoQueryResult placaVeiculo =
-                    Controller.SelectPlacaVeiculo(codCli.DefaultLong(), codChip);
+                    Controller.SelectPlacaVeiculo(codCli.DefaultLong(), c.COD_VEICULO_LEGADO.DefaultLong());
 
                 string log =
-                    $"<{conversionUser} {$"{DateTime.Now:dd/MM/yyyy HH:mm:ss}"}> (Converte) Chip vinculado ao Veículo {placaVeiculo}";
+                    $"<{conversionUser} {$"{DateTime.Now:dd/MM/yyyy HH:mm:ss}"}> (Converte) Chip vinculado ao Veículo {placaVeiculo.Placa}";
 
                 // With migration id 0, COD_VEICULO_LEGADO is used directly as the internal vehicle
                 // code. Otherwise it is resolved through the client and the legacy vehicle code.

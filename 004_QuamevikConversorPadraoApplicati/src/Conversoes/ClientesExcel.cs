@@ -40,7 +40,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     CodMigracao = InfraController.IdMigracao.Item1,
                     Unidade = unidade,
                     Empresa = drw.COD_EMPRESA_FATURAMENTO_LOTE.DefaultLong(),
-                    CodClienteLegado = permiteAtualizacao ? Controller.SelectCodClienteLegado(cod) : drw.COD_PESSOA_LEGADO,
+                    CodClienteLegado = permiteAtualizacao && !string.IsNullOrEmpty(cod) ? Controller.SelectCodClienteLegado(cod) : drw.COD_PESSOA_LEGADO,
                     CodCliente = permiteAtualizacao && !string.IsNullOrEmpty(cod) ? cod : Controller.SelectDadoEntidadeIncrement(11).DadoEntidade,
                     Tipo = drw.TIPO_CADASTRO,
                     Nome = drw.NOME_RAZAO,

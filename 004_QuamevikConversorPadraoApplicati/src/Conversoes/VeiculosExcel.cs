@@ -150,18 +150,18 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     else
                         motivo = $"ALTERAÇÃO VALOR DE NOTA - REDUZIDO O VALOR NF DE R${vlrVeic} DEVIDO A ALTERAÇÃO DE VALOR MENSAL DO CLIENTE {codCli} AGRUPADO A ESTE CADASTRO - CONVERSÃO PLANILHA PADRÃO";
 
-                    Controller.UpdateClienteValorNf(sm.ValorNF, smMestre.ClienteMestre);
+                    Controller.UpdateClienteValorNf(reducao ? smMestre.ValorNF - vlrVeic : smMestre.ValorNF + vlrVeic, sm.ClienteMestre);
 
                     ClienteHistorico clHistMestre = new ClienteHistorico
                     {
-                        CodCliente = smMestre.ClienteMestre,
+                        CodCliente = sm.ClienteMestre,
                         Data = DateTime.Now,
                         Motivo = motivo,
                         Usuario = usuarioConversao,
-                        ValorAnterior = sm.ValorNF,
+                        ValorAnterior = smMestre.ValorNF,
                         ValorAnteriorComodato = sm.ValorComadato,
                         ValorAnteriorMensal = sm.ValorMe,
-                        NovoValor = vlrNotaFiscal,
+                        NovoValor = reducao ? smMestre.ValorNF - vlrVeic : smMestre.ValorNF + vlrVeic,
                         NovoValorComodato = sm.ValorComadato,
                         NovoValorME = vlrMensal,
                     };

@@ -1061,7 +1061,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
         /// <param name="codServico">Código do servico.</param>
         public QuantidadeQueryResult CountServicosAdicionaisCliente(long codCliente, long codServico)
         {
-            return _servicosMensaisRepositorio.CountServicosAdicionaisCliente(codCliente, codServico);
+            return _servicosMensaisRepositorio.CountServicosAdicionaisCliente(codServico, codCliente);
         }
 
         /// <summary>
