@@ -9,13 +9,14 @@ using Quamevik.ConversorPadrao.Application.Controllers;
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
 using Quamevik.ConversorPadrao.Domain.Enums;
 using Quamevik.ConversorPadrao.Domain.Models;
+using Quamevik.ConversorPadrao.Presentation.Modules.DadosConversao;
 
 namespace Quamevik.ConversorPadrao.Tests
 {
     /// <summary>
-    /// A filled workbook run as the conversion view runs it: read with ExcelController, then
-    /// DadosConverterExcel, Validations and ConverterExcel on the ERP stand-in, as user TESTE in
-    /// unit 1 under a new migration.
+    /// A filled workbook run as the conversion view runs it: read with ExcelController, then the
+    /// view's sequence (DadosConverterExcel, Validations, ConverterExcel) on the ERP stand-in, as
+    /// user TESTE in unit 1 under a new migration.
     /// </summary>
     public class ConversaoPlanilha
     {
@@ -62,12 +63,9 @@ namespace Quamevik.ConversorPadrao.Tests
                 ProgressBarPartialMaximum = new Progress<int>(), ProgressBarTotalMaximum = new Progress<int>(),
                 ProgressLabel1 = new Progress<string>(), ProgressLabel2 = new Progress<string>(), ProgressElapsedTime = new Progress<string>()
             };
-            var conversor = new ConversaoController(report);
-            conversor.SetFolder(Pasta);
-            var resultado = new ConversaoResult();
-            Logs = conversor.DadosConverterExcel(conversao, resultado);
-            Logs = conversor.Validations(conversao, Logs, conversao.PermiteSobreposicao, 1);
-            return conversor.ConverterExcel(conversao, Logs, resultado, 1, InfraController.IdMigracao.Item1);
+            var resultado = UctDadosConversao.Converter(LegacyType.Excel, conversao, report, 1, Pasta, null, false, false, out var logs);
+            Logs = logs;
+            return resultado;
         }
 
         /// <summary>The inconsistency workbook, once the validation's thread has written it.</summary>
