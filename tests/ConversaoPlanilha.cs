@@ -57,16 +57,18 @@ namespace Quamevik.ConversorPadrao.Tests
             CodUnidadeAccessor.SetCodUnidade(1);
 
             new ExcelController().OpenDataReader(arquivo);
-            var report = new ProgressReport
-            {
-                ProgressBarPartial = new Progress<int>(), ProgressBarTotal = new Progress<int>(),
-                ProgressBarPartialMaximum = new Progress<int>(), ProgressBarTotalMaximum = new Progress<int>(),
-                ProgressLabel1 = new Progress<string>(), ProgressLabel2 = new Progress<string>(), ProgressElapsedTime = new Progress<string>()
-            };
-            var resultado = UctDadosConversao.Converter(LegacyType.Excel, conversao, report, 1, Pasta, null, false, false, out var logs);
+            var resultado = UctDadosConversao.Converter(LegacyType.Excel, conversao, Progresso(), 1, Pasta, null, false, false, out var logs);
             Logs = logs;
             return resultado;
         }
+
+        /// <summary>Progress that goes nowhere: the view's bars and labels are not there.</summary>
+        public static ProgressReport Progresso() => new ProgressReport
+        {
+            ProgressBarPartial = new Progress<int>(), ProgressBarTotal = new Progress<int>(),
+            ProgressBarPartialMaximum = new Progress<int>(), ProgressBarTotalMaximum = new Progress<int>(),
+            ProgressLabel1 = new Progress<string>(), ProgressLabel2 = new Progress<string>(), ProgressElapsedTime = new Progress<string>()
+        };
 
         /// <summary>The inconsistency workbook, once the validation's thread has written it.</summary>
         public ExcelPackage Inconsistencias()

@@ -1139,6 +1139,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
         {
             startProgress = DateTime.Now;
 
+            conversionUser = "CONVERTE - SIGMA CLOUD";
             var logsTotal = new LogConversao();
 
             SigmaCloudAccessor.ClearLogPosConversãoSigmaCloud();
@@ -1207,6 +1208,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
         {
             startProgress = DateTime.Now;
 
+            conversionUser = "CONVERTE - MONI";
             var logTotal = new LogConversao();
 
             MoniAccessor.ClearLogPosConversãoMoni();
@@ -1262,6 +1264,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
         public LogConversao DadosConverterRemoty(Conversao conversao, ConversaoResult conversaoResult)
         {
             startProgress = DateTime.Now;
+            conversionUser = "CONVERTE - REMOTY";
             var logTotal = new LogConversao();
 
             RemotyAccessor.ClearLogPosConversãoRemoty();

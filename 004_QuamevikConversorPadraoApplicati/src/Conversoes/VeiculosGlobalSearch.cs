@@ -20,14 +20,14 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
         {
             try
             {
-                // An empty result means the Global Search client has no mapped client. The vehicle
+                // A zero result means the Global Search client has no mapped client. The vehicle
                 // is then skipped with a message instead of raising an error.
                 string codCliente = Controller.SelectCodClienteTelvoTra(conversionUser, veic.IdClienteTelvotra).DefaultString("");
                 // Only the last two digits of the year are kept, and they are used for both halves
                 // of Ano. For example, 2019 becomes "19/19".
                 string ano = Right(veic.Ano.DefaultString(""), 2);
 
-                if (!string.IsNullOrEmpty(codCliente))
+                if (codCliente != "0")
                 {
                     // Billing, preventive-maintenance, insurance and blocking fields are set
                     // explicitly to zero, false or empty, because the service supplies no values

@@ -48,7 +48,7 @@ namespace Quamevik.ConversorPadrao.Application.Readings
                     {
                         pageNumber += 1;
 
-                        if (clientsList.Count() % recordsQuantity != 0)
+                        if (clientsList.Count() < (pageNumber - 1) * recordsQuantity)
                         {
                             break;
                         }
@@ -91,7 +91,7 @@ namespace Quamevik.ConversorPadrao.Application.Readings
                     if (attempts <= 1)
                     {
                         pageNumber += 1;
-                        if (vehiclesList.Count() % recordsQuantity != 0)
+                        if (vehiclesList.Count() < (pageNumber - 1) * recordsQuantity)
                         {
                             break;
                         }
@@ -135,7 +135,7 @@ namespace Quamevik.ConversorPadrao.Application.Readings
                     {
                         pageNumber += 1;
 
-                        if (trackersList.Count() % recordsQuantity != 0)
+                        if (trackersList.Count() < (pageNumber - 1) * recordsQuantity)
                         {
                             break;
                         }
