@@ -40,12 +40,7 @@ namespace Quamevik.ConversorPadrao.Tests
         /// <summary>The conversion view's sequence under a new migration; gives the migration's CodInterno.</summary>
         private static int Converter(LegacyType legado, Conversao conversao, out ConversaoResult resultado, out LogConversao log)
         {
-            var infra = InfraController.Instancia;
-            var nome = "LEGADO-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            infra.InsertMigracao(nome);
-            InfraController.IdMigracao = Tuple.Create(infra.SelectMigracoes().Single(m => m.IdMigracao == nome).CodInterno, nome);
-            LegacyTypeAccessor.SetLegacyType(legado);
-            CodUnidadeAccessor.SetCodUnidade(1);
+            ConversaoPlanilha.NovaMigracao("LEGADO-", legado);
             resultado = UctDadosConversao.Converter(legado, conversao, ConversaoPlanilha.Progresso(), 1, "", null, false, true, out log);
             return InfraController.IdMigracao.Item1;
         }

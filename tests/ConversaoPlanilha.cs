@@ -48,18 +48,24 @@ namespace Quamevik.ConversorPadrao.Tests
             var arquivo = Path.Combine(Pasta, "dados.xlsx");
             pacote.SaveAs(new FileInfo(arquivo));
 
-            var controller = InfraController.Instancia;
-            controller.LoginUsuario("TESTE", "1234");
-            var migracao = "TESTE-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            controller.InsertMigracao(migracao);
-            InfraController.IdMigracao = Tuple.Create(controller.SelectMigracoes().Single(m => m.IdMigracao == migracao).CodInterno, migracao);
-            LegacyTypeAccessor.SetLegacyType(LegacyType.Excel);
-            CodUnidadeAccessor.SetCodUnidade(1);
+            InfraController.Instancia.LoginUsuario("TESTE", "1234");
+            NovaMigracao("TESTE-", LegacyType.Excel);
 
             new ExcelController().OpenDataReader(arquivo);
             var resultado = UctDadosConversao.Converter(LegacyType.Excel, conversao, Progresso(), 1, Pasta, null, false, false, out var logs);
             Logs = logs;
             return resultado;
+        }
+
+        /// <summary>What the conversion view sets before a run: a new migration, the legacy type, unit 1.</summary>
+        public static void NovaMigracao(string prefixo, LegacyType legado)
+        {
+            var controller = InfraController.Instancia;
+            var migracao = prefixo + Guid.NewGuid().ToString("N").Substring(0, 8);
+            controller.InsertMigracao(migracao);
+            InfraController.IdMigracao = Tuple.Create(controller.SelectMigracoes().Single(m => m.IdMigracao == migracao).CodInterno, migracao);
+            LegacyTypeAccessor.SetLegacyType(legado);
+            CodUnidadeAccessor.SetCodUnidade(1);
         }
 
         /// <summary>Progress that goes nowhere: the view's bars and labels are not there.</summary>
