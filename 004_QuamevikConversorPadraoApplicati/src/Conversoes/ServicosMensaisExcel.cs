@@ -149,7 +149,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 						}
 						else
 						{
-							// The existing service is first selected using the client's previous
+							// The existing service is first deleted using the client's previous
 							// service code, then the row is inserted again under the spreadsheet's
 							// service code.
 							var servicoAnterior = Controller.ObterServicoCadastroCliente(codCli);
