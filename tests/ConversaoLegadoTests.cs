@@ -99,7 +99,7 @@ namespace Quamevik.ConversorPadrao.Tests
 
             int migracao = Converter(LegacyType.MoniSoftware, new Conversao { Clientes = true, Chaves = true }, out var resultado, out _);
 
-            Assert.Equal(new[] { 3, 3 }, new[] { resultado.ClientesConverted, resultado.PessoasContatosConverted });
+            Assert.Equal(new[] { 3, 3, 3 }, new[] { resultado.ClientesConverted, resultado.ChavesConverted, resultado.PessoasContatosConverted });
             Assert.Equal(new[]
             {
                 "1001|Padaria Pão Dourado Ltda|75.749.118/0001-16|1|CONVERTE - MONI",
@@ -109,6 +109,11 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal(new[] { "1001|1A2F|001", "1002|2B07|002", "1003|3C11|001" }, Chaves(migracao));
             Assert.Equal(new[] { "1001|Fernanda Lima|(11) 97654-3210", "1001|José Carlos Almeida|(11) 98765-1234", "1002|Marcos Antônio Ribeiro|(11) 99123-4567" },
                 Linhas("SELECT c.CodClienteLegado, p.Nome, p.Celular FROM ProspectsContatos p JOIN Clientes c ON c.CodCliente = p.CodCliente WHERE c.CodMigracao = @valor ORDER BY c.CodClienteLegado, p.Nome", migracao));
+
+            // Keys unticked: none is saved, none is counted.
+            migracao = Converter(LegacyType.MoniSoftware, new Conversao { Clientes = true }, out resultado, out _);
+            Assert.Equal(0, resultado.ChavesConverted);
+            Assert.Empty(Chaves(migracao));
         }
 
         [Fact]

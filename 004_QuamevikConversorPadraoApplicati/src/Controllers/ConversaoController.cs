@@ -1239,9 +1239,10 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                 UpdateProgress(i, countTotal++);
                 conversaoResult.ClientesConverted++;
                 i++;
-                // Contact counts are taken from the data that was read, before the conversion call
+                // Contact and key counts are taken from the data that was read, before the conversion call
                 // runs, so failures quamevik the conversion are still counted.
                 conversaoResult.PessoasContatosConverted += cli.Contatos?.Count ?? 0;
+                conversaoResult.ChavesConverted += conversao.Chaves ? 1 : 0;
 
                 Label2Report(MoniSoftwareClientes.ConvertClienteMoni(cli, conversionUser, unidade, conversao.Chaves));
             }

@@ -43,6 +43,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.DadosConversao
         private static readonly Dado Chaves = new Dado("Chaves", c => c.Chaves = true, r => r.ChavesConverted);
         private static readonly Dado Veiculos = new Dado("Veículos", c => c.Veiculos = true, r => r.VeiculosConverted);
         private static readonly Dado Rastreadores = new Dado("Rastreadores", c => c.Rastreadores = true, r => r.RastreadoresConverted);
+        private static readonly Dado PessoasContatos = new Dado("Pessoas Contatos", c => c.PessoasContatos = true, r => r.PessoasContatosConverted);
 
         /// <summary>Os dados que cada legado converte (a planilha, as 13 abas).</summary>
         public static readonly Dictionary<LegacyType, Dado[]> DadosLegado = new Dictionary<LegacyType, Dado[]>
@@ -59,7 +60,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.DadosConversao
                 Veiculos,
                 new Dado("Chips", c => c.Chip = true, r => r.ChipsGprsConverted),
                 Rastreadores,
-                new Dado("Pessoas Contatos", c => c.PessoasContatos = true, r => r.PessoasContatosConverted),
+                PessoasContatos,
                 new Dado("SAC Questões", c => c.PerguntasSAC = true, r => r.PerguntasSACConverted),
                 new Dado("Serviços Mensais Veículos", c => c.ServicosMensaisVeic = true, r => r.ServicosMensaisVeicConverted),
             },
@@ -193,6 +194,8 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.DadosConversao
                 LogConversao log = null;
                 var resultado = await Task.Run(() => Converter(_legado, conversao, report, unidade, pasta, integracao, clienteChave, contatos, out log));
 
+                if (contatos)
+                    selecionados.Add(PessoasContatos);
                 var resumo = Resumo(_legado, selecionados, resultado, log);
                 _controller.InsetLogMigracao(InfraController.IdMigracao.Item2, string.Join(";", resumo), conversao.PermiteSobreposicao, SessaoUsuario.Instancia.Usuario);
                 Alert.InformationOK(string.Join("\r\n", resumo));
