@@ -14,7 +14,10 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace DevExpress.XtraGrid
 {
-    /// <summary>A grid that shows its DataSource (a list, a DataTable or any sequence) through its MainView.</summary>
+    /// <summary>
+    /// A grid that shows its DataSource through its MainView. Like the real control, it binds to a list
+    /// (IList) or a list source such as a DataTable; any other object, a plain sequence too, shows no rows.
+    /// </summary>
     public class GridControl : Control, ISupportInitialize
     {
         /// <summary>The handle GridView gives when no row is focused.</summary>
@@ -215,7 +218,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             dataDirty = false;
             if (source is IListSource listSource) source = listSource.GetList();
-            rows = source as IList ?? (source is IEnumerable sequence ? sequence.Cast<object>().ToList() : (IList)new object[0]);
+            rows = source as IList ?? new object[0];
             listProperties = rows is ITypedList typed ? typed.GetItemProperties(null)
                 : rows.Count > 0 && rows[0] != null ? TypeDescriptor.GetProperties(rows[0]) : null;
             var table = GridControl.Table;
