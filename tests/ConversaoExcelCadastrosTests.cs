@@ -31,7 +31,10 @@ namespace Quamevik.ConversorPadrao.Tests
         public void CadastroPessoas_ConverteClientesNoModoAtualizacao()
         {
             string a = Codigo(), b = Codigo();
-            var resultado = new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(a), Cliente(b, "Bruno Lima", "11144477735", "PR"))
+            // A modality of blanks is an empty modality.
+            var ana = Cliente(a);
+            ana.MODALIDADE = " ";
+            var resultado = new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", ana, Cliente(b, "Bruno Lima", "11144477735", "PR"))
                 .Converter(new Conversao { Clientes = true, PermiteSobreposicao = true });
 
             Assert.Equal(2, resultado.ClientesConverted);

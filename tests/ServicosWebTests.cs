@@ -32,6 +32,8 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.True(AtualizacaoHandler.ValidarVersao());
             File.WriteAllText("ConversorPadraoVersion.txt", "0.9.0.0");
             Assert.False(AtualizacaoHandler.ValidarVersao());
+            File.WriteAllText("ConversorPadraoVersion.txt", "1.0.0");
+            Assert.False(AtualizacaoHandler.ValidarVersao());
 
             var pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
             var url = System.Configuration.ConfigurationManager.AppSettings["UrlPlanilha"];

@@ -18,7 +18,7 @@ namespace Quamevik.ConversorPadrao.Shared
             string versaoAtual = DownloadHandler.DownloadString(UrlVersao);
             string[] fileContent = File.ReadAllLines(@".\" + NomeArquivoVersao);
 
-            return versaoAtual.Split('\n').First().Contains(fileContent.First());
+            return versaoAtual.Split('\n').First().Trim() == fileContent.First().Trim();
         }
 
         public static void AtualizarVersao()

@@ -9,8 +9,9 @@ namespace Quamevik.ConversorPadrao.Shared
     {
         public static string DownloadData(string path, string nomeArquivo, string url)
         {
-            WebClient client = new WebClient();
-            byte[] bytes = client.DownloadData(url);
+            byte[] bytes;
+            using (WebClient client = new WebClient())
+                bytes = client.DownloadData(url);
 
             string nomeArquivoFinal = nomeArquivo;
             int versao = 1;
@@ -20,7 +21,7 @@ namespace Quamevik.ConversorPadrao.Shared
                 string[] split = nomeArquivo.Split('.');
                 if (split.Length > 0)
                 {
-                    nomeArquivoFinal = $"{split.First()} ({versao}).{split.Last()}";
+                    nomeArquivoFinal = $"{Path.GetFileNameWithoutExtension(nomeArquivo)} ({versao}){Path.GetExtension(nomeArquivo)}";
                     versao++;
                 }
                 else
@@ -35,8 +36,8 @@ namespace Quamevik.ConversorPadrao.Shared
 
         public static string DownloadString(string url)
         {
-            WebClient client = new WebClient();
-            return client.DownloadString(url);
+            using (WebClient client = new WebClient())
+                return client.DownloadString(url);
         }
     }
 }

@@ -167,6 +167,8 @@ namespace Quamevik.ConversorPadrao.Shared
                     case "AMAPA": return "AP";
                     case "PARA":
                     case "PARÁ": return "PA";
+                    case "PARAIBA":
+                    case "PARAÍBA": return "PB";
                     case "MINAS GERAIS": return "MG";
                     case "MARANHÃO":
                     case "MARANHAO": return "MA";

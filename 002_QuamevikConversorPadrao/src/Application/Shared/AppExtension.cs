@@ -6,7 +6,7 @@ namespace Quamevik.ConversorPadrao.Application.Shared
     {
         public static char DefaultChar(this object value, char defaultValue)
         {
-            if (value == Convert.DBNull || value == null || string.IsNullOrEmpty(value.ToString()))
+            if (value == Convert.DBNull || value == null || value.ToString().Trim().Length != 1)
                 return defaultValue;
             else
                 return Convert.ToChar(value.ToString().Trim());
