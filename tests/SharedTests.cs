@@ -64,6 +64,7 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal("12345678000190", "12.345.678/0001-90".OnlyNumbers());
             Assert.Equal("SP", "São Paulo".EstadoToUF());
             Assert.Equal("PR", "parana".EstadoToUF());
+            Assert.Equal("PB", "Paraíba".EstadoToUF());
             Assert.Equal("", "Atlântida".EstadoToUF());
             Assert.Equal("sc", "sc".EstadoToUF());
             Assert.True(Generic.SimNaoToBoolean("sim"));
@@ -73,6 +74,19 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.False("".IsNumeric());
             Assert.Equal("00123456789", Generic.AdjustLengthCgcCpf("123.456.789"));
             Assert.Equal("00123456789012", Generic.AdjustLengthCgcCpf("12.345.678/9012"));
+        }
+
+        [Fact]
+        public void Imagem_ValidaConversaoDeBitmapSemCabecalho()
+        {
+            // A bitmap as the ERP stores it: the info header and the pixels, without the file header.
+            // Header size 40, width 1, height 1, 1 plane, 24 bits a pixel; then one padded row.
+            var bitmap = new byte[44];
+            bitmap[0] = 40; bitmap[4] = 1; bitmap[8] = 1; bitmap[12] = 1; bitmap[14] = 24;
+
+            Assert.True(ServiceTools.Imagem.ValidaConversao(bitmap));
+            // Marked as EMF, but no metafile follows.
+            Assert.False(ServiceTools.Imagem.ValidaConversao(System.Text.Encoding.ASCII.GetBytes(" EMF sem imagem")));
         }
     }
 }

@@ -37,7 +37,8 @@ namespace Quamevik.ServiceTools
                 var stream = new System.IO.MemoryStream(AdicionarCabecalhoBitmap(value));
                 stream.Flush();
 
-                return new Bitmap(stream) != null ? stream : null;
+                using (var bitmap = new Bitmap(stream))
+                    return bitmap != null ? stream : null;
             }
             catch (ArgumentException)
             {
@@ -187,9 +188,10 @@ namespace Quamevik.ServiceTools
         {
             try
             {
-                return ObterImage(value) != null;
+                using (var imagem = ObterImage(value))
+                    return imagem != null;
             }
-            catch (ArgumentException)
+            catch (Exception ex) when (ex is InvalidImageFormatException || ex is InvalidBitmapFormatException)
             {
                 return false;
             }
@@ -209,13 +211,15 @@ namespace Quamevik.ServiceTools
 
             if (IsEMFFile(value))
             {
-                var image = new Metafile(ObterStream(value));
-                image.Save(Path.Combine(path, fileNameWithoutExtension + ".jpg"));
+                using (var stream = ObterStream(value))
+                using (var image = new Metafile(stream))
+                    image.Save(Path.Combine(path, fileNameWithoutExtension + ".jpg"), ImageFormat.Jpeg);
             }
             else
             {
-                var image = new Bitmap(ObterStream(value));
-                image.Save(Path.Combine(path, fileNameWithoutExtension + ".bmp"));
+                using (var stream = ObterStream(value))
+                using (var image = new Bitmap(stream))
+                    image.Save(Path.Combine(path, fileNameWithoutExtension + ".bmp"));
             }
         }
     }
