@@ -1,10 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
+using Quamevik.ConversorPadrao.Domain.Dtos.LogsConversao;
 using Quamevik.ConversorPadrao.Domain.Enums;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using Quamevik.ConversorPadrao.Infra.Context;
+using Quamevik.ConversorPadrao.Presentation.Modules.Configuracao;
 using Quamevik.ConversorPadrao.Presentation.Modules.DadosConversao;
 using Xunit;
 
@@ -34,8 +40,17 @@ namespace Quamevik.ConversorPadrao.Tests
             var historico = InfraController.Instancia.ObterLogsConversao().Single(l => l.IdMigracao == migracao);
             Assert.Equal("TESTE", historico.Usuario);
             Assert.Equal("Tipo Conversão: Excel;SAC Questões: 2 convertido(s)", historico.Logs);
+            // The history view lists it.
+            using (var tela = new UctHistorico())
+            {
+                tela.CarregarDadosFormulario();
+                var grade = (GridView)Controles(tela).OfType<GridControl>().Single().MainView;
+                Assert.Contains(migracao, Enumerable.Range(0, grade.RowCount).Select(i => ((LogConversaoDto)grade.GetRow(i)).IdMigracao));
+            }
             Assert.Equal(2, new ServiceContext(ErpFixture.Conexao).ExecuteScalar("SELECT COUNT(*) FROM SACQuestões WHERE Questão LIKE @q", new { q = "%" + cod }));
         }
+
+        private static IEnumerable<Control> Controles(Control pai) => pai.Controls.Cast<Control>().SelectMany(c => Controles(c).Prepend(c));
 
         [Fact]
         public void Conversao_SemNadaMarcadoNaoGravaNada()

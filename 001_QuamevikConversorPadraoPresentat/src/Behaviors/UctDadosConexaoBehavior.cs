@@ -610,11 +610,11 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
         {
             try
             {
-                var dialogWindow = new OpenFileDialog
+                using (var dialogWindow = new OpenFileDialog
                 {
                     Filter = "Excel|*.xls; *.xlsx",
                     InitialDirectory = "C:\\"
-                };
+                })
 
                 if (dialogWindow.ShowDialog() == DialogResult.OK)
                 {

@@ -47,9 +47,9 @@ namespace Quamevik.ConversorPadrao.Domain.Models
         #region Public Methods and Operators
 
         /// <summary>
-        /// Returns the number of data rows across the categories. ServicosMensaisVeiculo and
-        /// Inconsistencias are left out, so with 3 clients, 2 vehicle services and 1 inconsistency
-        /// the result is 3. Setting any list to null makes this throw.
+        /// Returns the number of data rows across the categories. Inconsistencias are left out, so
+        /// with 3 clients, 2 vehicle services and 1 inconsistency the result is 5. Setting any list
+        /// to null makes this throw.
         /// </summary>
         public int ObterQuantidadeDados()
         {
@@ -65,7 +65,8 @@ namespace Quamevik.ConversorPadrao.Domain.Models
                  + ChipsGPRS.Count
                  + Rastreadores.Count
                  + PessoasContatos.Count
-                 + this.SACQuestoes.Count;
+                 + this.SACQuestoes.Count
+                 + ServicosMensaisVeiculo.Count;
         }
         #endregion
     }

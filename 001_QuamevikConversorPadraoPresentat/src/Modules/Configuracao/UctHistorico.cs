@@ -56,14 +56,14 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.Configuracao
             try
             {
                 _result = _controller.ObterLogsConversao();
-                // Deferred LINQ: the "ADMIN" substitution runs only when the grid enumerates the
-                // rows, and it writes into the cached DTOs in _result, not copies.
+                // The grid binds only a list, so the rows are listed here; the "ADMIN" substitution
+                // writes into the cached DTOs in _result, not copies.
                 var result = _result.Select(x =>
                 {
                     if (string.IsNullOrEmpty(x.Usuario))
                         x.Usuario = "ADMIN";
                     return x;
-                });
+                }).ToList();
                 // Clearing the source first makes the grid rebind even if the same kind of
                 // sequence is assigned again.
                 gridCtrlLogs.DataSource = null;
