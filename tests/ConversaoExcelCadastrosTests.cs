@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using OfficeOpenXml;
 using Quamevik.ConversorPadrao.Domain.Models;
@@ -131,6 +132,23 @@ namespace Quamevik.ConversorPadrao.Tests
             var contatos = Consulta("SELECT Nome, Celular, Email, Fone1, Setor, Função FROM ProspectsContatos WHERE CodCliente = @c ORDER BY Nome", new { c = CodCliente(a) });
             Assert.Equal(new object[] { "Carla Dias", "47999990000", "carla@example.com", "", "", "Síndica" }, contatos.Rows[0].ItemArray.Select(Normal));
             Assert.Equal(new object[] { "Davi Reis", "", "", "4733330000", "Financeiro", "" }, contatos.Rows[1].ItemArray.Select(Normal));
+        }
+
+        [Fact]
+        public void LeituraPlanilha_ExtensaoEmMaiusculasLidaComoOpenXml()
+        {
+            var resultado = new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(Codigo())).Converter(new Conversao { Clientes = true }, arquivoPlanilha: "DADOS.XLSX");
+
+            Assert.Equal(1, resultado.ClientesConverted);
+        }
+
+        [Fact]
+        public void Inconsistencias_PastaInexistenteInterrompeAConversaoComErro()
+        {
+            var planilha = new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(Codigo()));
+            var erro = Assert.ThrowsAny<Exception>(() => planilha.Converter(new Conversao { Clientes = true }, pastaInconsistencias: Path.Combine(planilha.Pasta, "inexistente")));
+
+            Assert.Contains("A pasta de destino não existe", erro.Message);
         }
 
         [Fact]

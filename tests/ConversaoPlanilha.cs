@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using OfficeOpenXml;
 using Quamevik.ConversorPadrao.Application.Accessors;
 using Quamevik.ConversorPadrao.Application.Controllers;
@@ -42,17 +41,19 @@ namespace Quamevik.ConversorPadrao.Tests
             return this;
         }
 
-        public ConversaoResult Converter(Conversao conversao)
+        /// <summary>Under a new migration, or the last run's one; the inconsistency workbook goes to Pasta unless told otherwise.</summary>
+        public ConversaoResult Converter(Conversao conversao, bool mesmaMigracao = false, string pastaInconsistencias = null, string arquivoPlanilha = "dados.xlsx")
         {
             Directory.CreateDirectory(Pasta);
-            var arquivo = Path.Combine(Pasta, "dados.xlsx");
+            var arquivo = Path.Combine(Pasta, arquivoPlanilha);
             pacote.SaveAs(new FileInfo(arquivo));
 
             InfraController.Instancia.LoginUsuario("TESTE", "1234");
-            NovaMigracao("TESTE-", LegacyType.Excel);
+            if (!mesmaMigracao)
+                NovaMigracao("TESTE-", LegacyType.Excel);
 
             new ExcelController().OpenDataReader(arquivo);
-            var resultado = UctDadosConversao.Converter(LegacyType.Excel, conversao, Progresso(), 1, Pasta, null, false, false, out var logs);
+            var resultado = UctDadosConversao.Converter(LegacyType.Excel, conversao, Progresso(), 1, pastaInconsistencias ?? Pasta, null, false, false, out var logs);
             Logs = logs;
             return resultado;
         }
@@ -76,22 +77,18 @@ namespace Quamevik.ConversorPadrao.Tests
             ProgressLabel1 = new Progress<string>(), ProgressLabel2 = new Progress<string>(), ProgressElapsedTime = new Progress<string>()
         };
 
-        /// <summary>The inconsistency workbook, once the validation's thread has written it.</summary>
-        public ExcelPackage Inconsistencias()
+        /// <summary>The inconsistency workbook the validation wrote.</summary>
+        public ExcelPackage Inconsistencias() =>
+            new ExcelPackage(new FileInfo(Directory.GetFiles(Pasta, "Planilha_Dados_Inconsistentes_*.xlsx").Single()));
+
+        /// <summary>The reasons written in the inconsistency workbook: sheet, line, column and text of each.</summary>
+        public List<string[]> Motivos()
         {
-            for (int i = 0; i < 100; i++)
+            using (var planilha = Inconsistencias())
             {
-                var arquivo = Directory.GetFiles(Pasta, "Planilha_Dados_Inconsistentes_*.xlsx").FirstOrDefault();
-                try
-                {
-                    var planilha = new ExcelPackage(new FileInfo(arquivo));
-                    if (planilha.Workbook.Worksheets["INCONSISTENCIAS"].Cells[2, 1].Value != null)
-                        return planilha;
-                }
-                catch (Exception) { }
-                Thread.Sleep(100);
+                var motivos = planilha.Workbook.Worksheets["INCONSISTENCIAS"];
+                return Enumerable.Range(2, motivos.Dimension.End.Row - 1).Select(l => Enumerable.Range(1, 4).Select(c => motivos.Cells[l, c].Text).ToArray()).ToList();
             }
-            throw new FileNotFoundException("Planilha de inconsistências não gerada em " + Pasta);
         }
     }
 }

@@ -144,9 +144,9 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
             // when there is no migration id.
             string nomeTenant = InfraController.IdMigracao.Item1 != 0 ? InfraController.IdMigracao.Item2.Split('-')[0] : "Service";
 
-            // The hh format is the 12-hour clock and "sss" gives seconds padded to three digits.
-            // Two runs at the same time in the morning and in the evening produce the same name.
-            string nomeArquivo = $"Planilha_Dados_Inconsistentes_{nomeTenant}_{DateTime.Now:ddMMyyyy_hhmmsss}.xlsx";
+            // The HH format is the 24-hour clock, so runs at the same time in the morning and in
+            // the evening get different names; "sss" gives the seconds in two digits.
+            string nomeArquivo = $"Planilha_Dados_Inconsistentes_{nomeTenant}_{DateTime.Now:ddMMyyyy_HHmmsss}.xlsx";
 
             var planilhaInconsistencia = AbrirArquivoTemplate(Resources.PlanilhaPadraoInconsistencias, nomeArquivo);
 
@@ -218,6 +218,8 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
             {
                 File.Delete(planilhaInconsistencia.Item2);
             }
+
+            pacotePlanilha.Dispose();
         }
 
         /// <summary>
@@ -321,9 +323,8 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                 // output is not limited to the range size passed here, so every item is written.
                 planilha.Cells[2, 1, dados.Count, columnsCount].LoadFromCollection(dados);
 
-                // Column i starts at 1 and stops before columnsCount, so the last property column
-                // is never checked.
-                for (int i = 1; i < columnsCount; i++)
+                // Column i runs from 1 to columnsCount, so every property column is checked.
+                for (int i = 1; i <= columnsCount; i++)
                 {
                     // A header starting with DATA, or exactly VENCIMENTO_ORIGINAL, marks a date
                     // column. Without the format, dates would show as Excel serial numbers.
@@ -1846,11 +1847,10 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
             // every sheet.
             logsTotal.SprTable = log.SprTable;
             logsTotal.CountInconsistencias = dadosInconsistentes.Inconsistencias.Count;
-            // Exports the inconsistency workbook on a separate thread, so this method returns
-            // before the file is written. Execute reads dadosInconsistentes, so a new Validations
-            // call started before it finishes replaces that field while it is still being read.
-            Thread ExpInconsistencias = new Thread(Execute);
-            ExpInconsistencias.Start();
+            // Exports the inconsistency workbook before returning, so a failure to write it
+            // reaches the caller and a new Validations call cannot replace dadosInconsistentes
+            // while it is still being read.
+            Execute();
 
             return logsTotal;
         }

@@ -28,10 +28,11 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                 Folder = fileName.Substring(0, fileName.Length - fileName.Split('\\').Last().Length);
 
                 IExcelDataReader excelReader;
-                var stream = File.Open(fileName, FileMode.Open, FileAccess.Read);
-                // The extension match is case-sensitive, so ".XLSX" and every other extension go
-                // to the binary reader.
-                if (Path.GetExtension(fileName).Equals(".xlsx"))
+                // The stream is closed when this block ends, also when the reader or the load fails.
+                using var stream = File.Open(fileName, FileMode.Open, FileAccess.Read);
+                // The extension match ignores case, so ".XLSX" is read as OpenXML too; every other
+                // extension goes to the binary reader.
+                if (Path.GetExtension(fileName).Equals(".xlsx", StringComparison.OrdinalIgnoreCase))
                     excelReader = ExcelReaderFactory.CreateOpenXmlReader(stream);
                 else
                     excelReader = ExcelReaderFactory.CreateBinaryReader(stream);
