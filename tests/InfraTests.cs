@@ -61,6 +61,20 @@ namespace Quamevik.ConversorPadrao.Tests
         }
 
         [Fact]
+        public void Liberacao_SenhaDeCadaUsuarioComparadaComAGravada()
+        {
+            var controller = InfraController.Instancia;
+            contexto.Execute("DELETE FROM Senhas WHERE Usuário = 'ADMIN'");
+            contexto.Execute("INSERT INTO Senhas (Usuário, Senhasis) VALUES ('ADMIN', @Senha)", new { Senha = CriptografiaSenha.Criptografar("4321") });
+
+            Assert.True(controller.UserPasswordValidate("TESTE", "1234"));
+            Assert.False(controller.UserPasswordValidate("TESTE", "4321"));
+            Assert.True(controller.UserPasswordValidate("ADMIN", "4321"));
+            Assert.False(controller.UserPasswordValidate("ADMIN", "1234"));
+            Assert.False(controller.UserPasswordValidate("NINGUEM", ""));
+        }
+
+        [Fact]
         public void ConexaoErp_PeloConfigIniDoErpEBaseSemAriesDataRecusada()
         {
             var erp = new SqlConnectionStringBuilder(ErpFixture.Conexao);

@@ -761,8 +761,9 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
         {
             var passwordCriptografada = _liberacoesRepositorio.SelectPassword(user.ToUpper());
 
-            if ((user.ToUpper() != "ADMIN" && passwordCriptografada == CriptografiaSenha.Criptografar(password))
-                || (user.ToUpper() == "ADMIN" && password.ToUpper().Equals(CriptografiaSenha.Criptografar(DateTime.Now.ToString("ddMM")))))
+            // Every user, ADMIN too, is checked against the password stored for it; without one
+            // there is nothing to match.
+            if (passwordCriptografada.Length > 0 && passwordCriptografada == CriptografiaSenha.Criptografar(password))
                 return true;
 
             return false;
