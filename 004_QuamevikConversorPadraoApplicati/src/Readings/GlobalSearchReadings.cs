@@ -47,6 +47,8 @@ namespace Quamevik.ConversorPadrao.Application.Readings
                     if (attempts <= 1)
                     {
                         pageNumber += 1;
+                        // The next page gets its own attempts again.
+                        attempts = 10;
 
                         if (clientsList.Count() < (pageNumber - 1) * recordsQuantity)
                         {
@@ -91,6 +93,8 @@ namespace Quamevik.ConversorPadrao.Application.Readings
                     if (attempts <= 1)
                     {
                         pageNumber += 1;
+                        // The next page gets its own attempts again.
+                        attempts = 10;
                         if (vehiclesList.Count() < (pageNumber - 1) * recordsQuantity)
                         {
                             break;
@@ -134,6 +138,8 @@ namespace Quamevik.ConversorPadrao.Application.Readings
                     if (attempts <= 1)
                     {
                         pageNumber += 1;
+                        // The next page gets its own attempts again.
+                        attempts = 10;
 
                         if (trackersList.Count() < (pageNumber - 1) * recordsQuantity)
                         {
