@@ -84,6 +84,19 @@ namespace Quamevik.ConversorPadrao.Tests
         }
 
         [Fact]
+        public void ChavesMonitoramento_EmpresaParceiraComIntegracaoNaUnidade()
+        {
+            string a = Codigo(), particao = Codigo().Substring(1, 5).ToUpper();
+            erp.Execute("INSERT INTO ConexãoSigma (IdSigma, Unidade, QtDigitosSigma, ParceiraIris) VALUES (70, 1, 4, 7)");
+            new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(a)).Converter(new Conversao { Clientes = true });
+            var planilha = new ConversaoPlanilha().Aba("CHAVES_MONITORAMENTO", new ChaveExcel { COD_PESSOA_LEGADO = a, CHAVE = "12", PARTICAO = particao, EMPRESA_SISTEMA_MONITORAMENTO = "7" });
+            planilha.Converter(new Conversao { Chaves = true }, mesmaMigracao: true);
+
+            Assert.Equal(0, planilha.Logs.CountInconsistencias);
+            Assert.Equal(CodCliente(a), erp.ExecuteScalar("SELECT CodCliente FROM Chaves WHERE Partição = @particao", new { particao }).ToString());
+        }
+
+        [Fact]
         public void ContasReceber_ConverteDuplicatasDosClientes()
         {
             var a = Codigo();
@@ -97,6 +110,23 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal(2, duplicatas.Rows.Count);
             Assert.Equal(new object[] { "501", "01", new DateTime(2024, 2, 10), 150m, 150m, false }, duplicatas.Rows[0].ItemArray.Select(Normal));
             Assert.Equal(new object[] { "501", "02", new DateTime(2024, 3, 10), 80m, 0m, true }, duplicatas.Rows[1].ItemArray.Select(Normal));
+        }
+
+        [Fact]
+        public void ContasReceberEPagar_ClienteDaPlanilhaAceitoNaSobreposicaoEValorZeroRecusado()
+        {
+            var a = Codigo();
+            var planilha = new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(a))
+                .Aba("CONTAS_RECEBER",
+                    new ContaReceberExcel { COD_DUPLICATA_LEGADO = a + "-1", COD_PESSOA_LEGADO = a, EMPRESA = "1", NUMERO_DUPLICATA = "601", PARCELA = "1", DATA_EMISSAO = new DateTime(2024, 1, 5), DATA_VENCIMENTO = new DateTime(2024, 2, 10), VALOR_DUPLICATA = "150.00" },
+                    new ContaReceberExcel { COD_DUPLICATA_LEGADO = a + "-2", COD_PESSOA_LEGADO = a, EMPRESA = "1", NUMERO_DUPLICATA = "602", PARCELA = "1", DATA_EMISSAO = new DateTime(2024, 1, 5), DATA_VENCIMENTO = new DateTime(2024, 2, 10), VALOR_DUPLICATA = "0" })
+                .Aba("CONTAS_PAGAR",
+                    new ContaPagarExcel { COD_DUPLICATA_LEGADO = a + "-3", COD_PESSOA_LEGADO = a, EMPRESA = "1", NUMERO_DUPLICATA = "603", PARCELA = "1", DATA_EMISSAO = new DateTime(2024, 4, 1), DATA_VENCIMENTO = new DateTime(2024, 5, 1), VENCIMENTO_ORIGINAL = new DateTime(2024, 5, 1), VALOR_DUPLICATA = "300" },
+                    new ContaPagarExcel { COD_DUPLICATA_LEGADO = a + "-4", COD_PESSOA_LEGADO = a, EMPRESA = "1", NUMERO_DUPLICATA = "604", PARCELA = "1", DATA_EMISSAO = new DateTime(2024, 4, 1), DATA_VENCIMENTO = new DateTime(2024, 5, 1), VENCIMENTO_ORIGINAL = new DateTime(2024, 5, 1), VALOR_DUPLICATA = "0" });
+            planilha.Converter(new Conversao { Clientes = true, ContasReceber = true, ContasPagar = true, PermiteSobreposicao = true });
+
+            // Only the zero-value bills are rejected; the client of the same sheet has the unit being migrated.
+            Assert.Equal(new[] { "CONTAS_RECEBER/2/VALOR_DUPLICATA", "CONTAS_PAGAR/2/VALOR_DUPLICATA" }, planilha.Motivos().Select(m => string.Join("/", m.Take(3))));
         }
 
         [Fact]

@@ -33,10 +33,10 @@ namespace Quamevik.ConversorPadrao.Tests
             new VeiculoExcel { COD_VEICULO_LEGADO = legado, COD_PESSOA_LEGADO = cliente, PLACA = "Q" + legado.Substring(1), VEICULO_ATIVO = "SIM", MODELO = "GOL", VALOR_VEICULO = valor };
 
         /// <summary>Products and chips are inserted only for an admin session; others only update.</summary>
-        private static ConversaoPlanilha ComoAdmin(ConversaoPlanilha planilha, Conversao conversao)
+        private static ConversaoPlanilha ComoAdmin(ConversaoPlanilha planilha, Conversao conversao, bool mesmaMigracao = false)
         {
             SessaoUsuario.Instancia.SetAdminConversor(true);
-            try { planilha.Converter(conversao); } finally { SessaoUsuario.Instancia.SetAdminConversor(false); }
+            try { planilha.Converter(conversao, mesmaMigracao); } finally { SessaoUsuario.Instancia.SetAdminConversor(false); }
             return planilha;
         }
 
@@ -53,6 +53,19 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal(25m, produtos[0]["Preço"]);
             Assert.NotEqual(produtos[0]["CodProduto"], produtos[1]["CodProduto"]);
             Assert.True(Convert.ToInt64(produtos[1]["CodMarca"]) > 0);
+        }
+
+        [Fact]
+        public void Produtos_SobreposicaoAtualizaProdutoDaMesmaMigracao()
+        {
+            ComoAdmin(new ConversaoPlanilha().Aba("PRODUTOS", Produto(cod + "1")), new Conversao { Produtos = true });
+            var novo = Produto(cod + "1");
+            novo.DESCRICAO = "PRODUTO NOVO " + cod;
+            var p = new ConversaoPlanilha().Aba("PRODUTOS", novo);
+            p.Converter(new Conversao { Produtos = true, PermiteSobreposicao = true }, mesmaMigracao: true);
+
+            Assert.Equal(0, p.Logs.CountInconsistencias);
+            Assert.Equal(new object[] { "PRODUTO NOVO " + cod }, Linhas("SELECT Descriçao FROM Produtos WHERE CodProdutoLegado = @P", cod + "1").Select(r => r[0]));
         }
 
         [Fact]
@@ -109,6 +122,20 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Contains("Chip vinculado ao Veículo Q" + cod.Substring(1) + "2", chips[0]["LogChip"].ToString());
             var cliente = erp.ExecuteScalar("SELECT CodCliente FROM Clientes WHERE CodClienteLegado = @P", new { P = cod + "1" });
             Assert.Equal(Convert.ToInt64(cliente), Convert.ToInt64(chips[1]["CodCliente"]));
+        }
+
+        [Fact]
+        public void Chips_VeiculoAtivoDaBaseComVeiculoDeCodigoNaoNumericoNaPlanilha()
+        {
+            new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(cod + "1")).Aba("VEICULOS_RASTREADOS", Veiculo(cod + "2", cod + "1"))
+                .Converter(new Conversao { Clientes = true, Veiculos = true });
+            var p = ComoAdmin(new ConversaoPlanilha()
+                .Aba("VEICULOS_RASTREADOS", Veiculo("V" + cod, cod + "1"))
+                .Aba("CHIPS", new ChipExcel { COD_CHIP_LEGADO = cod + "3", DDI = "55", DDD = "48", LINHA = "99" + cod + "3", OPERADORA = "VIVO", SERIAL = "S" + cod + "3", COD_PESSOA_LEGADO = cod + "1", COD_VEICULO_LEGADO = cod + "2", TIPO_VINCULO = "V" }),
+                new Conversao { Veiculos = true, Chip = true }, true);
+
+            Assert.Equal(0, p.Logs.CountInconsistencias);
+            Assert.Equal(cod + "2", Linhas("SELECT v.CodVeiculoLegado FROM GRChip c JOIN GrVeículosChip vc ON vc.CodChip = c.CodInterno JOIN GRVeículos v ON v.CodInterno = vc.CodVeículo WHERE c.Serial = @P", "S" + cod + "3").Single()[0]);
         }
 
         [Fact]

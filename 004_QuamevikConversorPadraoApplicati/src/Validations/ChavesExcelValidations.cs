@@ -138,16 +138,15 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                 // Buscar Quantidade de Dígitos configurados para Integração de Monitoramento
                 if (!string.IsNullOrEmpty(ccliSrv))
                 {
-                    // The company is recognised by either IdSigma or ParceiraIris. The per-unit
-                    // check below only looks at IdSigma, so a company matched only as a partner is
-                    // reported as having no integration in the unit.
+                    // The company is recognised by either IdSigma or ParceiraIris, in the Service
+                    // and in the unit.
                     if (Controller.CountConexaoSigma("IdSigma = @IdSigma", new { IdSigma = empresaSigma }) > 0 || Controller.CountConexaoSigma("ParceiraIris = @IdParceira", new { IdParceira = empresaSigma }) > 0)
                     {
                         // When unidade is 0 or less, qtDigitos stays 0. Then the length limit is
                         // skipped and PadLeft(0) leaves the key unchanged.
                         if (unidade > 0)
                         {
-                            if (Controller.CountConexaoSigma("IdSigma = @IdSigma AND Unidade = @Unidade", new { IdSigma = empresaSigma, Unidade = unidade }) > 0)
+                            if (Controller.CountConexaoSigma("(IdSigma = @IdSigma OR ParceiraIris = @IdSigma) AND Unidade = @Unidade", new { IdSigma = empresaSigma, Unidade = unidade }) > 0)
                             {
                                 qtDigitos = Controller.SelectDigitosSigma(empresaSigma, unidade);
                             }

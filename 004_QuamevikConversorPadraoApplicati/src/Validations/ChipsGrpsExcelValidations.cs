@@ -275,9 +275,10 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                                     {
                                         var codIntervei = InfraController.IdMigracao.Item1 == (long)EnumMigracoes.Manual ? Controller.SelectCodInternoVeiculos("Cliente = @CodCli AND CodInterno = @CodVeiculo", new { CodCli = codCliSrv, CodVeiculo = codVeiculo }) : Controller.SelectCodInternoVeiculos("Cliente = @Cli AND CodVeiculoLegado = @CodVeiculoLegado", new { Cli = codCliSrv, CodVeiculoLegado = codVeiculo });
                                         // This fallback picks the first vehicle record of the
-                                        // client, not one matched by codVeiculo.
+                                        // client, not one matched by codVeiculo. A code that is
+                                        // empty or not a number counts as 0.
                                         var monit = dados.DadosVeiculos.Find(x => x.CodPessoaLegado == codCliPla);
-                                        long? codIntervMonitoramento = monit?.CodVeiculosLegado.DefaultLong(0);
+                                        long? codIntervMonitoramento = monit == null ? (long?)null : long.TryParse(monit.CodVeiculosLegado, out var codMonitoramento) ? codMonitoramento : 0;
                                         // The database code wins. The sheet code is used only when
                                         // the database lookup returns 0.
                                         long codInternoVeiculo = codIntervei == 0 ? codIntervMonitoramento.GetValueOrDefault() : codIntervei;
@@ -292,7 +293,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                                                 VALIDACAO = $"Não foi encontrado Veículo do Cliente: {codCliSrv} com Código Veículo Legado: {codVeiculo}!"
                                             });
                                         }
-                                        else if (Controller.CountVeiculos("Isnull(Ativo, 0) = 1 And CodInterno = @CodInterno", new { CodInterno = codInternoVeiculo }) == 0 || codIntervMonitoramento == 0)
+                                        else if (Controller.CountVeiculos("Isnull(Ativo, 0) = 1 And CodInterno = @CodInterno", new { CodInterno = codInternoVeiculo }) == 0)
                                         {
                                             listInconsistencia.Add(new InconsistenciaExcel
                                             {

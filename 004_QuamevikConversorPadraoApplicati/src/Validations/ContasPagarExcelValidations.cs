@@ -156,10 +156,9 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     }
                     else
                     {
-                        // The unit is looked up by the resolved code even when the supplier was
-                        // found only in the sheet. In that case the result may be 0, which skips
-                        // the unit check below.
-                        unidadeCodPessoa = Controller.SelectClienteUnidade(codCliLegado);
+                        // A supplier found only in the sheet has no resolved code yet and takes
+                        // the unit being migrated; otherwise the unit is looked up by its code.
+                        unidadeCodPessoa = codCliLegado == "" ? unidade : Controller.SelectClienteUnidade(codCliLegado);
                         if (unidadeCodPessoa == 0 && permiteAtualizacao)
                             rules.Add(new InconsistenciaExcel
                             {
@@ -214,10 +213,10 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     }
                 }
 
-                // An unparsable amount adds no entry here. Only a value that parses and is below
-                // zero is reported.
+                // An unparsable amount adds no entry here. Only a value that parses and is zero or
+                // below is reported.
                 if (decimal.TryParse(drw["VALOR_DUPLICATA"].DefaultString(), out var valorDuplicata) &&
-                    valorDuplicata < 0)
+                    valorDuplicata <= 0)
                     rules.Add(new InconsistenciaExcel
                     {
                         LINHA = countLine,

@@ -29,9 +29,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                 // The calls passing true, false mark optional columns. The calls without them use
                 // the default arguments of SchemaValidation.
                 validacao.AddRange(GenericValidations.SchemaValidation(drw["COD_DUPLICATA_LEGADO"].DefaultString(""), sprTable, "COD_DUPLICATA_LEGADO", dbTable, "CodDuplicataLegado", countLine, true, false));
-                // The sheet column name here carries a trailing space, so inconsistencies from
-                // this check name the column differently from the business-rule checks below.
-                validacao.AddRange(GenericValidations.SchemaValidation(drw["COD_PESSOA_LEGADO"].DefaultString(""), sprTable, "COD_PESSOA_LEGADO ", dbTable, "Cliente", countLine));
+                validacao.AddRange(GenericValidations.SchemaValidation(drw["COD_PESSOA_LEGADO"].DefaultString(""), sprTable, "COD_PESSOA_LEGADO", dbTable, "Cliente", countLine));
                 validacao.AddRange(GenericValidations.SchemaValidation(drw["EMPRESA"].DefaultString(""), sprTable, "EMPRESA", dbTable, "Empresa", countLine));
                 validacao.AddRange(GenericValidations.SchemaValidation(drw["DATA_EMISSAO"].DefaultString(""), sprTable, "DATA_EMISSAO", dbTable, "DataEmissão", countLine));
                 validacao.AddRange(GenericValidations.SchemaValidation(drw["NUMERO_DUPLICATA"].DefaultString(""), sprTable, "NUMERO_DUPLICATA", dbTable, "Número", countLine));
@@ -129,9 +127,9 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     }
                     else
                     {
-                        // unidadeCliente stays zero when the client was not found, which disables
-                        // the company-unit check below.
-                        unidadeCliente = Controller.SelectClienteUnidade(codCliente);
+                        // A client found only in the client sheet has no code yet and takes the
+                        // unit being migrated; otherwise the unit is looked up by its code.
+                        unidadeCliente = codCliente == "" ? unidade : Controller.SelectClienteUnidade(codCliente);
 
                         // A zero unit is reported only when updates are allowed; otherwise a
                         // client without a unit passes silently.
@@ -201,13 +199,12 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                 }
 
 
-                // An unparseable or empty value leaves valorDuplicata at 0, so the negative check
-                // passes and later comparisons use 0.
+                // An unparseable or empty value leaves valorDuplicata at 0, so it is reported by
+                // the check below and later comparisons use 0.
                 decimal.TryParse(drw["VALOR_DUPLICATA"].DefaultString(""), out decimal valorDuplicata);
 
-                // Zero is accepted despite the message text; only strictly negative values are
-                // reported.
-                if (valorDuplicata < 0)
+                // Zero and negative values are reported, as the message says.
+                if (valorDuplicata <= 0)
                 {
                     regrasExcel.Add(
                         new InconsistenciaExcel

@@ -193,8 +193,9 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                 var situacaoTributaria = drw["SITUACAO_TRIBUTARIA"].DefaultString().ToUpper();
 
                 // Looks for a product already stored with this legacy code under the current
-                // migration id. This query runs for every row, whatever permiteAtualizacao is, and
-                // a count above zero marks the row as a duplicate.
+                // migration id. This query runs for every row, whatever permiteAtualizacao is; a
+                // count above zero marks the row as a duplicate only when overwriting is not
+                // allowed.
                 var duplicadoIdMigracao = Controller.CountProdutos("CodProdutoLegado = @CodProduto AND CodMigracao = @CodMigracao",
                                                                 new
                                                                 {
@@ -242,10 +243,10 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                         }); ;
                     }
                 }
-                // This flag is raised whenever the row's legacy code already exists for this
-                // migration id, even when overwriting is allowed. In that case an overwrite row
-                // can get this finding as well.
-                if (duplicadoIdMigracao)
+                // This flag is raised when the row's legacy code already exists for this
+                // migration id and overwriting is not allowed. With overwriting allowed, that
+                // product is the one the row overwrites.
+                if (duplicadoIdMigracao && !permiteAtualizacao)
                 {
                     inconsistencias.Add(new InconsistenciaExcel
                     {

@@ -56,15 +56,15 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     // vehicle codes collected in this import batch.
                     if (string.IsNullOrEmpty(codVeic) && dados.CodVeiculo.Where(x => x == codVeicPla).FirstOrDefault() == null)
                     {
-                        // This failure is reported under the COD_PESSOA_LEGADO column, with
-                        // customer wording, even though the value checked is the vehicle code.
+                        // This failure is reported under the COD_VEICULO_LEGADO column, with
+                        // vehicle wording, as the value checked is the vehicle code.
                         if (Controllers.Infra.InfraController.IdMigracao.Item1 == 0)
                         {
-                            inconsistencias.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "COD_PESSOA_LEGADO", PLANILHA = sprTable, VALIDACAO = $"Cliente: {codVeiculo} não está cadastrado no Service ou na Unidade {unidade}!" });
+                            inconsistencias.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "COD_VEICULO_LEGADO", PLANILHA = sprTable, VALIDACAO = $"Veículo: {codVeiculo} não está cadastrado no Service!" });
                         }
                         else
                         {
-                            inconsistencias.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "COD_PESSOA_LEGADO", PLANILHA = sprTable, VALIDACAO = $"O Cliente legado: {codVeiculo} não está cadastrado no Service, na Unidade {unidade}, não teve origem no sistema legado {Controllers.Infra.InfraController.IdMigracao} ou não está informado na planilha CADASTRO_PESSOAS!" });
+                            inconsistencias.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "COD_VEICULO_LEGADO", PLANILHA = sprTable, VALIDACAO = $"O Veículo legado: {codVeiculo} não está cadastrado no Service, não teve origem no sistema legado {Controllers.Infra.InfraController.IdMigracao.Item2} ou não está informado na planilha VEICULOS_RASTREADOS!" });
                         }
                     }
                 }
