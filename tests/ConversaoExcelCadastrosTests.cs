@@ -31,10 +31,18 @@ namespace Quamevik.ConversorPadrao.Tests
         public void CadastroPessoas_ConverteClientesNoModoAtualizacao()
         {
             string a = Codigo(), b = Codigo();
-            var resultado = new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(a), Cliente(b, "Bruno Lima", "11144477735", "PR"))
+            // b is invoiced in batch under a billing type the ERP does not have yet.
+            var lote = Cliente(b, "Bruno Lima", "11144477735", "PR");
+            lote.FATURA_EM_LOTE = "SIM";
+            lote.TIPO_FATURAMENTO = "FATURAMENTO " + b;
+            lote.COD_EMPRESA_FATURAMENTO_LOTE = "1";
+            lote.DIA_VENCIMENTO = "10";
+            lote.DATA_INICIO_MONITORAMENTO = new DateTime(2024, 1, 1);
+            var resultado = new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(a), lote)
                 .Converter(new Conversao { Clientes = true, PermiteSobreposicao = true });
 
             Assert.Equal(2, resultado.ClientesConverted);
+            Assert.Single(Consulta("SELECT t.CodTipoFaturamento FROM TiposFaturamento t JOIN Clientes c ON c.TipoFaturamento = t.CodTipoFaturamento WHERE t.TipoFaturamento = @tipo AND c.CodClienteLegado = @b", new { tipo = lote.TIPO_FATURAMENTO, b }).Rows);
             var linhas = Consulta("SELECT CodCliente, Nome, CGCCPF, Estado, Unidade, UsuárioCadastro FROM Clientes WHERE CodClienteLegado IN (@a, @b) ORDER BY Nome", new { a, b });
             Assert.Equal(2, linhas.Rows.Count);
             Assert.Equal(new object[] { "Ana Souza", "529.982.247-25", "SC" }, linhas.Rows[0].ItemArray.Skip(1).Take(3));

@@ -29,8 +29,11 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal(77, Convert.ToInt32(tabela.Rows[0]["CodUnidade"]));
             Assert.Equal(nome + "!", tabela.Rows[0]["Texto"]);
 
+            // Every command of the transaction is undone, not only those before the first Execute.
             contexto.StartTransaction();
             contexto.ExecuteScalar("UPDATE Unidades SET Unidade = 'desfeito' WHERE Unidade = @Nome", new { Nome = nome });
+            contexto.Execute("INSERT INTO Unidades (CodUnidade, Unidade) VALUES (78, @Nome)", new { Nome = nome });
+            contexto.Execute("INSERT INTO Unidades (CodUnidade, Unidade) VALUES (79, @Nome)", new { Nome = nome });
             contexto.Rollback();
             Assert.False(contexto.EmTransacao());
             Assert.Equal(1, contexto.ExecuteScalar("SELECT COUNT(*) FROM Unidades WHERE Unidade = @Nome", new { Nome = nome }));

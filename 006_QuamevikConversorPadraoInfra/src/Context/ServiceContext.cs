@@ -61,12 +61,6 @@ namespace Quamevik.ConversorPadrao.Infra.Context
 
                     var result = cmd.ExecuteNonQuery();
 
-                    // When a transaction is active, a successful command commits it and ends it,
-                    // so the next Execute runs outside any transaction unless StartTransaction is
-                    // called again.
-                    if (_dbTransaction != null)
-                        Commit();
-
                     cmd.Parameters.Clear();
                     return result;
                 }
@@ -103,7 +97,7 @@ namespace Quamevik.ConversorPadrao.Infra.Context
                     if (commandTimeout.HasValue)
                         cmd.CommandTimeout = commandTimeout.Value;
 
-                    // Unlike Execute, this does not commit an active transaction.
+                    // Like Execute, this does not commit an active transaction.
                     var result = cmd.ExecuteScalar();
 
                     cmd.Parameters.Clear();

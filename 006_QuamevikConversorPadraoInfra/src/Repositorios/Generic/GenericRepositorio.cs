@@ -812,6 +812,8 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
                         serviceContext.Execute(GetScriptDelete(tabela, where), classObj, param, 3000);
                         break;
                 }
+
+                serviceContext.Commit();
             }
             catch (SqlException ex)
             {

@@ -350,15 +350,15 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.ServicosMensais
         {
             try
             {
-                // A failure is rolled back and swallowed, so callers get no exception and cannot
-                // tell whether the row was written.
+                // A failure is rolled back and thrown again to the caller.
                 serviceContext.StartTransaction();
                 serviceContext.Execute(ScriptInsertTipoFaturamento(), new { TipoFaturamento = tipoFaturamento, CodTipoFaturamento = codTipoFat, Unidade = unidade });
-
+                serviceContext.Commit();
             }
             catch
             {
                 serviceContext.Rollback();
+                throw;
             }
 
         }

@@ -7,7 +7,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Veiculos
 {
     /// <summary>
     /// Reads and updates vehicle values and client billing settings through a shared
-    /// ServiceContext; Execute calls commit any transaction active on that context.
+    /// ServiceContext.
     /// </summary>
     public class VeiculosRepositorio : IVeiculosRepositorio
     {
