@@ -38,6 +38,8 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.False(contexto.EmTransacao());
             Assert.Equal(1, contexto.ExecuteScalar("SELECT COUNT(*) FROM Unidades WHERE Unidade = @Nome", new { Nome = nome }));
 
+            // An error while the rows are read leaves no open reader on the connection.
+            Assert.Throws<SqlException>(() => contexto.Query("SELECT CodUnidade FROM Unidades WHERE Unidade = @Nome; SELECT Nada FROM TabelaQueNaoExiste", new { Nome = nome }));
             var erro = Assert.Throws<SqlException>(() => contexto.Query("SELECT Nada FROM TabelaQueNaoExiste"));
             Assert.Equal(208, erro.Number);
         }

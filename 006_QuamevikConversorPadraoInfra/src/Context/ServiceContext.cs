@@ -15,6 +15,7 @@ namespace Quamevik.ConversorPadrao.Infra.Context
     {
         private SqlTransaction _dbTransaction;
         private readonly SqlConnection _sqlConnection;
+        private int _tentativas;
 
         public bool EmTransacao() => _dbTransaction != null;
 
@@ -68,15 +69,24 @@ namespace Quamevik.ConversorPadrao.Infra.Context
             catch (SqlException e)
             {
                 // Number -2 is a client timeout and 1205 is a deadlock victim; both are retried
-                // after a 6 second pause, with no limit on the number of attempts.
-                if (e.Number == -2 || e.Number == 1205)
+                // after a 6 second pause, up to three times. A deadlock inside a transaction is
+                // not retried: the server has already rolled the transaction back.
+                if ((e.Number == -2 || (e.Number == 1205 && !EmTransacao())) && _tentativas < 3)
                 {
                     Thread.Sleep(6000);
                     // With no timeout passed, commandTimeout is null and stays null after this
                     // addition, so the retry uses the default timeout; with 30 it becomes 6030
                     // seconds.
                     commandTimeout += 6000;
-                    return Execute(sql, commandParam1, commandParam2, commandTimeout);
+                    _tentativas++;
+                    try
+                    {
+                        return Execute(sql, commandParam1, commandParam2, commandTimeout);
+                    }
+                    finally
+                    {
+                        _tentativas--;
+                    }
                 }
                 throw e;
             }
@@ -107,11 +117,19 @@ namespace Quamevik.ConversorPadrao.Infra.Context
             }
             catch (SqlException e)
             {
-                if (e.Number == -2 || e.Number == 1205)
+                if ((e.Number == -2 || (e.Number == 1205 && !EmTransacao())) && _tentativas < 3)
                 {
                     Thread.Sleep(6000);
                     commandTimeout += 6000;
-                    return ExecuteScalar(sql, commandParam, commandTimeout);
+                    _tentativas++;
+                    try
+                    {
+                        return ExecuteScalar(sql, commandParam, commandTimeout);
+                    }
+                    finally
+                    {
+                        _tentativas--;
+                    }
                 }
                 throw e;
             }
@@ -136,11 +154,10 @@ namespace Quamevik.ConversorPadrao.Infra.Context
                         cmd.CommandTimeout = commandTimeout.Value;
 
                     // Query also leaves an active transaction open.
-                    var reader = cmd.ExecuteReader();
-
-                    dataTable.Load(reader);
-
-                    reader.Close();
+                    using (var reader = cmd.ExecuteReader())
+                    {
+                        dataTable.Load(reader);
+                    }
 
                     cmd.Parameters.Clear();
                 }
@@ -149,11 +166,19 @@ namespace Quamevik.ConversorPadrao.Infra.Context
             }
             catch (SqlException e)
             {
-                if (e.Number == -2 || e.Number == 1205)
+                if ((e.Number == -2 || (e.Number == 1205 && !EmTransacao())) && _tentativas < 3)
                 {
                     Thread.Sleep(6000);
                     commandTimeout += 6000;
-                    return Query(sql, commandParam, commandTimeout);
+                    _tentativas++;
+                    try
+                    {
+                        return Query(sql, commandParam, commandTimeout);
+                    }
+                    finally
+                    {
+                        _tentativas--;
+                    }
                 }
                 throw e;
             }
