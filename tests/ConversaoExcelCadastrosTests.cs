@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using OfficeOpenXml;
+using Quamevik.ConversorPadrao.Domain.Data.Management;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using Quamevik.ConversorPadrao.Infra.Context;
@@ -71,6 +72,21 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal(new[] { 100m, 30m, 100m }, valores.Rows[0].ItemArray.Select(Convert.ToDecimal));
             Assert.Equal(new[] { 55.5m, 0m, 55.5m }, valores.Rows[1].ItemArray.Select(Convert.ToDecimal));
             Assert.Equal(1, Convert.ToInt32(erp.ExecuteScalar("SELECT COUNT(*) FROM ServiçosAdicionais WHERE Descrição = @extra", new { extra })));
+
+            // As admin, in update mode, a service the client already has is updated and its other services stay.
+            string c = Codigo(), outro = "SERVIÇO " + Codigo();
+            SessaoUsuario.Instancia.SetAdminConversor(true);
+            try
+            {
+                new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(c))
+                    .Aba("SERVICOS_MENSAIS", new ServicoMensalExcel { COD_PESSOA_LEGADO = c, DESCRICAO = outro, VALOR_MENSAL = "10", QUANTIDADE = "1" }, new ServicoMensalExcel { COD_PESSOA_LEGADO = c, DESCRICAO = extra, VALOR_MENSAL = "20", QUANTIDADE = "1" })
+                    .Converter(new Conversao { Clientes = true, ServicosMensais = true });
+                new ConversaoPlanilha().Aba("SERVICOS_MENSAIS", new ServicoMensalExcel { COD_PESSOA_LEGADO = c, DESCRICAO = outro, VALOR_MENSAL = "30", QUANTIDADE = "1" })
+                    .Converter(new Conversao { ServicosMensais = true, PermiteSobreposicao = true }, true);
+            }
+            finally { SessaoUsuario.Instancia.SetAdminConversor(false); }
+            var servicos = Consulta("SELECT a.Descrição, s.ValorServiço FROM ClientesServiçosAdicionais s JOIN ServiçosAdicionais a ON a.CodInterno = s.CodServiço WHERE s.CodCliente = @c ORDER BY s.ValorServiço", new { c = CodCliente(c) });
+            Assert.Equal(new object[] { extra, 20m, outro, 30m }, servicos.Rows.Cast<DataRow>().SelectMany(r => new[] { r[0], Convert.ToDecimal(r[1]) }));
         }
 
         [Fact]

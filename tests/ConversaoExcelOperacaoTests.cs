@@ -6,6 +6,7 @@ using Quamevik.ConversorPadrao.Domain.Data.Management;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using Quamevik.ConversorPadrao.Infra.Context;
+using Quamevik.ConversorPadrao.Infra.Repositorios.Chips;
 using Xunit;
 
 namespace Quamevik.ConversorPadrao.Tests
@@ -109,6 +110,23 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Contains("Chip vinculado ao Veículo Q" + cod.Substring(1) + "2", chips[0]["LogChip"].ToString());
             var cliente = erp.ExecuteScalar("SELECT CodCliente FROM Clientes WHERE CodClienteLegado = @P", new { P = cod + "1" });
             Assert.Equal(Convert.ToInt64(cliente), Convert.ToInt64(chips[1]["CodCliente"]));
+
+            // Of two converted chips with the same legacy code and serial, say 999 and 1000, the
+            // highest code is taken; a log goes onto a chip that had none. Undone at the end.
+            erp.StartTransaction();
+            try
+            {
+                var maior = (long)Math.Pow(10, (Convert.ToInt64(erp.ExecuteScalar("SELECT MAX(CodInterno) FROM GRChip")) + 1).ToString().Length);
+                foreach (var codigo in new[] { maior - 1, maior })
+                    erp.Execute("SET IDENTITY_INSERT GRChip ON; INSERT INTO GRChip (CodInterno, CodChipLegado, Serial, Convertido) VALUES (@CodInterno, @Legado, @Serial, 1); SET IDENTITY_INSERT GRChip OFF",
+                        new { CodInterno = codigo, Legado = cod + "9", Serial = "S" + cod + "9" });
+                var repositorio = new ChipsRepositorio(erp);
+                var chip = repositorio.SelectCodInterno(decimal.Parse(cod + "9"), "", "S" + cod + "9").Cod;
+                Assert.Equal(maior, chip);
+                repositorio.UpdateLogChip("Chip vinculado", chip);
+                Assert.Equal("Chip vinculado", erp.ExecuteScalar("SELECT LogChip FROM GRChip WHERE CodInterno = @chip", new { chip }));
+            }
+            finally { erp.Rollback(); }
         }
 
         [Fact]

@@ -42,14 +42,16 @@ namespace Quamevik.ConversorPadrao.Tests
             return this;
         }
 
-        public ConversaoResult Converter(Conversao conversao)
+        /// <summary>With <paramref name="mesmaMigracao"/>, the run goes on in the previous run's migration, as when the view's migration is an existing one.</summary>
+        public ConversaoResult Converter(Conversao conversao, bool mesmaMigracao = false)
         {
             Directory.CreateDirectory(Pasta);
             var arquivo = Path.Combine(Pasta, "dados.xlsx");
             pacote.SaveAs(new FileInfo(arquivo));
 
             InfraController.Instancia.LoginUsuario("TESTE", "1234");
-            NovaMigracao("TESTE-", LegacyType.Excel);
+            if (!mesmaMigracao)
+                NovaMigracao("TESTE-", LegacyType.Excel);
 
             new ExcelController().OpenDataReader(arquivo);
             var resultado = UctDadosConversao.Converter(LegacyType.Excel, conversao, Progresso(), 1, Pasta, null, false, false, out var logs);

@@ -28,6 +28,7 @@ namespace Quamevik.ConversorPadrao.Tests
             var tabela = contexto.Query("SELECT CodUnidade, ISNULL(Unidade, '') + '!' AS Texto FROM Unidades WHERE Unidade = @Nome", new { Nome = nome });
             Assert.Equal(77, Convert.ToInt32(tabela.Rows[0]["CodUnidade"]));
             Assert.Equal(nome + "!", tabela.Rows[0]["Texto"]);
+            Assert.Equal(1, new GenericRepositorio(contexto).CountUnidade("Unidade = @Nome", new { Nome = nome }).Quantidade);
 
             // Every command of the transaction is undone, not only those before the first Execute.
             contexto.StartTransaction();
@@ -95,6 +96,14 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Single(linhas.Rows);
             Assert.Equal("Cliente Atualizado", linhas.Rows[0]["Nome"]);
             Assert.Equal("SC", linhas.Rows[0]["Estado"]);
+
+            // The client's chip is updated in the table its insert writes to.
+            var chip = new ClientesChip { CodCliente = "9001", CodChip = Convert.ToInt64(legado.Substring(1, 7), 16) };
+            repositorio.PersistService(TabelasServiceEnum.ClientesChip, chip, OperacaoDbEnum.Insert);
+            var antigo = chip.CodChip;
+            chip.CodChip++;
+            repositorio.PersistService(TabelasServiceEnum.ClientesChip, chip, OperacaoDbEnum.Update, "CodChip = @Antigo", new { Antigo = antigo });
+            Assert.Equal(1, contexto.ExecuteScalar("SELECT COUNT(*) FROM ClientesChip WHERE CodChip = @CodChip", new { chip.CodChip }));
 
             Assert.Throws<ArgumentException>(() => repositorio.PersistService(TabelasServiceEnum.Clientes, cliente, OperacaoDbEnum.Update));
         }

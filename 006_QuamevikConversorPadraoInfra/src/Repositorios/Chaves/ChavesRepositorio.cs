@@ -53,13 +53,14 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Chaves
             };
         }
 
-        public CodInternoQueryResult SelectCodClienteChave(DadosChaveQueryResult data)
+        public CodInternoQueryResult SelectCodClienteChave(DadosChaveQueryResult data, long unidade)
         {
             var cod = serviceContext.ExecuteScalar(ScriptSelectCodClienteChave(), new
             {
                 Chave = data.Chave,
                 Particao = data.Particao,
-                IdSigma = data.EmpresaMonitoramento
+                IdSigma = data.EmpresaMonitoramento,
+                Unidade = unidade
             }).DefaultLong(0);
 
             return new CodInternoQueryResult()

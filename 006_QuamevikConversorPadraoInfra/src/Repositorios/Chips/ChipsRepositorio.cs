@@ -83,7 +83,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Chips
         {
             return @"
                 UPDATE GRChip
-                SET LogChip = Convert(Varchar(Max), LogChip) + @LogChip
+                SET LogChip = IsNull(Convert(Varchar(Max), LogChip), '') + @LogChip
                 WHERE CodInterno = @CodInterno
             ";
         }
@@ -105,7 +105,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Chips
               WHERE ISNULL(CONVERTIDO, 0) = 1 
                 AND ISNULL(CONVERT(NVARCHAR(MAX), CodChipLegado), '') = @CodChipLegado
                 AND ISNULL(Serial, '') = @Serial
-              ORDER BY CodInterno DESC";
+              ORDER BY GRChip.CodInterno DESC";
         }
         #endregion
     }

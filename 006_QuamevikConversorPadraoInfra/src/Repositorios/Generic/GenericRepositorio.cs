@@ -156,7 +156,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
 
         private string UpdateClientesChipScript(string where)
         {
-            return $@"UPDATE GrClientes 
+            return $@"UPDATE ClientesChip 
                 SET CodChip = @CodChip 
                 WHERE {where}";
         }
@@ -297,7 +297,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
         private string UpdateLiberacoesScript(string where)
         {
             return $@"UPDATE Liberações
-                 SET Usuário = @Usuário, Data = @Data, Mensagem = @Mensagem, Nível = @Nível, Ok = @Ok, LiberadoPor = @LiberadoPor, MensagemL = @MensagemL, Unidade = @Unidade,  DataLiberação = @DataLiberação, BloqueadoPor = @BloqueadoPor, TipoItem = @TipoItem, CodItem = @CodItem
+                 SET Usuário = @Usuario, Data = @Data, Mensagem = @Mensagem, Nível = @Nivel, Ok = @Ok, LiberadoPor = @LiberadoPor, MensagemL = @MensagemL, Unidade = @Unidade,  DataLiberação = @DataLiberacao, BloqueadoPor = @BloqueadoPor, TipoItem = @TipoItem, CodItem = @CodItem
                  WHERE {where}";
         }
 
@@ -866,7 +866,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
         {
             return new QuantidadeQueryResult
             {
-                Quantidade = serviceContext.Execute(ScriptCountUnidades(where), param).DefaultInt(0)
+                Quantidade = serviceContext.ExecuteScalar(ScriptCountUnidades(where), param).DefaultInt(0)
             };
         }
 

@@ -456,7 +456,8 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.ServicosMensais
             var result = serviceContext.Query(ClienteUtilizaServicoDaPlanilhaScript(),
                 new
                 {
-                    CodCliente = codCliente
+                    CodCliente = codCliente,
+                    CodServico = codServico
                 });
 
             CodInternoServicoMensalQueryResult servicoMensal = new CodInternoServicoMensalQueryResult();
@@ -465,9 +466,8 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.ServicosMensais
                 var columns = result.Rows[0];
                 servicoMensal.CodServico = columns["CodServiço"].DefaultLong();
             }
-            // Only the first row returned is compared, even if the client has several additional
-            // services. With no rows, CodServico keeps its default, so the result depends on
-            // whether codServico equals that default.
+            // With no rows, CodServico keeps its default, so the result depends on whether
+            // codServico equals that default.
             if (servicoMensal.CodServico.Equals(codServico))
             {
                 return true;
@@ -481,7 +481,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.ServicosMensais
                 CSA.CodServiço
               FROM ClientesServiçosAdicionais CSA
               INNER JOIN Clientes C ON C.CodCliente = CSA.CodCliente
-              WHERE C.CodCliente = @CodCliente";
+              WHERE C.CodCliente = @CodCliente AND CSA.CodServiço = @CodServico";
         }
 
         /// <summary>
