@@ -83,7 +83,8 @@ namespace Quamevik.ConversorPadrao.Infra.Shared
         {
             var json = JsonConvert.DeserializeObject<ResultadoPadrao>(response.Content);
 
-            var resultado = ObterMensagemErro(json);
+            // An empty body gives no result to read: the status code and description are reported.
+            var resultado = json != null ? ObterMensagemErro(json) : ObterMensagemErroRequest(response);
 
             return resultado;
         }

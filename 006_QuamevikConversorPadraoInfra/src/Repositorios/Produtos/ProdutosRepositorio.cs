@@ -105,9 +105,9 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
         public void GravaLogProdutos(long codProduto, string usuarioConversao)
         {
             // Copies the current Produtos row into Produtos_Log as a snapshot. If codProduto
-            // matches no product, no row is inserted, yet the next step still stamps the latest
-            // existing log row.
-            serviceContext.Execute(ScriptGravaLogProdutos(), new { codProduto });
+            // matches no product, no row is inserted and no log row is stamped.
+            if (serviceContext.Execute(ScriptGravaLogProdutos(), new { codProduto }) == 0)
+                return;
             // This step must run after the insert above: its update targets the row with the
             // highest CodInterno in Produtos_Log, assuming that is the row just inserted. If
             // another log row is written between the two calls, the user and time land on that row
@@ -263,8 +263,8 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
 
         public void UpdateEmpresaLocalizaProdutos(long CodEmpresa, string CodInterno, long CodProduto)
         {
-            // The update runs in its own transaction. Any exception is rolled back and swallowed,
-            // so callers get no signal that the company was not changed.
+            // The update runs in its own transaction. Any exception is rolled back and thrown again
+            // to the caller.
             serviceContext.StartTransaction();
             try
             {
@@ -274,6 +274,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Produtos
             catch
             {
                 serviceContext.Rollback();
+                throw;
             }
         }
 
