@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using OfficeOpenXml;
+using Quamevik.ConversorPadrao.Domain.Data.Management;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using Quamevik.ConversorPadrao.Infra.Context;
@@ -32,13 +33,21 @@ namespace Quamevik.ConversorPadrao.Tests
         public void CadastroPessoas_ConverteClientesNoModoAtualizacao()
         {
             string a = Codigo(), b = Codigo();
-            // A modality of blanks is an empty modality.
+            // A modality of blanks is an empty modality; b is invoiced in batch under a billing
+            // type the ERP does not have yet.
             var ana = Cliente(a);
             ana.MODALIDADE = " ";
-            var resultado = new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", ana, Cliente(b, "Bruno Lima", "11144477735", "PR"))
+            var lote = Cliente(b, "Bruno Lima", "11144477735", "PR");
+            lote.FATURA_EM_LOTE = "SIM";
+            lote.TIPO_FATURAMENTO = "FATURAMENTO " + b;
+            lote.COD_EMPRESA_FATURAMENTO_LOTE = "1";
+            lote.DIA_VENCIMENTO = "10";
+            lote.DATA_INICIO_MONITORAMENTO = new DateTime(2024, 1, 1);
+            var resultado = new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", ana, lote)
                 .Converter(new Conversao { Clientes = true, PermiteSobreposicao = true });
 
             Assert.Equal(2, resultado.ClientesConverted);
+            Assert.Single(Consulta("SELECT t.CodTipoFaturamento FROM TiposFaturamento t JOIN Clientes c ON c.TipoFaturamento = t.CodTipoFaturamento WHERE t.TipoFaturamento = @tipo AND c.CodClienteLegado = @b", new { tipo = lote.TIPO_FATURAMENTO, b }).Rows);
             var linhas = Consulta("SELECT CodCliente, Nome, CGCCPF, Estado, Unidade, UsuárioCadastro FROM Clientes WHERE CodClienteLegado IN (@a, @b) ORDER BY Nome", new { a, b });
             Assert.Equal(2, linhas.Rows.Count);
             Assert.Equal(new object[] { "Ana Souza", "529.982.247-25", "SC" }, linhas.Rows[0].ItemArray.Skip(1).Take(3));
@@ -67,6 +76,21 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal(new[] { 100m, 30m, 100m }, valores.Rows[0].ItemArray.Select(Convert.ToDecimal));
             Assert.Equal(new[] { 55.5m, 0m, 55.5m }, valores.Rows[1].ItemArray.Select(Convert.ToDecimal));
             Assert.Equal(1, Convert.ToInt32(erp.ExecuteScalar("SELECT COUNT(*) FROM ServiçosAdicionais WHERE Descrição = @extra", new { extra })));
+
+            // As admin, in update mode, a service the client already has is updated and its other services stay.
+            string c = Codigo(), outro = "SERVIÇO " + Codigo();
+            SessaoUsuario.Instancia.SetAdminConversor(true);
+            try
+            {
+                new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(c))
+                    .Aba("SERVICOS_MENSAIS", new ServicoMensalExcel { COD_PESSOA_LEGADO = c, DESCRICAO = outro, VALOR_MENSAL = "10", QUANTIDADE = "1" }, new ServicoMensalExcel { COD_PESSOA_LEGADO = c, DESCRICAO = extra, VALOR_MENSAL = "20", QUANTIDADE = "1" })
+                    .Converter(new Conversao { Clientes = true, ServicosMensais = true });
+                new ConversaoPlanilha().Aba("SERVICOS_MENSAIS", new ServicoMensalExcel { COD_PESSOA_LEGADO = c, DESCRICAO = outro, VALOR_MENSAL = "30", QUANTIDADE = "1" })
+                    .Converter(new Conversao { ServicosMensais = true, PermiteSobreposicao = true }, true);
+            }
+            finally { SessaoUsuario.Instancia.SetAdminConversor(false); }
+            var servicos = Consulta("SELECT a.Descrição, s.ValorServiço FROM ClientesServiçosAdicionais s JOIN ServiçosAdicionais a ON a.CodInterno = s.CodServiço WHERE s.CodCliente = @c ORDER BY s.ValorServiço", new { c = CodCliente(c) });
+            Assert.Equal(new object[] { extra, 20m, outro, 30m }, servicos.Rows.Cast<DataRow>().SelectMany(r => new[] { r[0], Convert.ToDecimal(r[1]) }));
         }
 
         [Fact]

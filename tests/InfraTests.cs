@@ -28,13 +28,19 @@ namespace Quamevik.ConversorPadrao.Tests
             var tabela = contexto.Query("SELECT CodUnidade, ISNULL(Unidade, '') + '!' AS Texto FROM Unidades WHERE Unidade = @Nome", new { Nome = nome });
             Assert.Equal(77, Convert.ToInt32(tabela.Rows[0]["CodUnidade"]));
             Assert.Equal(nome + "!", tabela.Rows[0]["Texto"]);
+            Assert.Equal(1, new GenericRepositorio(contexto).CountUnidade("Unidade = @Nome", new { Nome = nome }).Quantidade);
 
+            // Every command of the transaction is undone, not only those before the first Execute.
             contexto.StartTransaction();
             contexto.ExecuteScalar("UPDATE Unidades SET Unidade = 'desfeito' WHERE Unidade = @Nome", new { Nome = nome });
+            contexto.Execute("INSERT INTO Unidades (CodUnidade, Unidade) VALUES (78, @Nome)", new { Nome = nome });
+            contexto.Execute("INSERT INTO Unidades (CodUnidade, Unidade) VALUES (79, @Nome)", new { Nome = nome });
             contexto.Rollback();
             Assert.False(contexto.EmTransacao());
             Assert.Equal(1, contexto.ExecuteScalar("SELECT COUNT(*) FROM Unidades WHERE Unidade = @Nome", new { Nome = nome }));
 
+            // An error while the rows are read leaves no open reader on the connection.
+            Assert.Throws<SqlException>(() => contexto.Query("SELECT CodUnidade FROM Unidades WHERE Unidade = @Nome; SELECT Nada FROM TabelaQueNaoExiste", new { Nome = nome }));
             var erro = Assert.Throws<SqlException>(() => contexto.Query("SELECT Nada FROM TabelaQueNaoExiste"));
             Assert.Equal(208, erro.Number);
         }
@@ -104,6 +110,14 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Single(linhas.Rows);
             Assert.Equal("Cliente Atualizado", linhas.Rows[0]["Nome"]);
             Assert.Equal("SC", linhas.Rows[0]["Estado"]);
+
+            // The client's chip is updated in the table its insert writes to.
+            var chip = new ClientesChip { CodCliente = "9001", CodChip = Convert.ToInt64(legado.Substring(1, 7), 16) };
+            repositorio.PersistService(TabelasServiceEnum.ClientesChip, chip, OperacaoDbEnum.Insert);
+            var antigo = chip.CodChip;
+            chip.CodChip++;
+            repositorio.PersistService(TabelasServiceEnum.ClientesChip, chip, OperacaoDbEnum.Update, "CodChip = @Antigo", new { Antigo = antigo });
+            Assert.Equal(1, contexto.ExecuteScalar("SELECT COUNT(*) FROM ClientesChip WHERE CodChip = @CodChip", new { chip.CodChip }));
 
             Assert.Throws<ArgumentException>(() => repositorio.PersistService(TabelasServiceEnum.Clientes, cliente, OperacaoDbEnum.Update));
         }

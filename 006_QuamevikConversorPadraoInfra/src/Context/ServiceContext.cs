@@ -15,6 +15,7 @@ namespace Quamevik.ConversorPadrao.Infra.Context
     {
         private SqlTransaction _dbTransaction;
         private readonly SqlConnection _sqlConnection;
+        private int _tentativas;
 
         public bool EmTransacao() => _dbTransaction != null;
 
@@ -61,12 +62,6 @@ namespace Quamevik.ConversorPadrao.Infra.Context
 
                     var result = cmd.ExecuteNonQuery();
 
-                    // When a transaction is active, a successful command commits it and ends it,
-                    // so the next Execute runs outside any transaction unless StartTransaction is
-                    // called again.
-                    if (_dbTransaction != null)
-                        Commit();
-
                     cmd.Parameters.Clear();
                     return result;
                 }
@@ -74,15 +69,24 @@ namespace Quamevik.ConversorPadrao.Infra.Context
             catch (SqlException e)
             {
                 // Number -2 is a client timeout and 1205 is a deadlock victim; both are retried
-                // after a 6 second pause, with no limit on the number of attempts.
-                if (e.Number == -2 || e.Number == 1205)
+                // after a 6 second pause, up to three times. A deadlock inside a transaction is
+                // not retried: the server has already rolled the transaction back.
+                if ((e.Number == -2 || (e.Number == 1205 && !EmTransacao())) && _tentativas < 3)
                 {
                     Thread.Sleep(6000);
                     // With no timeout passed, commandTimeout is null and stays null after this
                     // addition, so the retry uses the default timeout; with 30 it becomes 6030
                     // seconds.
                     commandTimeout += 6000;
-                    return Execute(sql, commandParam1, commandParam2, commandTimeout);
+                    _tentativas++;
+                    try
+                    {
+                        return Execute(sql, commandParam1, commandParam2, commandTimeout);
+                    }
+                    finally
+                    {
+                        _tentativas--;
+                    }
                 }
                 throw e;
             }
@@ -103,7 +107,7 @@ namespace Quamevik.ConversorPadrao.Infra.Context
                     if (commandTimeout.HasValue)
                         cmd.CommandTimeout = commandTimeout.Value;
 
-                    // Unlike Execute, this does not commit an active transaction.
+                    // Like Execute, this does not commit an active transaction.
                     var result = cmd.ExecuteScalar();
 
                     cmd.Parameters.Clear();
@@ -113,11 +117,19 @@ namespace Quamevik.ConversorPadrao.Infra.Context
             }
             catch (SqlException e)
             {
-                if (e.Number == -2 || e.Number == 1205)
+                if ((e.Number == -2 || (e.Number == 1205 && !EmTransacao())) && _tentativas < 3)
                 {
                     Thread.Sleep(6000);
                     commandTimeout += 6000;
-                    return ExecuteScalar(sql, commandParam, commandTimeout);
+                    _tentativas++;
+                    try
+                    {
+                        return ExecuteScalar(sql, commandParam, commandTimeout);
+                    }
+                    finally
+                    {
+                        _tentativas--;
+                    }
                 }
                 throw e;
             }
@@ -142,11 +154,10 @@ namespace Quamevik.ConversorPadrao.Infra.Context
                         cmd.CommandTimeout = commandTimeout.Value;
 
                     // Query also leaves an active transaction open.
-                    var reader = cmd.ExecuteReader();
-
-                    dataTable.Load(reader);
-
-                    reader.Close();
+                    using (var reader = cmd.ExecuteReader())
+                    {
+                        dataTable.Load(reader);
+                    }
 
                     cmd.Parameters.Clear();
                 }
@@ -155,11 +166,19 @@ namespace Quamevik.ConversorPadrao.Infra.Context
             }
             catch (SqlException e)
             {
-                if (e.Number == -2 || e.Number == 1205)
+                if ((e.Number == -2 || (e.Number == 1205 && !EmTransacao())) && _tentativas < 3)
                 {
                     Thread.Sleep(6000);
                     commandTimeout += 6000;
-                    return Query(sql, commandParam, commandTimeout);
+                    _tentativas++;
+                    try
+                    {
+                        return Query(sql, commandParam, commandTimeout);
+                    }
+                    finally
+                    {
+                        _tentativas--;
+                    }
                 }
                 throw e;
             }
