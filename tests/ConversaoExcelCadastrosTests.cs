@@ -116,10 +116,12 @@ namespace Quamevik.ConversorPadrao.Tests
             string a = Codigo(), particao = Codigo().Substring(1, 5).ToUpper();
             erp.Execute("INSERT INTO ConexãoSigma (IdSigma, Unidade, QtDigitosSigma, ParceiraIris) VALUES (70, 1, 4, 7)");
             new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(a)).Converter(new Conversao { Clientes = true });
-            var planilha = new ConversaoPlanilha().Aba("CHAVES_MONITORAMENTO", new ChaveExcel { COD_PESSOA_LEGADO = a, CHAVE = "12", PARTICAO = particao, EMPRESA_SISTEMA_MONITORAMENTO = "7" });
+            // The second key passes the partner's limit of 4 digits.
+            var planilha = new ConversaoPlanilha().Aba("CHAVES_MONITORAMENTO", new ChaveExcel { COD_PESSOA_LEGADO = a, CHAVE = "12", PARTICAO = particao, EMPRESA_SISTEMA_MONITORAMENTO = "7" },
+                new ChaveExcel { COD_PESSOA_LEGADO = a, CHAVE = "12345", PARTICAO = particao, EMPRESA_SISTEMA_MONITORAMENTO = "7" });
             planilha.Converter(new Conversao { Chaves = true }, mesmaMigracao: true);
 
-            Assert.Equal(0, planilha.Logs.CountInconsistencias);
+            Assert.Equal(new[] { "CHAVES_MONITORAMENTO/2/CHAVE" }, planilha.Motivos().Select(m => string.Join("/", m.Take(3))));
             Assert.Equal(CodCliente(a), erp.ExecuteScalar("SELECT CodCliente FROM Chaves WHERE Partição = @particao", new { particao }).ToString());
         }
 

@@ -165,7 +165,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Chaves
             return @"
                 SELECT QtDigitosSigma 
                 FROM ConexãoSigma 
-                WHERE IdSigma = @IdSigma AND Unidade = @Unidade
+                WHERE (IdSigma = @IdSigma OR ParceiraIris = @IdSigma) AND Unidade = @Unidade
             ";
         }
 
