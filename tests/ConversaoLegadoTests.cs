@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using Quamevik.ConversorPadrao.Application.Accessors;
+using Quamevik.ConversorPadrao.Application.Controllers;
 using Quamevik.ConversorPadrao.Application.Controllers.Api;
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
 using Quamevik.ConversorPadrao.Application.Readings;
@@ -25,7 +26,7 @@ namespace Quamevik.ConversorPadrao.Tests
     {
         private readonly ServiceContext erp = new ServiceContext(ErpFixture.Conexao);
         private static readonly string Servidor = ConfigurationManager.AppSettings["UrlLogin"].TrimEnd('/');
-        private const string TokenSigma = "sgc_live_4f1e2d3c4b5a69788796a5b4c3d2e1f0", TokenRemoty = "rmt_7f3c9a1e5b2d4c6a8e0f1a2b3c4d5e6f";
+        private const string TokenSigma = "sgc_live_4f1e2d3c4b5a69788796a5b4c3d2e1f0", TokenSigma12 = "sgc_live_0a9b8c7d6e5f40312f3e4d5c6b7a8980", TokenRemoty = "rmt_7f3c9a1e5b2d4c6a8e0f1a2b3c4d5e6f";
 
         // Under Mono the first SOAP proxy installs System.Web's configuration system, which in the test
         // runner's AppDomain reads the runner's config instead of this one: build one and keep the client system.
@@ -148,6 +149,13 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.All(Clientes(migracao), l => Assert.EndsWith("|1|CONVERTE - SIGMA CLOUD", l));
             Assert.Equal(new[] { "7001|1A20|001", "7001|1A20|002", "7002|1A21|001", "7005|2B31|001", "7005|2B31|002", "7005|2B31|003" }, Chaves(migracao));
             Assert.Contains("A1B2C3", log.Log);
+
+            // Company 12's clients (read with its token) converted for company 1: "1" is part of "12", but no account is in company 1.
+            SigmaCloudAccessor.SetTokenSigmaCloud(TokenSigma12);
+            ConversaoPlanilha.NovaMigracao("LEGADO-", LegacyType.SigmaCloud);
+            var controller = new ConversaoController(ConversaoPlanilha.Progresso());
+            controller.ConverterSigmaCloud(controller.DadosConverterSigmaCloud(new Conversao { Clientes = true }, new ConversaoResult(), 12), false, 1, new ConversaoResult(), 1);
+            Assert.Empty(Clientes(InfraController.IdMigracao.Item1));
         }
 
         [Fact]

@@ -40,9 +40,8 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
             {
                 if (cli.enabled.DefaultBoolean(false) || onlyEnable == false)
                 {
-                    // A substring test, not an exact match: with "-12-7", a selected company 1 or
-                    // 2 also matches because "1" and "2" occur quamevik "12".
-                    if (enterprisesIds.Contains(companyIdSelected.ToString()))
+                    // A whole-id match: with "-12-7", companies 12 and 7 match, but 1 or 2 do not.
+                    if ((enterprisesIds + "-").Contains("-" + companyIdSelected + "-"))
                     {
                         var cliente = new Clientes
                         {
