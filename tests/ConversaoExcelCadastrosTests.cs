@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using OfficeOpenXml;
+using Quamevik.ConversorPadrao.Domain.Data.Management;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using Quamevik.ConversorPadrao.Infra.Context;
@@ -50,19 +51,45 @@ namespace Quamevik.ConversorPadrao.Tests
         [Fact]
         public void ServicosMensais_SomaMensalidadesNosClientes()
         {
-            string a = Codigo(), b = Codigo(), extra = "SERVIÇO " + Codigo();
-            new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(a), Cliente(b, "Bruno Lima", "11144477735"))
+            // A master's legacy code is numeric, as the ERP's ClienteMestre.
+            string a = (Guid.NewGuid().GetHashCode() & 0x7FFFFFF).ToString(), b = Codigo(), c = Codigo(), extra = "SERVIÇO " + Codigo();
+            var agrupado = Cliente(c, "Carla Melo", "39053344705");
+            agrupado.CLIENTE_MESTRE = a;
+            new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(a), Cliente(b, "Bruno Lima", "11144477735"), agrupado)
                 .Aba("SERVICOS_MENSAIS",
                     new ServicoMensalExcel { COD_PESSOA_LEGADO = a, DESCRICAO = "*MONITORAMENTO PADRÃO", VALOR_MENSAL = "100", QUANTIDADE = "1" },
                     new ServicoMensalExcel { COD_PESSOA_LEGADO = a, DESCRICAO = "*COMODATO PADRÃO", VALOR_MENSAL = "30", QUANTIDADE = "1" },
                     new ServicoMensalExcel { COD_PESSOA_LEGADO = b, DESCRICAO = "*MONITORAMENTO PADRÃO", VALOR_MENSAL = "55.5", QUANTIDADE = "1" },
-                    new ServicoMensalExcel { COD_PESSOA_LEGADO = b, DESCRICAO = extra, VALOR_MENSAL = "20", QUANTIDADE = "2" })
+                    new ServicoMensalExcel { COD_PESSOA_LEGADO = b, DESCRICAO = extra, VALOR_MENSAL = "20", QUANTIDADE = "2" },
+                    new ServicoMensalExcel { COD_PESSOA_LEGADO = c, DESCRICAO = "*MONITORAMENTO PADRÃO", VALOR_MENSAL = "10", QUANTIDADE = "1" })
                 .Converter(new Conversao { Clientes = true, ServicosMensais = true });
 
-            var valores = Consulta("SELECT ValorME, ValorComodato, ValorNF FROM Clientes WHERE CodClienteLegado IN (@a, @b) ORDER BY Nome", new { a, b });
-            Assert.Equal(new[] { 100m, 30m, 100m }, valores.Rows[0].ItemArray.Select(Convert.ToDecimal));
+            var valores = Consulta("SELECT ValorME, ValorComodato, ValorNF FROM Clientes WHERE CodClienteLegado IN (@a, @b, @c) ORDER BY Nome", new { a, b, c });
+            // The grouped client's monitoring goes onto its master's invoice value.
+            Assert.Equal(new[] { 100m, 30m, 110m }, valores.Rows[0].ItemArray.Select(Convert.ToDecimal));
             Assert.Equal(new[] { 55.5m, 0m, 55.5m }, valores.Rows[1].ItemArray.Select(Convert.ToDecimal));
+            Assert.Equal(10m, Convert.ToDecimal(valores.Rows[2]["ValorME"]));
             Assert.Equal(1, Convert.ToInt32(erp.ExecuteScalar("SELECT COUNT(*) FROM ServiçosAdicionais WHERE Descrição = @extra", new { extra })));
+        }
+
+        [Fact]
+        public void ServicosMensais_AdminAtualizandoTrocaOServicoDoCliente()
+        {
+            string a = Codigo(), antigo = "SERVIÇO " + Codigo(), novo = "SERVIÇO " + Codigo();
+            SessaoUsuario.Instancia.SetAdminConversor(true);
+            try
+            {
+                new ConversaoPlanilha().Aba("CADASTRO_PESSOAS", Cliente(a))
+                    .Aba("SERVICOS_MENSAIS", new ServicoMensalExcel { COD_PESSOA_LEGADO = a, DESCRICAO = antigo, VALOR_MENSAL = "20", QUANTIDADE = "1" })
+                    .Converter(new Conversao { Clientes = true, ServicosMensais = true });
+                new ConversaoPlanilha().Aba("SERVICOS_MENSAIS", new ServicoMensalExcel { COD_PESSOA_LEGADO = a, DESCRICAO = novo, VALOR_MENSAL = "35", QUANTIDADE = "1" })
+                    .Converter(new Conversao { ServicosMensais = true, PermiteSobreposicao = true }, true);
+            }
+            finally { SessaoUsuario.Instancia.SetAdminConversor(false); }
+
+            // The client's former service gives way to the spreadsheet's, not a second row beside it.
+            var servicos = Consulta("SELECT s.Descrição, c.ValorServiço FROM ClientesServiçosAdicionais c JOIN ServiçosAdicionais s ON s.CodInterno = c.CodServiço WHERE c.CodCliente = @c", new { c = CodCliente(a) });
+            Assert.Equal(new[] { novo + "|35" }, servicos.Rows.Cast<DataRow>().Select(r => r[0] + "|" + Convert.ToDecimal(r[1]).ToString("0")));
         }
 
         [Fact]
@@ -96,6 +123,8 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal(2, duplicatas.Rows.Count);
             Assert.Equal(new object[] { "501", "01", new DateTime(2024, 2, 10), 150m, 150m, false }, duplicatas.Rows[0].ItemArray.Select(Normal));
             Assert.Equal(new object[] { "501", "02", new DateTime(2024, 3, 10), 80m, 0m, true }, duplicatas.Rows[1].ItemArray.Select(Normal));
+            // The installments share the sheet number; the payment goes to the one paid.
+            Assert.Equal("02", erp.ExecuteScalar("SELECT d.Letra FROM ContasMovimento m JOIN ContasReceber d ON d.CodInterno = m.Duplicata WHERE d.Cliente = @c AND m.Valor = 80", new { c = CodCliente(a) }));
         }
 
         [Fact]
@@ -116,6 +145,13 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal(new object[] { "7001", "01", new DateTime(2024, 5, 1), 300m, 300m, false }, duplicatas.Rows[0].ItemArray.Take(6).Select(Normal));
             Assert.Equal(new object[] { "7001", "02", new DateTime(2024, 6, 1), 300m, 0m, true }, duplicatas.Rows[1].ItemArray.Take(6).Select(Normal));
             Assert.Equal(Convert.ToInt32(duplicatas.Rows[0]["NumCP"]) + 1, Convert.ToInt32(duplicatas.Rows[1]["NumCP"]));
+            Assert.Equal("02", erp.ExecuteScalar("SELECT d.Letra FROM ContasMovimento m JOIN ContasPagar d ON d.CodInterno = m.Duplicata WHERE d.Fornecedor = @c AND m.Valor = 300", new { c = CodCliente(a) }));
+
+            // Updated in the same migration: each installment's adjustment points to that installment.
+            new ConversaoPlanilha().Aba("CONTAS_PAGAR", duplicata("1", new DateTime(2024, 5, 10), "", null), duplicata("2", new DateTime(2024, 6, 1), "300", new DateTime(2024, 6, 1)))
+                .Converter(new Conversao { ContasPagar = true, PermiteSobreposicao = true }, true);
+            var ajustes = Consulta("SELECT a.Letra, d.Letra FROM ContasReceberAjustes a JOIN ContasPagar d ON d.CodInterno = a.CodDuplicata WHERE a.Cliente = @c AND a.RecPag = 'P' ORDER BY a.Letra", new { c = CodCliente(a) });
+            Assert.Equal(new[] { "01|01", "02|02" }, ajustes.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]));
         }
 
         [Fact]
@@ -131,6 +167,14 @@ namespace Quamevik.ConversorPadrao.Tests
             var contatos = Consulta("SELECT Nome, Celular, Email, Fone1, Setor, Função FROM ProspectsContatos WHERE CodCliente = @c ORDER BY Nome", new { c = CodCliente(a) });
             Assert.Equal(new object[] { "Carla Dias", "47999990000", "carla@example.com", "", "", "Síndica" }, contatos.Rows[0].ItemArray.Select(Normal));
             Assert.Equal(new object[] { "Davi Reis", "", "", "4733330000", "Financeiro", "" }, contatos.Rows[1].ItemArray.Select(Normal));
+
+            // Updated in the same migration: each row overwrites its own contact.
+            new ConversaoPlanilha().Aba("PESSOAS_CONTATOS",
+                    new ContatosExcel { COD_PESSOA_LEGADO = a, NOME = "Carla Dias", CELULAR = "47988880000" },
+                    new ContatosExcel { COD_PESSOA_LEGADO = a, NOME = "Davi Reis", FONE_1 = "4722220000" })
+                .Converter(new Conversao { PessoasContatos = true, PermiteSobreposicao = true }, true);
+            contatos = Consulta("SELECT Nome, Celular, Fone1 FROM ProspectsContatos WHERE CodCliente = @c ORDER BY Nome", new { c = CodCliente(a) });
+            Assert.Equal(new[] { "Carla Dias|47988880000|", "Davi Reis||4722220000" }, contatos.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(Normal))));
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace Quamevik.ConversorPadrao.Tests
     /// <summary>
     /// A filled workbook run as the conversion view runs it: read with ExcelController, then the
     /// view's sequence (DadosConverterExcel, Validations, ConverterExcel) on the ERP stand-in, as
-    /// user TESTE in unit 1 under a new migration.
+    /// user TESTE in unit 1 under a new migration (or the previous run's).
     /// </summary>
     public class ConversaoPlanilha
     {
@@ -42,14 +42,16 @@ namespace Quamevik.ConversorPadrao.Tests
             return this;
         }
 
-        public ConversaoResult Converter(Conversao conversao)
+        /// <param name="mesmaMigracao">Under the previous run's migration, as when the view is given an existing one.</param>
+        public ConversaoResult Converter(Conversao conversao, bool mesmaMigracao = false)
         {
             Directory.CreateDirectory(Pasta);
             var arquivo = Path.Combine(Pasta, "dados.xlsx");
             pacote.SaveAs(new FileInfo(arquivo));
 
             InfraController.Instancia.LoginUsuario("TESTE", "1234");
-            NovaMigracao("TESTE-", LegacyType.Excel);
+            if (!mesmaMigracao)
+                NovaMigracao("TESTE-", LegacyType.Excel);
 
             new ExcelController().OpenDataReader(arquivo);
             var resultado = UctDadosConversao.Converter(LegacyType.Excel, conversao, Progresso(), 1, Pasta, null, false, false, out var logs);

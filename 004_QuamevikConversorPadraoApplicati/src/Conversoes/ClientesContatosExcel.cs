@@ -42,9 +42,9 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 
                 if (permiteAtualizacao)
                 {
-                    // With updates allowed, the match is on CodCliente only, so every contact of
-                    // that client can match the row being written.
-                    controller.PersistService(TabelasServiceEnum.ProspectContatos, clientsContacts, OperacaoDbEnum.Update, "CodCliente = @CodCliente");
+                    // With updates allowed, the match is on CodCliente and Nome, so each row
+                    // overwrites only the client's contact of the same name.
+                    controller.PersistService(TabelasServiceEnum.ProspectContatos, clientsContacts, OperacaoDbEnum.Update, "CodCliente = @CodCliente And Nome = @Nome");
                 }
                 else
                 {

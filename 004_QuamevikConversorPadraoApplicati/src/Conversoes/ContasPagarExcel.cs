@@ -83,10 +83,10 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
         private static void ValidacaoPosMigracao(ContasPagar cp)
         {
             //Buscando o código da duplicata criada
-            string whereDuplicata = "Usuário = @Usuario AND Planílha = @Planilha";
-            // Looks up the stored row by user and sheet number, so with several installments on
-            // one sheet the match depends on what SelectCodInternoDuplicata returns first.
-            var codDuplicata = Controller.SelectCodInternoDuplicata(whereDuplicata, new { Usuario = cp.Usuario, Planilha = cp.Planilha }, false).Cod;
+            string whereDuplicata = "Usuário = @Usuario AND Planílha = @Planilha AND Letra = @Letra";
+            // Looks up the stored row by user, sheet number and installment, as the installments
+            // of one duplicate share the sheet number.
+            var codDuplicata = Controller.SelectCodInternoDuplicata(whereDuplicata, new { Usuario = cp.Usuario, Planilha = cp.Planilha, Letra = cp.Letra }, false).Cod;
 
             //Construção da duplicatasDados referente a duplicata criada
             var insertContasMovimentoDto = new InsertContasMovimentoDto
@@ -122,8 +122,8 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 
             //Gerando ajuste referente a alteração dos dados
             var cpAjuste = new ContasReceberAjustes();
-            string whereDuplicata = "Usuário = @Usuario AND Planílha = @Planilha";
-            cpAjuste.CodDuplicata = Controller.SelectCodInternoDuplicata(whereDuplicata, new { cp.Usuario, cp.Planilha }, false).Cod;
+            string whereDuplicata = "Usuário = @Usuario AND Planílha = @Planilha AND Letra = @Letra";
+            cpAjuste.CodDuplicata = Controller.SelectCodInternoDuplicata(whereDuplicata, new { cp.Usuario, cp.Planilha, cp.Letra }, false).Cod;
             cpAjuste.Cliente = cp.Fornecedor;
             cpAjuste.Empresa = cp.Empresa;
             cpAjuste.Numero = cp.Numero;

@@ -88,9 +88,10 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
         private static void ValidacaoPosMigracao(ContasReceber cr)
         {
             //Buscando o código da duplicata criada
-            string whereDuplicata = "Usuário = @Usuario AND Planílha = @Planilha";
-            // Finds the stored receivable by user and sheet number to attach the movement to it.
-            var codDuplicata = Controller.SelectCodInternoDuplicata(whereDuplicata, new { Usuario = cr.Usuario, Planilha = cr.Planilha }, true).Cod;
+            string whereDuplicata = "Usuário = @Usuario AND Planílha = @Planilha AND Letra = @Letra";
+            // Finds the stored receivable by user, sheet number and installment to attach the
+            // movement to it.
+            var codDuplicata = Controller.SelectCodInternoDuplicata(whereDuplicata, new { Usuario = cr.Usuario, Planilha = cr.Planilha, Letra = cr.Letra }, true).Cod;
 
             //Construção da duplicatasDados referente a duplicata criada
             var insertContasMovimentoDto = new InsertContasMovimentoDto

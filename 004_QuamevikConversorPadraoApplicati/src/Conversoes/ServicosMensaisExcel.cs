@@ -349,8 +349,8 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 		{
 			var dadosClienteMestre = Controller.SelectDadosFaturamento(codClienteMestre);
 
-			// The master's monthly value grows by services plus monitoring, but its invoice value
-			// grows only by services.
+			// The master's invoice value, like the monthly value in its history, grows by services
+			// plus monitoring.
 			var vlrSerMonNaoDesconto = vlrServicos + vlrMonitoramentoPadrao;
 
 			var historicoMestre = new ClienteHistorico()
@@ -360,7 +360,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 				ValorAnterior = dadosClienteMestre.ValorNF,
 				ValorAnteriorMensal = dadosClienteMestre.ValorMe,
 				NovoValorME = dadosClienteMestre.ValorMe + vlrSerMonNaoDesconto,
-				NovoValor = dadosClienteMestre.ValorNF + vlrServicos,
+				NovoValor = dadosClienteMestre.ValorNF + vlrSerMonNaoDesconto,
 				ValorAnteriorComodato = dadosClienteMestre.ValorComadato,
 				NovoValorComodato = dadosClienteMestre.ValorComadato,
 				Usuario = usuarioConversao,
