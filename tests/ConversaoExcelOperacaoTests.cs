@@ -88,7 +88,16 @@ namespace Quamevik.ConversorPadrao.Tests
             Assert.Equal(30m, veiculos[1]["ValorVeículo"]);
             // The grouped client's vehicle goes onto its master's invoice value.
             var clientes = Linhas("SELECT ValorME, ValorNF FROM Clientes WHERE CodClienteLegado LIKE @P ORDER BY CodClienteLegado", cod + "_");
-            Assert.Equal(new object[] { 50m, 80m, 0m }, new[] { clientes[0]["ValorME"], clientes[0]["ValorNF"], clientes[1]["ValorNF"] });
+            Assert.Equal(new object[] { 50m, 80m, 30m, 0m }, new[] { clientes[0]["ValorME"], clientes[0]["ValorNF"], clientes[1]["ValorME"], clientes[1]["ValorNF"] });
+            // The histories hold the values before and after: the master's own, not its grouped client's.
+            var historicos = Linhas("SELECT h.ValorAnterior, h.NovoValor, h.ValorAnteriorME, h.NovoValorME FROM ClientesHistórico h JOIN Clientes c ON c.CodCliente = h.CodCliente WHERE c.CodClienteLegado = @P AND h.NovoValor IS NOT NULL ORDER BY h.CodInterno", cod + "1");
+            Assert.Equal(new[] { new[] { 0m, 0m, 0m, 0m }, new[] { 0m, 50m, 0m, 50m }, new[] { 50m, 80m, 50m, 50m } }, historicos.Select(r => r.ItemArray.Select(Convert.ToDecimal).ToArray()));
+
+            // Updated in the same migration: the first vehicle stays with its client at 70, the second moves from the grouped client to it at 40.
+            new ConversaoPlanilha().Aba("VEICULOS_RASTREADOS", Veiculo(cod + "3", cod + "1", "70"), Veiculo(cod + "4", cod + "1", "40"))
+                .Converter(new Conversao { Veiculos = true, PermiteSobreposicao = true }, true);
+            clientes = Linhas("SELECT ValorME, ValorNF FROM Clientes WHERE CodClienteLegado LIKE @P ORDER BY CodClienteLegado", cod + "_");
+            Assert.Equal(new object[] { 110m, 110m, 0m, 0m }, new[] { clientes[0]["ValorME"], clientes[0]["ValorNF"], clientes[1]["ValorME"], clientes[1]["ValorNF"] });
         }
 
         [Fact]

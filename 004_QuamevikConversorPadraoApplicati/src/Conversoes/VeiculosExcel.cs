@@ -77,8 +77,8 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 else
                     Controller.PersistService(TabelasServiceEnum.GrVeiculos, v, OperacaoDbEnum.Insert);
 
-                // This runs for both insert and update, so on update an active vehicle's value is
-                // added to the new client again.
+                // This runs for both insert and update; on update UpdateVeiculosExcel has already
+                // taken the stored value off, so an active vehicle's value is counted once.
                 ValidacoesPosMigracao(v, conversionUser, motivo);
 
                 return $"Cliente: {v.Cliente} - Placa: {v.Placa}";
@@ -142,6 +142,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 // A grouped client (ClienteMestre > 0) does not keep its own invoice value. The
                 // invoice change is logged against the master, and this client's invoice value is
                 // written as 0.
+                decimal vlrNotaFiscalAnterior = sm.ValorNF;
                 if (sm.ClienteMestre > 0)
                 {
                     ServicoMensalDadosQueryResult smMestre = Controller.SelectDadosFaturamento(sm.ClienteMestre);
@@ -159,20 +160,22 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                         Motivo = motivo,
                         Usuario = usuarioConversao,
                         ValorAnterior = smMestre.ValorNF,
-                        ValorAnteriorComodato = sm.ValorComadato,
-                        ValorAnteriorMensal = sm.ValorMe,
+                        ValorAnteriorComodato = smMestre.ValorComadato,
+                        ValorAnteriorMensal = smMestre.ValorMe,
                         NovoValor = reducao ? smMestre.ValorNF - vlrVeic : smMestre.ValorNF + vlrVeic,
-                        NovoValorComodato = sm.ValorComadato,
-                        NovoValorME = vlrMensal,
+                        NovoValorComodato = smMestre.ValorComadato,
+                        NovoValorME = smMestre.ValorMe,
                     };
 
                     Controller.InsertDadosHistorico(clHistMestre);
 
+                    // The grouped client's own monthly value changes all the same.
+                    Controller.UpdateClienteValorMe(vlrMensal, codCli);
                     sm.ValorNF = 0;
                 }
                 else
                 {
-                    // Only an ungrouped client gets its monthly value updated here.
+                    // An ungrouped client also gets the new invoice value.
                     sm.ValorNF = vlrNotaFiscal;
                     Controller.UpdateClienteValorMe(vlrMensal, codCli);
                 }
@@ -183,10 +186,10 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     Data = DateTime.Now,
                     Motivo = motivo,
                     Usuario = usuarioConversao,
-                    ValorAnterior = sm.ValorNF,
+                    ValorAnterior = vlrNotaFiscalAnterior,
                     ValorAnteriorComodato = sm.ValorComadato,
                     ValorAnteriorMensal = sm.ValorMe,
-                    NovoValor = vlrNotaFiscal,
+                    NovoValor = sm.ValorNF,
                     NovoValorComodato = sm.ValorComadato,
                     NovoValorME = vlrMensal,
                 };
@@ -257,23 +260,28 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 
         /// <summary>
         /// Updates a vehicle matched by plate. If the plate belonged to another client, that client
-        /// gets a history entry and has the vehicle value subtracted.
+        /// gets a history entry and has the stored vehicle value subtracted.
         /// </summary>
         static void UpdateVeiculosExcel(GRVeiculos v, string conversionUser)
         {
             string WhereClause = "Placa = @Placa";
             ValoresVeiculoQueryResult t = Controller.SelectValorVeiculo(v.Placa);
+            // The stored value was counted on the stored client only when the stored vehicle was
+            // active, so only then is it taken off again, before ValidacoesPosMigracao adds the
+            // spreadsheet's value.
+            bool valorContado = t.ValorVeiculo > 0 && Controller.CountVeiculos("Ativo = 1 And Placa = @Placa", new { v.Placa }) > 0;
 
-            // The reduction uses the incoming ValorVeiculo, not the value stored in t, so the
-            // amount subtracted is the value from the spreadsheet.
             if (t.CodCliente != v.Cliente.DefaultLong(null))
             {
-                string motivo = $"EXCLUÍDO O VEÍCULO PLACA: {v.Placa} - VALOR: R${v.ValorVeiculo} - CONVERSÃO PLANILHA PADRÃO - ID LEGADO: {v.CodVeiculoLegado}";
+                string motivo = $"EXCLUÍDO O VEÍCULO PLACA: {v.Placa} - VALOR: R${t.ValorVeiculo} - CONVERSÃO PLANILHA PADRÃO - ID LEGADO: {v.CodVeiculoLegado}";
 
                 InsertClienteHistorico(t.CodCliente, conversionUser, motivo);
-                UpdateValorMeCliente(t.CodCliente, v.ValorVeiculo, conversionUser, motivo, true);
+                if (valorContado)
+                    UpdateValorMeCliente(t.CodCliente, t.ValorVeiculo, conversionUser, motivo, true);
                 InsertUpdateClientesGR(t.CodCliente);
             }
+            else if (valorContado)
+                UpdateValorMeCliente(t.CodCliente, t.ValorVeiculo, conversionUser, $"ALTERADO O VEÍCULO PLACA: {v.Placa} - VALOR ANTERIOR: R${t.ValorVeiculo} - CONVERSÃO PLANILHA PADRÃO - ID LEGADO: {v.CodVeiculoLegado}", true);
             // When the monthly or rental value changes, the old values are saved in
             // ReajusteVeiculos before the vehicle row is overwritten, so the previous values are
             // kept.
