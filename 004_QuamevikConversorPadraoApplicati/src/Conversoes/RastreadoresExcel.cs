@@ -77,12 +77,12 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     {
                         // With migration id zero, the legacy value is matched as an internal code.
                         var codRast = Controller.SelectCodInternoRastreador("Convertido = 1 And CodInterno = @CodRastreadorLegado And IDChip = @IdChip And Modelo = @Modelo", new { rastreador.CodRastreadorLegado, rastreador.IDChip, rastreador.Modelo });
-                        UpdateGrVeiculosRastreador(codVeicLeg.DefaultLong(), codCli.DefaultLong(), codRast);
+                        UpdateGrVeiculosRastreador(codVeicLeg.DefaultLong(), codCli.DefaultLong(), codRast, rastreador.CodMigracao);
                     }
                     else
                     {
                         var codRast = Controller.SelectCodInternoRastreador("Convertido = 1 And CodRastreadorLegado = @CodRastreadorLegado And IDChip = @IdChip And Modelo = @Modelo", new { rastreador.CodRastreadorLegado, rastreador.IDChip, rastreador.Modelo });
-                        UpdateGrVeiculosRastreador(codVeicLeg.DefaultLong(), codCli.DefaultLong(), codRast);
+                        UpdateGrVeiculosRastreador(codVeicLeg.DefaultLong(), codCli.DefaultLong(), codRast, rastreador.CodMigracao);
                     }
                 }
                 else
@@ -138,12 +138,13 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
             Controller.PersistService(TabelasServiceEnum.GrVeiculosRastreador, grVeicRastreado, OperacaoDbEnum.Insert, $"CodVeículo = @CodVeiculoLegado AND CodRastreador = @CodRastreador");
         }
 
-        private static void UpdateGrVeiculosRastreador(long codVeicLeg, long codCli, long codRast)
+        private static void UpdateGrVeiculosRastreador(long codVeicLeg, long codCli, long codRast, int codMigracao)
         {
             try
             {
-                // On update, the vehicle is found by its internal code within the client.
-                string where = "Cliente = @CodCliente And CodInterno = @CodVeiculoLegado";
+                // On update, the vehicle is found within the client by its internal code when the
+                // migration id is zero, otherwise by its legacy code.
+                string where = codMigracao == 0 ? "Cliente = @CodCliente And CodInterno = @CodVeiculoLegado" : "Cliente = @CodCliente And CodVeiculoLegado = @CodVeiculoLegado";
                 var codVeiculo = Controller.SelectCodInternoVeiculos(where, new { CodCliente = codCli, CodVeiculoLegado = codVeicLeg });
 
                 var grVeicRastreado = new GRVeiculosRastreado
