@@ -15,7 +15,7 @@ namespace Quamevik.ConversorPadrao.Tests
     /// <summary>
     /// A filled workbook run as the conversion view runs it: read with ExcelController, then the
     /// view's sequence (DadosConverterExcel, Validations, ConverterExcel) on the ERP stand-in, as
-    /// user TESTE in unit 1 under a new migration.
+    /// user TESTE in unit 1 under a new migration (or the previous run's).
     /// </summary>
     public class ConversaoPlanilha
     {
