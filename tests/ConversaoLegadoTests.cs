@@ -86,6 +86,14 @@ namespace Quamevik.ConversorPadrao.Tests
             Converter(LegacyType.GlobalSearch, new Conversao { Veiculos = true }, out resultado, out _);
             Assert.Equal(0, resultado.VeiculosConverted);
             Assert.Empty(Linhas("SELECT Cliente FROM GRVeículos WHERE CodInterno > @valor", ultimoVeiculo));
+
+            // A company with nothing to read: each reading stops after its first, empty page.
+            GlobalSearchAccessor.SetEmpresaGlobalSearch("VAZIA");
+            GlobalSearchAccessor.SetUsuarioGlobalSearch("vazia.conta");
+            GlobalSearchAccessor.SetSenhaGlobalSearch("Vazia#1");
+            Assert.Empty(GlobalSearchReadings.GetClientsGlobalSearch());
+            Assert.Empty(GlobalSearchReadings.GetVehiclesGlobalSearch());
+            Assert.Empty(GlobalSearchReadings.GetTrackersGlobalSearch());
         }
 
         [Fact]
