@@ -46,8 +46,7 @@ namespace Quamevik.ConversorPadrao.Shared
                     }
                     else if (p.PropertyType.Name == "Int32")
                     {
-                        var dados = row[c].ToString();
-                        Int32.TryParse(dados, out Int32 result);
+                        Int32.TryParse(row[c].ToString(), out Int32 result);
                         p.SetValue(item, result, null);
                     }
                     else

@@ -28,10 +28,10 @@ namespace Quamevik.ConversorPadrao.Shared
 
             SqlConnectionStringBuilder conn = new SqlConnectionStringBuilder
             {
-                DataSource = ObterValorCofigurador(config.IniReadValue("Banco de Dados", "Servidor")),
-                InitialCatalog = ObterValorCofigurador(config.IniReadValue("Banco de Dados", "Banco")),
-                UserID = ObterValorCofigurador(config.IniReadValue("Banco de Dados", "Usuário")),
-                Password = ObterValorCofigurador(config.IniReadValue("Banco de Dados", "Senha")),
+                DataSource = ObterValorConfigurador(config.IniReadValue("Banco de Dados", "Servidor")),
+                InitialCatalog = ObterValorConfigurador(config.IniReadValue("Banco de Dados", "Banco")),
+                UserID = ObterValorConfigurador(config.IniReadValue("Banco de Dados", "Usuário")),
+                Password = ObterValorConfigurador(config.IniReadValue("Banco de Dados", "Senha")),
                 MultipleActiveResultSets = true,
                 ConnectTimeout = 0
             };
@@ -68,7 +68,7 @@ namespace Quamevik.ConversorPadrao.Shared
         /// <returns></returns>
         public static string ObterNomeDb(string caminhoConfig)
         {
-            return ObterValorCofigurador(new IniFile(caminhoConfig).IniReadValue("Banco de Dados", "Banco"));
+            return ObterValorConfigurador(new IniFile(caminhoConfig).IniReadValue("Banco de Dados", "Banco"));
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace Quamevik.ConversorPadrao.Shared
         /// </summary>
         /// <param name="value"></param>
         /// <returns></returns>
-        private static string ObterValorCofigurador(string value)
+        private static string ObterValorConfigurador(string value)
         {
             if (value.Contains("$#"))
             {

@@ -8,10 +8,8 @@ namespace Quamevik.ConversorPadrao.Shared
 
         public static string ObterDownloadsFolder()
         {
-            string folder = Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders"
-                                             , downloadsKey, string.Empty).ToString();
-
-            return folder;
+            return Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders"
+                                     , downloadsKey, string.Empty).ToString();
         }
     }
 }
