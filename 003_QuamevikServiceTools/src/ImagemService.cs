@@ -97,9 +97,7 @@ namespace Quamevik.ServiceTools
         /// </summary>
         private static bool IsEMFFile(byte[] value)
         {
-            bool emf = System.Text.Encoding.ASCII.GetString(value).Substring(0, Math.Min(300, value.Length)).IndexOf(EMF_ID_BLOCK) > 0;
-
-            return emf;
+            return System.Text.Encoding.ASCII.GetString(value).Substring(0, Math.Min(300, value.Length)).IndexOf(EMF_ID_BLOCK) > 0;
         }
 
         /// <summary>
@@ -171,9 +169,7 @@ namespace Quamevik.ServiceTools
 
                 var svalue = System.Convert.ToBase64String(array);
 
-                var retvFlag = ValidaConversao(value);
-
-                return !retvFlag ? string.Empty : (string)svalue;
+                return !ValidaConversao(value) ? string.Empty : svalue;
             }
             catch (Exception)
             {

@@ -4,26 +4,26 @@ namespace Quamevik.ServiceTools
     {
         public static string Decripty(string value)
         {
-            string descriptytedValue = string.Empty;
+            string decryptedValue = string.Empty;
 
             foreach (var b in System.Text.Encoding.Default.GetBytes(value))
             {
-                descriptytedValue += ((char)((int)b - 23)).ToString();
+                decryptedValue += ((char)(b - 23)).ToString();
             }
 
-            return descriptytedValue;
+            return decryptedValue;
         }
 
         public static string Encripty(string value)
         {
-            string crypytedValue = string.Empty;
+            string encryptedValue = string.Empty;
 
             foreach (var b in System.Text.Encoding.Default.GetBytes(value))
             {
-                crypytedValue += ((char)((int)b + 23)).ToString();
+                encryptedValue += ((char)(b + 23)).ToString();
             }
 
-            return crypytedValue;
+            return encryptedValue;
         }
     }
 }
