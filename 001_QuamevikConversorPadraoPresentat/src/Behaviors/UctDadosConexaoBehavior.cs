@@ -163,7 +163,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
                     break;
 
                 case ConectionOperation.MoniSoftware:
-                    empresas = CoenctarMoniBehavior(dadosConexao);
+                    empresas = ConectarMoniBehavior(dadosConexao);
                     break;
 
                 case ConectionOperation.ServiceConfig:
@@ -245,7 +245,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
             }
         }
 
-        private System.Collections.Generic.List<string> CoenctarMoniBehavior(DadosConexaoDto dadosConexao)
+        private System.Collections.Generic.List<string> ConectarMoniBehavior(DadosConexaoDto dadosConexao)
         {
             try
             {
