@@ -91,7 +91,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
                     if (Alert.QuestionYesNo("Já existe uma conexão aberta, deseja realizar uma nova conexão?" + "\r\n" + "(A conexão atual será fechada!)"))
                         filename = OpenExcelDataReader();
                 }
-                else        //  FIRST TIME CONNECTING
+                else
                 {
                     filename = OpenExcelDataReader();
                 }
