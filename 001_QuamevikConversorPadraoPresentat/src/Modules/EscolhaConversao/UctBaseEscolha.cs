@@ -47,7 +47,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.EscolhaConversao
                         control.Dispose();
                     }
 
-                    // Only EscolhaConversor creates a child. Any other value leaves the area
+                    // Only EscolhaConversao creates a child. Any other value leaves the area
                     // empty.
                     if (value == TipoVisoes.EscolhaConversao)
                     {
