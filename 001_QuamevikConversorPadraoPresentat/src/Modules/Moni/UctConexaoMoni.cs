@@ -69,17 +69,17 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.Moni
 
                 // An exception here skips the rest of the block, so the status icon and the
                 // Confirm button change only after a successful call.
-                _behavior.BtnConectarBehavior(dto, ConectionOperation.MoniSoftware, out var empresaModels);
+                _behavior.BtnConectarBehavior(dto, ConectionOperation.MoniSoftware, out var empresas);
 
                 // With an empty list the combo keeps its earlier items, yet the Confirm button
                 // still appears.
-                if (empresaModels.Any())
+                if (empresas.Any())
                 {
                     this.cboxEmpresa.Properties.Items.Clear();
                     // Index 0 is a prompt entry, so the combo starts on it rather than on a
                     // company.
                     this.cboxEmpresa.Properties.Items.Add("Selecione...");
-                    this.cboxEmpresa.Properties.Items.AddRange(empresaModels);
+                    this.cboxEmpresa.Properties.Items.AddRange(empresas);
                     this.cboxEmpresa.SelectedIndex = 0;
                 }
 
