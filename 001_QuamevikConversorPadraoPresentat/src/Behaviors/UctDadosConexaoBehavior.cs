@@ -91,7 +91,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
                     if (Alert.QuestionYesNo("Já existe uma conexão aberta, deseja realizar uma nova conexão?" + "\r\n" + "(A conexão atual será fechada!)"))
                         filename = OpenExcelDataReader();
                 }
-                else        //  FIRST TIME CONNECTING
+                else
                 {
                     filename = OpenExcelDataReader();
                 }
@@ -163,7 +163,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
                     break;
 
                 case ConectionOperation.MoniSoftware:
-                    empresas = CoenctarMoniBehavior(dadosConexao);
+                    empresas = ConectarMoniBehavior(dadosConexao);
                     break;
 
                 case ConectionOperation.ServiceConfig:
@@ -245,7 +245,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Behaviors
             }
         }
 
-        private System.Collections.Generic.List<string> CoenctarMoniBehavior(DadosConexaoDto dadosConexao)
+        private System.Collections.Generic.List<string> ConectarMoniBehavior(DadosConexaoDto dadosConexao)
         {
             try
             {
