@@ -21,12 +21,12 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 		/// <summary>
 		/// Constante que define o nome padrão para Monitoramento.
 		/// </summary>
-		public const string DEFAULT_MONITORING_controller = "*MONITORAMENTO PADRÃO";
+		public const string DEFAULT_MONITORING_SERVICE = "*MONITORAMENTO PADRÃO";
 
 		/// <summary>
 		/// Constante que define o nome padrão para Comodato.
 		/// </summary>
-		public const string DEFAULT_RENTAL_controller = "*COMODATO PADRÃO";
+		public const string DEFAULT_RENTAL_SERVICE = "*COMODATO PADRÃO";
 
 		#endregion
 
@@ -60,9 +60,9 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 			// treated as a custom service.
 			switch (descricaoServico)
 			{
-				case DEFAULT_MONITORING_controller:
+				case DEFAULT_MONITORING_SERVICE:
 					return TipoServicoEnum.MONITORAMENTO_PADRAO;
-				case DEFAULT_RENTAL_controller:
+				case DEFAULT_RENTAL_SERVICE:
 					return TipoServicoEnum.COMODATO_PADRAO;
 				default:
 					return TipoServicoEnum.SERVICO_MENSAL;
@@ -79,9 +79,9 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 			switch (tipoServico)
 			{
 				case TipoServicoEnum.MONITORAMENTO_PADRAO:
-					return DEFAULT_MONITORING_controller;
+					return DEFAULT_MONITORING_SERVICE;
 				case TipoServicoEnum.COMODATO_PADRAO:
-					return DEFAULT_RENTAL_controller;
+					return DEFAULT_RENTAL_SERVICE;
 				default:
 					// Only Monitoramento and Comodato have a fixed text; any other type throws.
 					throw new Exception("O tipo de serviço fornecido não possuim um texto padrão");
