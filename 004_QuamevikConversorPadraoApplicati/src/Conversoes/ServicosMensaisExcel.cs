@@ -103,7 +103,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 				var codCli = Controller.SelectCodCliente(serv.COD_PESSOA_LEGADO, unidade, permiteAtualizacao,
 					true).DefaultLong();
 				var codSAd = GetServicosAdicionais(serv.DESCRICAO);
-				var monitoramentoPadrao = Controller.ClienteUtilizaServicoDaPlanilha(codCli, codSAd);
+				var clienteUtilizaServico = Controller.ClienteUtilizaServicoDaPlanilha(codCli, codSAd);
 				var servicoAdicional = Controller.CountServicosAdicionaisCliente(codCli.DefaultLong(), codSAd.DefaultLong()).Quantidade;
 				var dataMinimaCadastro = Controller.ObterDataCadastroCliente(codCli.DefaultLong());
 				var tipoServico = GetTipoServico(serv.DESCRICAO);
@@ -141,7 +141,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 				{
 					if (permiteAtualizacao)
 					{
-						if (monitoramentoPadrao)
+						if (clienteUtilizaServico)
 						{
 							Controller.PersistService(TabelasServiceEnum.ClientesServicosAdicionais, servCli, OperacaoDbEnum.Update,
 								"CodCliente = @CodCliente And CodServiço = @CodServico");
