@@ -184,11 +184,11 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     PrecoVenda = produtoCustosPreco.Preco,
                     Usuario = conversionUser,
                     Entrada = DateTime.Now,
-                    Conciliadora = Controller.SelectDadoEntidadeIncrement(346, true).DadoEntidade.DefaultLong((long?)null),
+                    Conciliadora = Controller.SelectDadoEntidadeIncrement(346, true).DadoEntidade.DefaultLong(null),
                     Operacao = conversionUser,
                     DescricaoProduto = p.Descricao,
                     TextoAlteracao = conversionUser,
-                    Quantidade = (decimal)Controller.QuantidadeProdutoEstoque(p.CodProduto).Quantidade
+                    Quantidade = Controller.QuantidadeProdutoEstoque(p.CodProduto).Quantidade
                 };
 
                 Controller.PersistService(TabelasServiceEnum.HistoricoCustos, hc);

@@ -411,7 +411,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 		private static long GetServicosAdicionais(string descServAd)
 		{
 			// inicializada com 0, caso não exista e falhe a inserção,
-			var codSvAd = (long)0;
+			long codSvAd = 0;
 			try
 			{
 				// monitoramento padrão?
