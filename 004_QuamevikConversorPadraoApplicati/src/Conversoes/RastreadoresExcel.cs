@@ -21,8 +21,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
         {
             try
             {
-                GRRastreador rastreador;
-                rastreador = new GRRastreador
+                GRRastreador rastreador = new GRRastreador
                 {
                     Convertido = true,
                     CodRastreadorLegado = drw.COD_RASTREADOR_LEGADO.TrimStart('0'),
@@ -102,7 +101,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
             }
         }
         #endregion
-        #region InsertUpadate
+        #region InsertUpdate
         private static void InsertGrVeiculosRastreador(long codVeicLeg, long codCli, long codRast)
         {
             try
