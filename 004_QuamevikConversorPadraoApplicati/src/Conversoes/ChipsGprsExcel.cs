@@ -44,7 +44,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     Serial = serial,
                     Unidade = unidade,
                     DataCadastro = drw.DATA_CADASTRO.DefaultDateTime(DateTime.Now.Date),
-                    LogChip = $"<{conversionUser} {$"{DateTime.Now:dd/MM/yyyy HH:mm:ss}"}> CHIP cadastrado por Conversão Planilha Padrão\r\n",
+                    LogChip = $"<{conversionUser} {DateTime.Now:dd/MM/yyyy HH:mm:ss}> CHIP cadastrado por Conversão Planilha Padrão\r\n",
                     GRIntegracao = integracao != null ? integracao.CodInterno.DefaultString() : null,
                     FullTrackCode = integracao != null ? drw.COD_RASTREAMENTO : null
                 };
@@ -93,7 +93,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                     Controller.SelectPlacaVeiculo(codCli.DefaultLong(), c.COD_VEICULO_LEGADO.DefaultLong());
 
                 string log =
-                    $"<{conversionUser} {$"{DateTime.Now:dd/MM/yyyy HH:mm:ss}"}> (Converte) Chip vinculado ao Veículo {placaVeiculo.Placa}";
+                    $"<{conversionUser} {DateTime.Now:dd/MM/yyyy HH:mm:ss}> (Converte) Chip vinculado ao Veículo {placaVeiculo.Placa}";
 
                 // With migration id 0, COD_VEICULO_LEGADO is used directly as the internal vehicle
                 // code. Otherwise it is resolved through the client and the legacy vehicle code.
@@ -108,7 +108,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
             {
                 long codChip = Controller.SelectCodInternoChip(c.COD_CHIP_LEGADO.DefaultLong(), c.LINHA, c.SERIAL);
                 string log =
-                    $"<{conversionUser} {$"{DateTime.Now:dd/MM/yyyy HH:mm:ss}"}> (Converte) Chip vinculado ao Cliente {codCli}";
+                    $"<{conversionUser} {DateTime.Now:dd/MM/yyyy HH:mm:ss}> (Converte) Chip vinculado ao Cliente {codCli}";
                 InsertClientesChip(codCli, codChip);
                 IncludeLogGrChip(codChip, log);
             }
