@@ -32,7 +32,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 var cod = Controller.SelectCodCliente(drw.COD_PESSOA_LEGADO, unidade, permiteAtualizacao).DefaultString();
                 // The master customer is resolved through the same lookup, so it must already be
                 // converted for the link to be filled.
-                var codigoClienteMPTMestre = Controller.SelectCodCliente(drw.CLIENTE_MESTRE, unidade, permiteAtualizacao);
+                var codigoClienteMestre = Controller.SelectCodCliente(drw.CLIENTE_MESTRE, unidade, permiteAtualizacao);
 
                 Clientes c = new Clientes
                 {
@@ -164,7 +164,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
                 c.Observacoes = drw.OBSERVACOES;
                 c.MesReajuste = drw.MES_REAJUSTE.DefaultInt();
                 c.TipoIndice = Controller.InsertDadosEntidades(drw.TIPO_INDICE_REAJUSTE, 153, 0);
-                c.ClienteMestre = codigoClienteMPTMestre;
+                c.ClienteMestre = codigoClienteMestre;
                 c.Pais = "Brasil";
                 c.CodSituacao = 39;
                 // On update the original registering user is kept, and the conversion user is only
