@@ -56,7 +56,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Duplicatas
         {
             return new QuantidadeQueryResult()
             {
-                Quantidade = serviceContext.ExecuteScalar(SciptCountFormaPagamento(where), param).DefaultInt()
+                Quantidade = serviceContext.ExecuteScalar(ScriptCountFormaPagamento(where), param).DefaultInt()
             };
         }
 
@@ -186,7 +186,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Duplicatas
             ";
         }
 
-        private string SciptCountFormaPagamento(string where)
+        private string ScriptCountFormaPagamento(string where)
         {
             return $@"
                 SELECT COUNT(1) 

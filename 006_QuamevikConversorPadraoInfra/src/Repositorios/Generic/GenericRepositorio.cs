@@ -854,10 +854,10 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
             return unidades;
         }
 
-        public QuantidadeQueryResult ValidaColunaExistente(string tablela, string coluna)
+        public QuantidadeQueryResult ValidaColunaExistente(string tabela, string coluna)
         {
             var resultQuantidade = new QuantidadeQueryResult();
-            resultQuantidade.Quantidade = this.serviceContext.ExecuteScalar(ScriptValidaColunaExistente(), new { Tabela = tablela, Coluna = coluna }).DefaultInt(0);
+            resultQuantidade.Quantidade = this.serviceContext.ExecuteScalar(ScriptValidaColunaExistente(), new { Tabela = tabela, Coluna = coluna }).DefaultInt(0);
             return resultQuantidade;
 
         }
@@ -874,7 +874,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
         {
             return new QuantidadeQueryResult
             {
-                Quantidade = serviceContext.ExecuteScalar(ScriptCounConexaoSigma(where), param).DefaultInt(0)
+                Quantidade = serviceContext.ExecuteScalar(ScriptCountConexaoSigma(where), param).DefaultInt(0)
             };
         }
 
@@ -1384,7 +1384,7 @@ END;";
             ";
         }
 
-        private string ScriptCounConexaoSigma(string where)
+        private string ScriptCountConexaoSigma(string where)
         {
             return $@"
                 SELECT COUNT(1) 

@@ -83,7 +83,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Veiculos
             return comando;
         }
         
-        private string ScriptCounVeiculos(string where)
+        private string ScriptCountVeiculos(string where)
         {
             var comando = @"
                 SELECT COUNT (1)
@@ -159,7 +159,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Veiculos
         {
             var retorno = new QuantidadeQueryResult()
             {
-                Quantidade = serviceContext.ExecuteScalar(ScriptCounVeiculos(where), param).DefaultInt()
+                Quantidade = serviceContext.ExecuteScalar(ScriptCountVeiculos(where), param).DefaultInt()
             };
 
             return retorno;
