@@ -48,7 +48,7 @@ namespace Quamevik.ConversorPadrao.Infra.Context
             try
             {
                 // Reopens the connection if it is not open before every command.
-                Reconection(GetStatus());
+                Reconnection(GetStatus());
 
                 using (var cmd = new SqlCommand(sql, _sqlConnection))
                 {
@@ -96,7 +96,7 @@ namespace Quamevik.ConversorPadrao.Infra.Context
         {
             try
             {
-                Reconection(GetStatus());
+                Reconnection(GetStatus());
 
                 using (var cmd = new SqlCommand(sql, _sqlConnection))
                 {
@@ -140,7 +140,7 @@ namespace Quamevik.ConversorPadrao.Infra.Context
             try
             {
 
-                Reconection(GetStatus());
+                Reconnection(GetStatus());
 
                 DataTable dataTable = new DataTable();
 
@@ -330,7 +330,7 @@ namespace Quamevik.ConversorPadrao.Infra.Context
             }
             return p1.SqlDbType;
         }
-        private void Reconection(bool status)
+        private void Reconnection(bool status)
         {
             if (!status)
                 _sqlConnection.Open();
