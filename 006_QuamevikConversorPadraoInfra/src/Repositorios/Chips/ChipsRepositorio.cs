@@ -38,7 +38,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Chips
 
             return new CodInternoQueryResult()
             {
-                Cod = (long)cod,
+                Cod = cod,
                 Codigos = new List<string>()
             };
         }

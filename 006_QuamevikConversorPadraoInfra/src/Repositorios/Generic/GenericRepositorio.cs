@@ -777,9 +777,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
         public string ValidaBaseService()
         {
             // ToString is called directly on the scalar result.
-            var tela = serviceContext.ExecuteScalar(ScriptValidaBaseService()).ToString();
-
-            return tela;
+            return serviceContext.ExecuteScalar(ScriptValidaBaseService()).ToString();
         }
 
         public void PersistService(TabelasServiceEnum tabela, object classObj, OperacaoDbEnum operacao, string where = "", object param = null)

@@ -171,7 +171,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Veiculos
         /// </summary>
         public void InsertClientesGR(long codCliente)
         {
-            var result = serviceContext.Execute(ScriptInsertClientesGR(), new { CodCli = codCliente });
+            serviceContext.Execute(ScriptInsertClientesGR(), new { CodCli = codCliente });
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Veiculos
         /// </summary>
         public void UpdateClientesGR(int ativo, long codCliente)
         {
-            var result = serviceContext.Execute(ScriptUpdateClientesGR(), new { Ativo = ativo, CodCli = codCliente });
+            serviceContext.Execute(ScriptUpdateClientesGR(), new { Ativo = ativo, CodCli = codCliente });
         }
 
         #endregion
