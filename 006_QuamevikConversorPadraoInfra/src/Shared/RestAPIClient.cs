@@ -84,9 +84,7 @@ namespace Quamevik.ConversorPadrao.Infra.Shared
             var json = JsonConvert.DeserializeObject<ResultadoPadrao>(response.Content);
 
             // An empty body gives no result to read: the status code and description are reported.
-            var resultado = json != null ? ObterMensagemErro(json) : ObterMensagemErroRequest(response);
-
-            return resultado;
+            return json != null ? ObterMensagemErro(json) : ObterMensagemErroRequest(response);
         }
 
         /// <summary>
