@@ -777,9 +777,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
         public string ValidaBaseService()
         {
             // ToString is called directly on the scalar result.
-            var tela = serviceContext.ExecuteScalar(ScriptValidaBaseService()).ToString();
-
-            return tela;
+            return serviceContext.ExecuteScalar(ScriptValidaBaseService()).ToString();
         }
 
         public void PersistService(TabelasServiceEnum tabela, object classObj, OperacaoDbEnum operacao, string where = "", object param = null)
@@ -854,10 +852,10 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
             return unidades;
         }
 
-        public QuantidadeQueryResult ValidaColunaExistente(string tablela, string coluna)
+        public QuantidadeQueryResult ValidaColunaExistente(string tabela, string coluna)
         {
             var resultQuantidade = new QuantidadeQueryResult();
-            resultQuantidade.Quantidade = this.serviceContext.ExecuteScalar(ScriptValidaColunaExistente(), new { Tabela = tablela, Coluna = coluna }).DefaultInt(0);
+            resultQuantidade.Quantidade = this.serviceContext.ExecuteScalar(ScriptValidaColunaExistente(), new { Tabela = tabela, Coluna = coluna }).DefaultInt(0);
             return resultQuantidade;
 
         }
@@ -874,7 +872,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
         {
             return new QuantidadeQueryResult
             {
-                Quantidade = serviceContext.ExecuteScalar(ScriptCounConexaoSigma(where), param).DefaultInt(0)
+                Quantidade = serviceContext.ExecuteScalar(ScriptCountConexaoSigma(where), param).DefaultInt(0)
             };
         }
 
@@ -1384,7 +1382,7 @@ END;";
             ";
         }
 
-        private string ScriptCounConexaoSigma(string where)
+        private string ScriptCountConexaoSigma(string where)
         {
             return $@"
                 SELECT COUNT(1) 

@@ -83,7 +83,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Veiculos
             return comando;
         }
         
-        private string ScriptCounVeiculos(string where)
+        private string ScriptCountVeiculos(string where)
         {
             var comando = @"
                 SELECT COUNT (1)
@@ -159,7 +159,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Veiculos
         {
             var retorno = new QuantidadeQueryResult()
             {
-                Quantidade = serviceContext.ExecuteScalar(ScriptCounVeiculos(where), param).DefaultInt()
+                Quantidade = serviceContext.ExecuteScalar(ScriptCountVeiculos(where), param).DefaultInt()
             };
 
             return retorno;
@@ -171,7 +171,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Veiculos
         /// </summary>
         public void InsertClientesGR(long codCliente)
         {
-            var result = serviceContext.Execute(ScriptInsertClientesGR(), new { CodCli = codCliente });
+            serviceContext.Execute(ScriptInsertClientesGR(), new { CodCli = codCliente });
         }
 
         /// <summary>
@@ -246,7 +246,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Veiculos
         /// </summary>
         public void UpdateClientesGR(int ativo, long codCliente)
         {
-            var result = serviceContext.Execute(ScriptUpdateClientesGR(), new { Ativo = ativo, CodCli = codCliente });
+            serviceContext.Execute(ScriptUpdateClientesGR(), new { Ativo = ativo, CodCli = codCliente });
         }
 
         #endregion
