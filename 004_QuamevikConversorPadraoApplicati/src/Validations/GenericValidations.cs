@@ -31,9 +31,9 @@ namespace Quamevik.ConversorPadrao.Application.Validations
 
                 // The schema lookup runs once per cell; an empty DataType is taken to mean the
                 // table or column name did not match and aborts the whole validation.
-                var LETIV_ValidaCampos = Controller.ValidaCampos(dbTable, dbColumn);
+                var validacaoCampos = Controller.ValidaCampos(dbTable, dbColumn);
 
-                if (!string.IsNullOrEmpty(LETIV_ValidaCampos.DataType))
+                if (!string.IsNullOrEmpty(validacaoCampos.DataType))
                 {
                     // Any spreadsheet column whose name contains COD_PESSOA is checked as text
                     // whatever the database type, so codes are only length-checked and never
@@ -41,7 +41,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     if (sprColumn.Contains("COD_PESSOA"))
                         dataType = "text";
                     else
-                        dataType = LETIV_ValidaCampos.DataType;
+                        dataType = validacaoCampos.DataType;
 
                     // Foreign-key cells use a fixed 200-character limit instead of the schema
                     // length, and only the caller's isNullable flag decides whether empty is
@@ -75,7 +75,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     else
                     {
                         // The schema reports nullability as the text "YES" or "NO".
-                        if (LETIV_ValidaCampos.IsNullable.Equals("NO") || !isNullable)
+                        if (validacaoCampos.IsNullable.Equals("NO") || !isNullable)
                         {
                             if (sprContent.DefaultString("").Equals(""))
                             {
@@ -103,7 +103,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                                 case "varchar":
                                     // A missing length becomes 0, and 0 or a negative value (as
                                     // for max-size columns) disables the length check below.
-                                    maxLength = LETIV_ValidaCampos.CharacterLength.DefaultInt(0);
+                                    maxLength = validacaoCampos.CharacterLength.DefaultInt(0);
                                     if (sprContent.Length > maxLength && maxLength > 0)
                                     {
                                         listInconsisExcel.Add(new InconsistenciaExcel
@@ -180,8 +180,8 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                                     }
                                     break;
                                 case "real":
-                                    double daoResult;
-                                    if (!double.TryParse(sprContent, out daoResult))
+                                    double realResult;
+                                    if (!double.TryParse(sprContent, out realResult))
                                     {
                                         listInconsisExcel.Add(new InconsistenciaExcel
                                         {
