@@ -56,20 +56,20 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     inconsistencias.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "TIPO_AVALIACAO", PLANILHA = sprTable, VALIDACAO = "Tipo deve ser I (Pós-Venda), R (Satisfação), M (Manutenção), E (OS Supervisor) ou P (Periódica)!" });
                 }
 
-                int num;
-                if (TipoAvaliacao.Equals("I") && int.TryParse(OrdemPergunta, out num) && num > 6)
+                int ordemPosVenda;
+                if (TipoAvaliacao.Equals("I") && int.TryParse(OrdemPergunta, out ordemPosVenda) && ordemPosVenda > 6)
                 {
                     inconsistencias.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "ORDEM_PERGUNTA", PLANILHA = sprTable, VALIDACAO = "A tela de Pesquisa de Pós-Venda aceita somente 6 questões!" });
                 }
 
-                int num2;
-                if (TipoAvaliacao.Equals("R") && int.TryParse(OrdemPergunta, out num2) && num2 > 6)
+                int ordemReclamacao;
+                if (TipoAvaliacao.Equals("R") && int.TryParse(OrdemPergunta, out ordemReclamacao) && ordemReclamacao > 6)
                 {
                     inconsistencias.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "ORDEM_PERGUNTA", PLANILHA = sprTable, VALIDACAO = "A tela de Acompanhamento de Reclamação aceita somente 6 questões!" });
                 }
 
-                int num3;
-                if (TipoAvaliacao.Equals("M") && int.TryParse(OrdemPergunta, out num3) && num3 > 7)
+                int ordemManutencao;
+                if (TipoAvaliacao.Equals("M") && int.TryParse(OrdemPergunta, out ordemManutencao) && ordemManutencao > 7)
                 {
                     inconsistencias.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "ORDEM_PERGUNTA", PLANILHA = sprTable, VALIDACAO = "A tela de Pesquisa de Manutenção aceita somente 7 questões!" });
                 }
