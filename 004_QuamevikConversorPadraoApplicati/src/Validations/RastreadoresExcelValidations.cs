@@ -84,7 +84,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                 // This checks once per row whether the vehicles table has the legacy-code column.
                 // Without that column, any vehicle code on the row is reported as an unconverted
                 // link.
-                bool ValidaVeiculo = Controller.ValidaColunaExistente("GRVeículos", "CodVeiculoLegado");
+                bool VeiculosImportados = Controller.ValidaColunaExistente("GRVeículos", "CodVeiculoLegado");
                 bool ValidarCliente = false;
                 bool ValidarVeiculo = false;
 
@@ -110,7 +110,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
 
                 if (codVeicPla != "")
                 {
-                    if (ValidaVeiculo)
+                    if (VeiculosImportados)
                     {
                         // Migration id 0 matches the sheet code against CodInterno. Any other id
                         // matches it against CodVeiculoLegado. In both cases, a vehicle listed in
