@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
 using Quamevik.ConversorPadrao.Application.Shared;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 
@@ -136,7 +137,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     {
                         // The message depends on IdMigracao.Item1. When it is 0, the legacy-origin
                         // wording is not used.
-                        if(InfraController.IdMigracao.Item1 == 0)
+                        if(InfraController.IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                             rules.Add(new InconsistenciaExcel
                             {
                                 LINHA = countLine,

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Application.Shared;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
@@ -106,7 +107,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     {
                         // Item1 of the migration identifier being zero selects the message without
                         // a legacy system name; otherwise Item2 names that system.
-                        if(InfraController.IdMigracao.Item1 == 0)
+                        if(InfraController.IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                             regrasExcel.Add(
                             new InconsistenciaExcel
                             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
 using Quamevik.ConversorPadrao.Application.Shared;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 
@@ -66,7 +67,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     // A client present only in the client sheet of this import is accepted.
                     if (Controller.CountClientesGeneric("CodCliente = @CodCli", new { CodCli = codCliente }) == 0 && clienteExcel == null)
                     {
-                        if(InfraController.IdMigracao.Item1 == 0)
+                        if(InfraController.IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                             regrasExcel.Add(
                             new InconsistenciaExcel
                             {

@@ -1,5 +1,6 @@
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
 using Quamevik.ConversorPadrao.Application.Shared;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using Quamevik.ConversorPadrao.Shared;
@@ -73,7 +74,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     {
                         // An IdMigracao Item1 of 0 selects the shorter message; otherwise the
                         // message also names the legacy system held in Item2.
-                        if (InfraController.IdMigracao.Item1 == 0)
+                        if (InfraController.IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                         {
                             listInconsisExcel.Add(new InconsistenciaExcel
                             {

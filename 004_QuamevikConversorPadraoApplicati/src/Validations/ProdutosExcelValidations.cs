@@ -1,5 +1,6 @@
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
 using Quamevik.ConversorPadrao.Application.Shared;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using System;
 using System.Collections.Generic;
@@ -207,7 +208,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                 // When the migration id is 0 and overwriting is allowed, the legacy code is looked
                 // up without a migration id. The row is rejected if no existing product matches,
                 // because an overwrite needs a target.
-                if (InfraController.IdMigracao.Item1.Equals(0) && permiteAtualizacao)
+                if (InfraController.IdMigracao.Item1.Equals((int)EnumMigracoes.Manual) && permiteAtualizacao)
                 {
                     long codProdutoLegado =0;
                     // If the cell is not a valid long, TryParse leaves codProdutoLegado at 0, so
@@ -228,7 +229,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                 // This is the same overwrite check scoped to the current migration id. Together
                 // with the block above, exactly one of the two runs when permiteAtualizacao is
                 // true.
-                if (InfraController.IdMigracao.Item1 != 0 && permiteAtualizacao)
+                if (InfraController.IdMigracao.Item1 != (int)EnumMigracoes.Manual && permiteAtualizacao)
                 {
                     long codProdutoLegado = 0;
                     long.TryParse(drw["COD_PRODUTO_LEGADO"].ToString(), out codProdutoLegado);

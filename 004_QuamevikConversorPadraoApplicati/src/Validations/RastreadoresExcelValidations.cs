@@ -1,4 +1,5 @@
 using Quamevik.ConversorPadrao.Application.Shared;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using System;
@@ -115,7 +116,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                         // Migration id 0 matches the sheet code against CodInterno. Any other id
                         // matches it against CodVeiculoLegado. In both cases, a vehicle listed in
                         // the same import batch also counts as found.
-                        ValidarVeiculo = Controllers.Infra.InfraController.IdMigracao.Item1 == 0 ? (Controller.CountVeiculos("CodInterno = @CodVeiculo", new
+                        ValidarVeiculo = Controllers.Infra.InfraController.IdMigracao.Item1 == (int)EnumMigracoes.Manual ? (Controller.CountVeiculos("CodInterno = @CodVeiculo", new
                         {
                             CodVeiculo = codVeicPla
                         }) > 0 || dados.CodVeiculo.Contains(codVeicPla)) : (Controller.CountVeiculos("CodVeiculoLegado = @CodVeiculoLegado", new
@@ -160,7 +161,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     {
                         // With migration id 0 only database clients are accepted, and a client
                         // present only in the batch is still reported.
-                        if (Controllers.Infra.InfraController.IdMigracao.Item1 == 0)
+                        if (Controllers.Infra.InfraController.IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                         {
                             inconsistencias.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "COD_PESSOA_LEGADO", PLANILHA = sprTable, VALIDACAO = $"Cliente {codCliLegado} não existe na base do Service ou na Unidade {unidade}!" });
                         }

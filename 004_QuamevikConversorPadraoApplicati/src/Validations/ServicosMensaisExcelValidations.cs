@@ -4,6 +4,7 @@ using System;
 using System.Data;
 using System.Linq;
 using Quamevik.ConversorPadrao.Application.Shared;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Models;
 
 namespace Quamevik.ConversorPadrao.Application.Validations
@@ -68,7 +69,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     // CADASTRO_PESSOAS rows of this import.
                     if (string.IsNullOrEmpty(codCli) && dados.Clientes.Where(x => x.COD_PESSOA_LEGADO == codCliPla).FirstOrDefault() == null)
                     {
-                        if (Controllers.Infra.InfraController.IdMigracao.Item1 == 0)
+                        if (Controllers.Infra.InfraController.IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                         {
                             inconsistencias.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "COD_PESSOA_LEGADO", PLANILHA = sprTable, VALIDACAO = $"Cliente: {codCliente} não está cadastrado no Service ou na Unidade {unidade}!" });
                         }

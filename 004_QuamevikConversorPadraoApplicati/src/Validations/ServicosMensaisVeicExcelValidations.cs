@@ -1,4 +1,5 @@
 using Quamevik.ConversorPadrao.Application.Shared;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using System;
@@ -58,7 +59,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     {
                         // This failure is reported under the COD_VEICULO_LEGADO column, with
                         // vehicle wording, as the value checked is the vehicle code.
-                        if (Controllers.Infra.InfraController.IdMigracao.Item1 == 0)
+                        if (Controllers.Infra.InfraController.IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                         {
                             inconsistencias.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "COD_VEICULO_LEGADO", PLANILHA = sprTable, VALIDACAO = $"Veículo: {codVeiculo} não está cadastrado no Service!" });
                         }

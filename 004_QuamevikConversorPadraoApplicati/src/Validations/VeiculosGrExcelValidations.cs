@@ -1,5 +1,6 @@
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
 using Quamevik.ConversorPadrao.Application.Shared;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using Quamevik.ConversorPadrao.Shared;
@@ -121,7 +122,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     {
                         // When no migration id is set, the message omits the legacy origin and
                         // customer sheet hints.
-                        if (InfraController.IdMigracao.Item1 == 0)
+                        if (InfraController.IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                         {
                             inconsistencia.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "COD_PESSOA_LEGADO", PLANILHA = sprTable, VALIDACAO = $"Cliente: {codCliLegado} não está cadastrado no Service, na Unidade {unidade}!" });
 
