@@ -28,7 +28,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
         /// </summary>
         /// <param name="drw">Linha de Dados da Planilha do Excel</param>
         /// <param name="sprTable">Nome da Planilha do Excel</param>
-        /// <param name="dbTable">Nome do Banco de Dados Falso</param>
+        /// <param name="dbTable">Nome da Tabela do Banco de Dados</param>
         /// <param name="countLine">Contador de Linhas</param>
         /// <param name="countLineTotal">Contador de Linhas Total</param>
         /// <returns></returns>
