@@ -1,5 +1,6 @@
 using Quamevik.ConversorPadrao.Application.Controllers.Infra;
 using Quamevik.ConversorPadrao.Application.Shared;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
 using Quamevik.ConversorPadrao.Shared;
@@ -27,7 +28,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
         /// </summary>
         /// <param name="drw">Linha de Dados da Planilha do Excel</param>
         /// <param name="sprTable">Nome da Planilha do Excel</param>
-        /// <param name="dbTable">Nome do Banco de Dados Falso</param>
+        /// <param name="dbTable">Nome da Tabela do Banco de Dados</param>
         /// <param name="countLine">Contador de Linhas</param>
         /// <param name="countLineTotal">Contador de Linhas Total</param>
         /// <returns></returns>
@@ -121,7 +122,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
                     {
                         // When no migration id is set, the message omits the legacy origin and
                         // customer sheet hints.
-                        if (InfraController.IdMigracao.Item1 == 0)
+                        if (InfraController.IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                         {
                             inconsistencia.Add(new InconsistenciaExcel() { LINHA = countLine, COLUNA = "COD_PESSOA_LEGADO", PLANILHA = sprTable, VALIDACAO = $"Cliente: {codCliLegado} não está cadastrado no Service, na Unidade {unidade}!" });
 
