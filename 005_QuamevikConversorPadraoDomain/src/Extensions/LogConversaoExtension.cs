@@ -10,7 +10,7 @@ namespace Quamevik.ConversorPadrao.Domain.Extensions
         /// </summary>
         public static int ObterTotalConversao(this LogConversao log)
         {
-            var value = log.ClientesQuantity +
+            return log.ClientesQuantity +
                         log.ServicosMensaisQuantity +
                         log.ChavesQuantity +
                         log.ContasReceberQuantity +
@@ -22,7 +22,6 @@ namespace Quamevik.ConversorPadrao.Domain.Extensions
                         log.RastreadoresQuantity +
                         log.PessoasContatosQuantity +
                         log.PerguntasSACQuantity;
-            return value;
         }
     }
 }
