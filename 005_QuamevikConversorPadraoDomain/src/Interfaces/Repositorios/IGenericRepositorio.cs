@@ -63,7 +63,7 @@ namespace Quamevik.ConversorPadrao.Domain.Interfaces.Repositorios
         /// to empty and null.
         /// </summary>
         void PersistService(TabelasServiceEnum tabela, object classObj, OperacaoDbEnum operacao, string where = "", object param = null);
-        QuantidadeQueryResult ValidaColunaExistente(string tablela, string coluna);
+        QuantidadeQueryResult ValidaColunaExistente(string tabela, string coluna);
         QuantidadeQueryResult CountUnidade(string where, object param);
         QuantidadeQueryResult CountConexaoSigma(string where, object param);
         QuantidadeQueryResult CountEmpresa(string where, object param);

@@ -38,7 +38,7 @@ namespace Quamevik.ConversorPadrao.Domain.Interfaces.Repositorios
         void InsertTipoFaturamento(string tipoFaturamento, long codTipoFat, long unidade);
         QuantidadeQueryResult CountTipoFaturamento(string where, object param);
         void AlteraStatusTipoFaturamento(long codTipoFat, string status);
-        System.DateTime ObterDataCadastroCliente(long codliente);
+        System.DateTime ObterDataCadastroCliente(long codCliente);
         CodInternoServicoMensalQueryResult ObterServicosMensaisCliente(long codCliente, long codServico);
         bool ClienteUtilizaServicoDaPlanilha(long codCliente, long codServico);
         CodInternoServicoMensalQueryResult ObterServicoCadastroCliente(long codCliente);

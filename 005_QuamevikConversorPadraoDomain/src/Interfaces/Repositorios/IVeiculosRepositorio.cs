@@ -12,6 +12,6 @@ namespace Quamevik.ConversorPadrao.Domain.Interfaces.Repositorios
         ValoresVeiculoQueryResult SelectValor(string placa);
         FaturamentoDadosCliQueryResult SelectDadosFaturamento(long codCliente);
         CodInternoQueryResult SelectCodInternoVeiculo(string where, object param);
-        QuantidadeQueryResult CountVeiculos(string where, object para);
+        QuantidadeQueryResult CountVeiculos(string where, object param);
     }
 }

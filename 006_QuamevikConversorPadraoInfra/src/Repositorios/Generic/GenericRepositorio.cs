@@ -854,10 +854,10 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Generic
             return unidades;
         }
 
-        public QuantidadeQueryResult ValidaColunaExistente(string tablela, string coluna)
+        public QuantidadeQueryResult ValidaColunaExistente(string tabela, string coluna)
         {
             var resultQuantidade = new QuantidadeQueryResult();
-            resultQuantidade.Quantidade = this.serviceContext.ExecuteScalar(ScriptValidaColunaExistente(), new { Tabela = tablela, Coluna = coluna }).DefaultInt(0);
+            resultQuantidade.Quantidade = this.serviceContext.ExecuteScalar(ScriptValidaColunaExistente(), new { Tabela = tabela, Coluna = coluna }).DefaultInt(0);
             return resultQuantidade;
 
         }
