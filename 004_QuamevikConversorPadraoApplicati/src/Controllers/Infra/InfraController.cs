@@ -205,9 +205,9 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
             return _clientesRepositorio.ClienteUsuarioCadastro(codCli);
         }
 
-        public ClienteConvertidoQueryResult ClienteConvertidoVeiricacao(long codCli)
+        public ClienteConvertidoQueryResult ClienteConvertidoVerificacao(long codCli)
         {
-            return _clientesRepositorio.ClienteConvertidoVeiricacao(codCli);
+            return _clientesRepositorio.ClienteConvertidoVerificacao(codCli);
         }
 
         public ValorGrQueryResult SelectValorGr(long codCliente)

@@ -4,7 +4,7 @@ namespace Quamevik.ConversorPadrao.Domain.Interfaces.Repositorios
 {
     public interface IClientesRepositorio
     {
-        ClienteConvertidoQueryResult ClienteConvertidoVeiricacao(long codCliente);
+        ClienteConvertidoQueryResult ClienteConvertidoVerificacao(long codCliente);
         UsuarioCadastroQueryResult ClienteUsuarioCadastro(long codCliente);
         int CountClientesConvertidos();
         ValorGrQueryResult SelectValorGr(long codCliente);

@@ -20,11 +20,11 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
             this.serviceContext = serviceContext;
         }
 
-        public ClienteConvertidoQueryResult ClienteConvertidoVeiricacao(long codCliente)
+        public ClienteConvertidoQueryResult ClienteConvertidoVerificacao(long codCliente)
         {
             return new ClienteConvertidoQueryResult
             {
-                Convertido = AppExtension.DefaultInt(serviceContext.ExecuteScalar(ScriptClienteConvertidoVeiricacao(), new { CodCliente = codCliente }, null), 0)
+                Convertido = AppExtension.DefaultInt(serviceContext.ExecuteScalar(ScriptClienteConvertidoVerificacao(), new { CodCliente = codCliente }, null), 0)
             };
         }
 
@@ -146,7 +146,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
             return AppExtension.DefaultInt(serviceContext.ExecuteScalar(ScriptCountClienteGr(), new { CodCliente = codCliente }, null), 0);
         }
 
-        private string ScriptClienteConvertidoVeiricacao()
+        private string ScriptClienteConvertidoVerificacao()
         {
             return @"
                 SELECT Convertido
