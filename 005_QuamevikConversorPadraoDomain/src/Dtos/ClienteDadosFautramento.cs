@@ -6,7 +6,7 @@ namespace Quamevik.ConversorPadrao.Domain.Dtos
     /// Customer billing data. Modalidade here is a char, while FaturamentoDadosCliQueryResult holds
     /// it as a string.
     /// </summary>
-    public class ClienteDadosFautramento
+    public class ClienteDadosFaturamento
     {
         public long Empresa { get; set; }
         public string TipoFaturamento { get; set; }

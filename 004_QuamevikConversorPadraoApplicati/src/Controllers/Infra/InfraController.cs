@@ -331,9 +331,9 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
             return _clientesRepositorio.SelectClienteEmpresa(codCliente).Empresa;
         }
 
-        public ClienteDadosFautramento SelectClienteDadosFautramento(long codCliente)
+        public ClienteDadosFaturamento SelectClienteDadosFaturamento(long codCliente)
         {
-            return _clientesRepositorio.SelectClienteDadosFautramento(codCliente);
+            return _clientesRepositorio.SelectClienteDadosFaturamento(codCliente);
         }
 
         public string SelectCodClienteLegado(string codCliente)

@@ -18,7 +18,7 @@ namespace Quamevik.ConversorPadrao.Domain.Interfaces.Repositorios
         CodInternoQueryResult SelectUltimoCodCliente();
         CodInternoQueryResult SelectCodClienteTelvoTra(string conversionUser, int IdClienteTelvotra);
         EmpresaQueryResult SelectClienteEmpresa(long codCliente);
-        ClienteDadosFautramento SelectClienteDadosFautramento(long codCliente);
+        ClienteDadosFaturamento SelectClienteDadosFaturamento(long codCliente);
         /// <summary>
         /// Takes the code as a string and returns the legacy code as a string.
         /// </summary>

@@ -117,19 +117,19 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
         /// The fields are overwritten for each row, so if several rows match, the last one wins. No
         /// row leaves every field at the object's defaults. A NULL Modalidade becomes a space.
         /// </summary>
-        public ClienteDadosFautramento SelectClienteDadosFautramento(long codCliente)
+        public ClienteDadosFaturamento SelectClienteDadosFaturamento(long codCliente)
         {
-            ClienteDadosFautramento clienteDadosFautramento = new ClienteDadosFautramento();
-            DataTable dataTable = serviceContext.Query(ScriptSelectClienteDadosFautramento(), new { CodCli = codCliente }, null);
+            ClienteDadosFaturamento clienteDadosFaturamento = new ClienteDadosFaturamento();
+            DataTable dataTable = serviceContext.Query(ScriptSelectClienteDadosFaturamento(), new { CodCli = codCliente }, null);
             foreach (DataRow row in dataTable.Rows)
             {
-                clienteDadosFautramento.Empresa = AppExtension.DefaultLong(row["Empresa"], 0);
-                clienteDadosFautramento.TipoFaturamento = AppExtension.DefaultString(row["TipoFaturamento"], "");
-                clienteDadosFautramento.DiaVencimento = AppExtension.DefaultInt(row["DiaVencimento"], 0);
-                clienteDadosFautramento.PrimeiroFaturamento = AppExtension.DefaultDateTime(row["PrimeiroFaturamento"], null);
-                clienteDadosFautramento.Modalidade = AppExtension.DefaultChar(row["Modalidade"], ' ');
+                clienteDadosFaturamento.Empresa = AppExtension.DefaultLong(row["Empresa"], 0);
+                clienteDadosFaturamento.TipoFaturamento = AppExtension.DefaultString(row["TipoFaturamento"], "");
+                clienteDadosFaturamento.DiaVencimento = AppExtension.DefaultInt(row["DiaVencimento"], 0);
+                clienteDadosFaturamento.PrimeiroFaturamento = AppExtension.DefaultDateTime(row["PrimeiroFaturamento"], null);
+                clienteDadosFaturamento.Modalidade = AppExtension.DefaultChar(row["Modalidade"], ' ');
             }
-            return clienteDadosFautramento;
+            return clienteDadosFaturamento;
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace Quamevik.ConversorPadrao.Infra.Repositorios.Clientes
             ";
         }
 
-        private string ScriptSelectClienteDadosFautramento()
+        private string ScriptSelectClienteDadosFaturamento()
         {
             return @"
                 SELECT Empresa, TipoFaturamento, DiaVencimento, PrimeiroFaturamento, Modalidade 
