@@ -432,7 +432,7 @@ namespace Quamevik.ConversorPadrao.Domain.Models
         public bool NotaPersonalizada { get; set; }
 
         /// <summary>
-        /// Service code used on invoices. It is text and carries no summary.
+        /// Service code used on invoices, kept as text.
         /// </summary>
         public string CodServicoPrestado { get; set; }
 

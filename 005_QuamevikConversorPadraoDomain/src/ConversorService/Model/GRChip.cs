@@ -8,7 +8,7 @@ namespace ConversorService.Model
     public class GRChip
     {
         /// <summary>
-        /// DDD is the only property here outside the Public Properties regions. Like the other
+        /// Area code (DDD) of the chip's line. Like the other
         /// fields, it is a plain string, so no format or length is enforced at this point.
         /// </summary>
         public string DDD { get; set; }

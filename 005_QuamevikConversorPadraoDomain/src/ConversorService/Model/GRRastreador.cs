@@ -31,7 +31,7 @@ namespace ConversorService.Model
         #endregion Public Properties
 
         /// <summary>
-        /// This property has no summary. It pairs with TelvotraModelo, and both are ints, so 0 is
+        /// Tracker protocol at Telvotra. It pairs with TelvotraModelo, and both are ints, so 0 is
         /// what an unset value reads as rather than null.
         /// </summary>
         public int TelvotraProtocolo { get; set; }

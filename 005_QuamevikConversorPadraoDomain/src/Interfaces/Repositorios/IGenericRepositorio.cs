@@ -73,7 +73,7 @@ namespace Quamevik.ConversorPadrao.Domain.Interfaces.Repositorios
         /// </summary>
         void CriaLogsConversao();
         /// <summary>
-        /// Sets up the log storage that InsertLogMigracao writes into.
+        /// Sets up the migration id storage that InsertMigracao writes into.
         /// </summary>
         void CriaIdConversao();
         List<MigracoesQueryResult> SelectMigracoes();
