@@ -33,11 +33,11 @@ namespace Quamevik.ConversorPadrao.Application.Readings
                     string remotyToken = RemotyAccessor.GetTokenRemoty();
 
                     var clientRemoty = new RestClient(RemotyAccessor.GetUrlRemoty());
-                    var reauestRemoty = new RestRequest("/v1/user");
-                    reauestRemoty.AddHeader("Content-type", "application/json");
-                    reauestRemoty.AddHeader("Authorization", remotyToken);
+                    var requestRemoty = new RestRequest("/v1/user");
+                    requestRemoty.AddHeader("Content-type", "application/json");
+                    requestRemoty.AddHeader("Authorization", remotyToken);
 
-                    IRestResponse contentUser = clientRemoty.Get(reauestRemoty);
+                    IRestResponse contentUser = clientRemoty.Get(requestRemoty);
 
                     if (contentUser.StatusCode == HttpStatusCode.OK)
                     {
@@ -106,11 +106,11 @@ namespace Quamevik.ConversorPadrao.Application.Readings
                     string remotyToken = RemotyAccessor.GetTokenRemoty();
 
                     RestClient clientRemoty = new RestClient(RemotyAccessor.GetUrlRemoty());
-                    IRestRequest reauestRemoty = new RestRequest($"/v1/equipment")
+                    IRestRequest requestRemoty = new RestRequest($"/v1/equipment")
                                         .AddHeader("Content-type", "application/json")
                                         .AddHeader("Authorization", remotyToken);
 
-                    IRestResponse contentKey = clientRemoty.Get(reauestRemoty);
+                    IRestResponse contentKey = clientRemoty.Get(requestRemoty);
 
                     if (contentKey.StatusCode == HttpStatusCode.OK)
                     {
