@@ -341,23 +341,23 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
             return _clientesRepositorio.SelectCodClienteLegado(codCliente);
         }
 
-        public int CountDuplicata(string numero, string leta, string codFornecedor, int codMigracao, bool cr = false)
+        public int CountDuplicata(string numero, string letra, string codFornecedor, int codMigracao, bool cr = false)
         {
             return _duplicatasRepositorio.CountDuplicatas(new DuplicataDados
             {
                 Numero = numero,
-                Letra = leta,
+                Letra = letra,
                 CodClienteFornecedor = codFornecedor,
                 CodMigracao = codMigracao
             }, cr).Quantidade;
         }
 
-        public int CountDuplicataNaoLegadas(string numero, string leta, string codFornecedor, int codMigracao, bool cr = false)
+        public int CountDuplicataNaoLegadas(string numero, string letra, string codFornecedor, int codMigracao, bool cr = false)
         {
             return _duplicatasRepositorio.CountDuplicatasNaoLegadas(new DuplicataDados
             {
                 Numero = numero,
-                Letra = leta,
+                Letra = letra,
                 CodClienteFornecedor = codFornecedor,
                 CodMigracao = codMigracao
             }, cr).Quantidade;
