@@ -34,7 +34,7 @@ namespace Quamevik.ConversorPadrao.Tests
 
             var resumo = UctDadosConversao.Resumo(LegacyType.Excel, marcados, planilha.Converter(conversao), planilha.Logs);
             var migracao = InfraController.IdMigracao.Item2;
-            InfraController.Instancia.InsetLogMigracao(migracao, string.Join(";", resumo), conversao.PermiteSobreposicao, "TESTE");
+            InfraController.Instancia.InsertLogMigracao(migracao, string.Join(";", resumo), conversao.PermiteSobreposicao, "TESTE");
 
             Assert.Equal(new[] { "Tipo Conversão: Excel", "SAC Questões: 2 convertido(s)" }, resumo);
             var historico = InfraController.Instancia.ObterLogsConversao().Single(l => l.IdMigracao == migracao);

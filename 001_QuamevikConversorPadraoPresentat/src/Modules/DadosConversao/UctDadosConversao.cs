@@ -197,7 +197,7 @@ namespace Quamevik.ConversorPadrao.Presentation.Modules.DadosConversao
                 if (contatos)
                     selecionados.Add(PessoasContatos);
                 var resumo = Resumo(_legado, selecionados, resultado, log);
-                _controller.InsetLogMigracao(InfraController.IdMigracao.Item2, string.Join(";", resumo), conversao.PermiteSobreposicao, SessaoUsuario.Instancia.Usuario);
+                _controller.InsertLogMigracao(InfraController.IdMigracao.Item2, string.Join(";", resumo), conversao.PermiteSobreposicao, SessaoUsuario.Instancia.Usuario);
                 Alert.InformationOK(string.Join("\r\n", resumo));
             }
             catch (Exception ex)

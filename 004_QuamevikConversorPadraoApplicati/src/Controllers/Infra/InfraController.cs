@@ -675,7 +675,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
             _genericRepositorio.InsertMigracao(idMigracao, dataAtual);
         }
 
-        public void InsetLogMigracao(string idMigracao, string logs, bool sobreposicao, string usuario)
+        public void InsertLogMigracao(string idMigracao, string logs, bool sobreposicao, string usuario)
         {
             var codigoMigracao = _genericRepositorio.SelectCodInternoMigracao(idMigracao);
 
