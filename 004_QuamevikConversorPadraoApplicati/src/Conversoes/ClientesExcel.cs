@@ -36,7 +36,7 @@ namespace Quamevik.ConversorPadrao.Application.Conversoes
 
                 Clientes c = new Clientes
                 {
-                    Convertido = string.IsNullOrEmpty(cod) ? false : Controller.ClienteConvertidoVeiricacao(cod.DefaultLong()).Convertido.DefaultBoolean(),
+                    Convertido = string.IsNullOrEmpty(cod) ? false : Controller.ClienteConvertidoVerificacao(cod.DefaultLong()).Convertido.DefaultBoolean(),
                     CodMigracao = InfraController.IdMigracao.Item1,
                     Unidade = unidade,
                     Empresa = drw.COD_EMPRESA_FATURAMENTO_LOTE.DefaultLong(),

@@ -205,7 +205,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
             return _clientesRepositorio.ClienteUsuarioCadastro(codCli);
         }
 
-        public ClienteConvertidoQueryResult ClienteConvertidoVeiricacao(long codCli)
+        public ClienteConvertidoQueryResult ClienteConvertidoVerificacao(long codCli)
         {
             return _clientesRepositorio.ClienteConvertidoVeiricacao(codCli);
         }
