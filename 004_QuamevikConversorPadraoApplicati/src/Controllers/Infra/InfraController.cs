@@ -490,7 +490,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
         {
             var dadoEntidade = (_genericRepositorio.SelectDadosEntidades(entidade).DadoEntidade.DefaultLong(0) + 1);
 
-            if (entidade == 11)
+            if (entidade == (int)UnidadeEnum.CliQuamevik)
             {
                 var ultimoCodigo = _clientesRepositorio.SelectUltimoCodCliente().Cod;
 
