@@ -280,7 +280,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
 
             return retornoCodigoCliente.Cod == 0
                 ? (permiteNull
-                ? (string)null : codClienteLegado.DefaultString())
+                ? null : codClienteLegado.DefaultString())
                 : retornoCodigoCliente.Cod.DefaultString();
         }
 
@@ -313,7 +313,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
 
             return retornoCodigoVeiculo.Cod == 0
                 ? (permiteNull
-                ? (string)null : codVeiculoLegado.DefaultString())
+                ? null : codVeiculoLegado.DefaultString())
                 : retornoCodigoVeiculo.Cod.DefaultString();
         }
 
@@ -578,13 +578,11 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
                     _genericRepositorio.InsertDadosEntidadesCodigo(codEntidade, codigo, descreve);
                 #endregion Inserir
 
-                var codInterno = (_genericRepositorio.SelectCodInternoEntidade("CodEntidade = @CodEntidade AND RTrim(LTrim(Codigo)) Like @Codigo", new
+                return (_genericRepositorio.SelectCodInternoEntidade("CodEntidade = @CodEntidade AND RTrim(LTrim(Codigo)) Like @Codigo", new
                 {
                     CodEntidade = codEntidade,
                     Codigo = codigo
                 }).Cod).DefaultString(codPadrao);
-
-                return codInterno;
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
