@@ -1483,17 +1483,17 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                     UpdateProgress(log.CountLine, countTotal++);
                     log.CountLine++;
                     Label2Report(string.Format("Linha: {0}", (log.CountLine)));
-                    var condRecExcel = ConvertDataRowToObject.CreateItemFromRow<ContaReceberExcel>(dataRow);
+                    var contRecExcel = ConvertDataRowToObject.CreateItemFromRow<ContaReceberExcel>(dataRow);
 
                     var resultadoValidacao = ContasReceberExcelValidations.ValidateContasReceberExcel(dataRow, log.SprTable, log.DbTable, listContasReceberInconsistentes.Count + 2, i, unidade, permiteAtualizacao, dadosConversao);
 
                     if (resultadoValidacao.Count == 0)
                     {
-                        listContasReceber.Add(condRecExcel);
+                        listContasReceber.Add(contRecExcel);
                     }
                     else
                     {
-                        listContasReceberInconsistentes.Add(condRecExcel);
+                        listContasReceberInconsistentes.Add(contRecExcel);
                     }
                     listInconsistencias.AddRange(resultadoValidacao);
 
@@ -1519,17 +1519,17 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                     UpdateProgress(log.CountLine, countTotal++);
                     log.CountLine++;
                     Label2Report(string.Format("Linha: {0}", (log.CountLine)));
-                    var condRecExcel = ConvertDataRowToObject.CreateItemFromRow<ContaPagarExcel>(dataRow);
+                    var contPagExcel = ConvertDataRowToObject.CreateItemFromRow<ContaPagarExcel>(dataRow);
 
                     var resultadoValidacao = ContasPagarExcelValidations.ValidateContasPagarExcel(dataRow, log.SprTable, log.DbTable, listContasPagarInconsistentes.Count + 2, i, unidade, permiteAtualizacao, dadosConversao);
 
                     if (resultadoValidacao.Count == 0)
                     {
-                        listContasPagar.Add(condRecExcel);
+                        listContasPagar.Add(contPagExcel);
                     }
                     else
                     {
-                        listContasPagarInconsistentes.Add(condRecExcel);
+                        listContasPagarInconsistentes.Add(contPagExcel);
                     }
                     listInconsistencias.AddRange(resultadoValidacao);
 
