@@ -339,8 +339,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
             }
             catch (Exception ex)
             {
-                Exception e = new Exception(ex.Message, ex) { Source = "PreencherPlanilha" };
-                throw e;
+                throw new Exception(ex.Message, ex) { Source = "PreencherPlanilha" };
             }
         }
 
@@ -365,8 +364,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
             }
             catch (Exception ex)
             {
-                Exception e = new Exception(ex.Message, ex) { Source = "AbrirArquivoTemplate" };
-                throw e;
+                throw new Exception(ex.Message, ex) { Source = "AbrirArquivoTemplate" };
             }
         }
 
@@ -398,8 +396,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
             }
             catch (Exception ex)
             {
-                Exception e = new Exception(ex.Message, ex) { Source = "CriarArquivo" };
-                throw e;
+                throw new Exception(ex.Message, ex) { Source = "CriarArquivo" };
             }
         }
 
