@@ -46,8 +46,7 @@ namespace Quamevik.ConversorPadrao.Application.Readings
 
                             if (response.StatusCode == HttpStatusCode.OK)
                             {
-                                Domain.Models.ClienteMoni c = new ClienteMoni();
-                                c = JsonConvert.DeserializeObject<ClienteMoni>(response.Content);
+                                Domain.Models.ClienteMoni c = JsonConvert.DeserializeObject<ClienteMoni>(response.Content);
                                 c.CodigoCliente = cliente.CodigoCliente;
 
 
