@@ -45,16 +45,16 @@ namespace Quamevik.ConversorPadrao.Application.Readings
                                                     .AddHeader("Content-type", "application/json")
                                                     .AddHeader("Authorization", "Bearer " + sigmaToken);
 
-                        IRestResponse contentKey = sigmaCloudClient.Get(restRequestSigma);
+                        IRestResponse contentClient = sigmaCloudClient.Get(restRequestSigma);
 
-                        if (contentKey.StatusCode == HttpStatusCode.OK)
+                        if (contentClient.StatusCode == HttpStatusCode.OK)
                         {
-                            contentClientSigma = JsonConvert.DeserializeObject<ContentClientsSigma>(contentKey.Content);
+                            contentClientSigma = JsonConvert.DeserializeObject<ContentClientsSigma>(contentClient.Content);
                             listSigmaClient.AddRange(contentClientSigma.Content);
                             page++;
                         }
                         else
-                            throw new Exception("Consulta de Clientes na API não abteve sucesso!\r\n\r\nRetorno da API:\r\n" + contentKey.Content);
+                            throw new Exception("Consulta de Clientes na API não abteve sucesso!\r\n\r\nRetorno da API:\r\n" + contentClient.Content);
                     }
                 }
                 catch (Exception e)
