@@ -280,7 +280,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
 
             return retornoCodigoCliente.Cod == 0
                 ? (permiteNull
-                ? (string)null : codClienteLegado.DefaultString())
+                ? null : codClienteLegado.DefaultString())
                 : retornoCodigoCliente.Cod.DefaultString();
         }
 
@@ -313,7 +313,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
 
             return retornoCodigoVeiculo.Cod == 0
                 ? (permiteNull
-                ? (string)null : codVeiculoLegado.DefaultString())
+                ? null : codVeiculoLegado.DefaultString())
                 : retornoCodigoVeiculo.Cod.DefaultString();
         }
 
@@ -341,23 +341,23 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
             return _clientesRepositorio.SelectCodClienteLegado(codCliente);
         }
 
-        public int CountDuplicata(string numero, string leta, string codFornecedor, int codMigracao, bool cr = false)
+        public int CountDuplicata(string numero, string letra, string codFornecedor, int codMigracao, bool cr = false)
         {
             return _duplicatasRepositorio.CountDuplicatas(new DuplicataDados
             {
                 Numero = numero,
-                Letra = leta,
+                Letra = letra,
                 CodClienteFornecedor = codFornecedor,
                 CodMigracao = codMigracao
             }, cr).Quantidade;
         }
 
-        public int CountDuplicataNaoLegadas(string numero, string leta, string codFornecedor, int codMigracao, bool cr = false)
+        public int CountDuplicataNaoLegadas(string numero, string letra, string codFornecedor, int codMigracao, bool cr = false)
         {
             return _duplicatasRepositorio.CountDuplicatasNaoLegadas(new DuplicataDados
             {
                 Numero = numero,
-                Letra = leta,
+                Letra = letra,
                 CodClienteFornecedor = codFornecedor,
                 CodMigracao = codMigracao
             }, cr).Quantidade;
@@ -490,7 +490,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
         {
             var dadoEntidade = (_genericRepositorio.SelectDadosEntidades(entidade).DadoEntidade.DefaultLong(0) + 1);
 
-            if (entidade == 11)
+            if (entidade == (int)UnidadeEnum.CliQuamevik)
             {
                 var ultimoCodigo = _clientesRepositorio.SelectUltimoCodCliente().Cod;
 
@@ -578,13 +578,11 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
                     _genericRepositorio.InsertDadosEntidadesCodigo(codEntidade, codigo, descreve);
                 #endregion Inserir
 
-                var codInterno = (_genericRepositorio.SelectCodInternoEntidade("CodEntidade = @CodEntidade AND RTrim(LTrim(Codigo)) Like @Codigo", new
+                return (_genericRepositorio.SelectCodInternoEntidade("CodEntidade = @CodEntidade AND RTrim(LTrim(Codigo)) Like @Codigo", new
                 {
                     CodEntidade = codEntidade,
                     Codigo = codigo
                 }).Cod).DefaultString(codPadrao);
-
-                return codInterno;
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
@@ -675,7 +673,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
             _genericRepositorio.InsertMigracao(idMigracao, dataAtual);
         }
 
-        public void InsetLogMigracao(string idMigracao, string logs, bool sobreposicao, string usuario)
+        public void InsertLogMigracao(string idMigracao, string logs, bool sobreposicao, string usuario)
         {
             var codigoMigracao = _genericRepositorio.SelectCodInternoMigracao(idMigracao);
 
