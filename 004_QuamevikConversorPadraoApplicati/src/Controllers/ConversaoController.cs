@@ -1673,7 +1673,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
                     Label2Report(string.Format("Linha: {0}", (log.CountLine)));
                     var chipsExcel = ConvertDataRowToObject.CreateItemFromRow<ChipExcel>(dataRow);
 
-                    var resultadoValidacao = ChipsGrpsExcelValidations.ValidateChipsGprsExcel(dataRow, log.SprTable, log.DbTable, listCHIPsInconsistentes.Count + 2, i, dadosValidar.dtChipsGPRS, permiteAtualizacao, unidade, dadosConversao);
+                    var resultadoValidacao = ChipsGprsExcelValidations.ValidateChipsGprsExcel(dataRow, log.SprTable, log.DbTable, listCHIPsInconsistentes.Count + 2, i, dadosValidar.dtChipsGPRS, permiteAtualizacao, unidade, dadosConversao);
 
                     if (resultadoValidacao.Count == 0)
                     {

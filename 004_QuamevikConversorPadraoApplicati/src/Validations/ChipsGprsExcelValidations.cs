@@ -15,7 +15,7 @@ namespace Quamevik.ConversorPadrao.Application.Validations
     /// Validates rows of the GPRS chip sheet. The whole sheet (dt) is passed in so duplicates
     /// within the sheet can be counted next to the database checks.
     /// </summary>
-    public static class ChipsGrpsExcelValidations
+    public static class ChipsGprsExcelValidations
     {
         private static InfraController Controller => InfraController.Instancia;
         public static List<InconsistenciaExcel> ValidateChipsGprsExcel(this DataRow drw, string sprTable, string dbTable, int countLine, int countLineTotal, DataTable dt, bool permiteAtualizacao, long unidade, DadosConverter dados)
