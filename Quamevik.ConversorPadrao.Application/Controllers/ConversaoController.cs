@@ -17,6 +17,7 @@ using Quamevik.ConversorPadrao.Application.WsRastreadorTelvoTra;
 using Quamevik.ConversorPadrao.Application.WsVeiculoTelvoTra;
 using Quamevik.ConversorPadrao.Domain.Data.Management;
 using Quamevik.ConversorPadrao.Domain.Dtos.Generic;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Enums;
 using Quamevik.ConversorPadrao.Domain.Models;
 using Quamevik.ConversorPadrao.Domain.Models.Excel;
@@ -142,7 +143,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers
         {
             // The tenant part is the text before the first '-' in the migration name, or "Service"
             // when there is no migration id.
-            string nomeTenant = InfraController.IdMigracao.Item1 != 0 ? InfraController.IdMigracao.Item2.Split('-')[0] : "Service";
+            string nomeTenant = InfraController.IdMigracao.Item1 != (int)EnumMigracoes.Manual ? InfraController.IdMigracao.Item2.Split('-')[0] : "Service";
 
             // The HH format is the 24-hour clock, so runs at the same time in the morning and in
             // the evening get different names; "sss" gives the seconds in two digits.

@@ -2,6 +2,7 @@ using Quamevik.ConversorPadrao.Domain.Data.Management;
 using Quamevik.ConversorPadrao.Domain.Dtos;
 using Quamevik.ConversorPadrao.Domain.Dtos.Generic;
 using Quamevik.ConversorPadrao.Domain.Dtos.LogsConversao;
+using Quamevik.ConversorPadrao.Domain.Enumerators;
 using Quamevik.ConversorPadrao.Domain.Enums;
 using Quamevik.ConversorPadrao.Domain.Interfaces;
 using Quamevik.ConversorPadrao.Domain.Interfaces.Repositorios;
@@ -252,7 +253,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
 
             if (!string.IsNullOrEmpty(codClienteLegado))
             {
-                if (IdMigracao.Item1 == 0)
+                if (IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                     retornoCodigoCliente = _clientesRepositorio.SelectCodCliente("CodCliente = @CodClienteLegado AND Unidade = @Unidade", new
                     {
                         CodClienteLegado = codClienteLegado,
@@ -290,7 +291,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
 
             if (!string.IsNullOrEmpty(codVeiculoLegado))
             {
-                if (IdMigracao.Item1 == 0)
+                if (IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                     retornoCodigoVeiculo = _veiculosRepositorio.SelectCodInternoVeiculo("CodInterno = @CodVeiculoLegado", new
                     {
                         CodVeiculoLegado = codVeiculoLegado
@@ -948,7 +949,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
 
             if (!string.IsNullOrEmpty(codProdutoLegado))
             {
-                if (IdMigracao.Item1 == 0)
+                if (IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                     retornoCodigoProduto = _produtosRepositorio.SelectCodProduto("CodProdutoLegado = @CodProdutoLegado AND CodUnidade = @Unidade", new
                     {
                         CodProdutoLegado = codProdutoLegado,
@@ -983,7 +984,7 @@ namespace Quamevik.ConversorPadrao.Application.Controllers.Infra
 
             if (!string.IsNullOrEmpty(codProdutoLegado))
             {
-                if (IdMigracao.Item1 == 0)
+                if (IdMigracao.Item1 == (int)EnumMigracoes.Manual)
                     retornoCodigoProduto = _produtosRepositorio.SelectCodProduto("CodProduto = @CodProdutoLegado AND CodUnidade = @Unidade", new
                     {
                         CodProdutoLegado = codProdutoLegado,
